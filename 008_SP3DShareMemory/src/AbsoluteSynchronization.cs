@@ -45,6 +45,10 @@ namespace SP3DShareMemory
         /// just sleeps while this is false.
         /// </summary>
         public static bool m_bStartSynchronization = false;
+        /// <summary>
+        /// Keeps the reader thread looping while the command is active.
+        /// </summary>
+        public bool m_running = true;
         const double xre_pi = 3.1415926535897932384626433832795;
         /// <summary>
         /// Degrees to radians; the divisor is a float literal, so the constant carries float
@@ -164,8 +168,10 @@ namespace SP3DShareMemory
 
             byte[] bytes = System.Text.Encoding.UTF8.GetBytes(strMsg);
             // Copies strMsg.Length bytes, which equals the UTF-8 byte count only for ASCII text;
-            // numbers formatted with current culture must stay within that.
+            // numbers formatted with current culture must stay within that. A zero byte ends the
+            // record, so no tail of a longer earlier record is left behind it.
             Marshal.Copy(bytes, 0, pBuffer, strMsg.Length);
+            Marshal.WriteByte(pBuffer, strMsg.Length, 0);
 
             return true;
         }

@@ -1,15 +1,25 @@
+using System;
+using System.Diagnostics;
 using Ingr.SP3D.Common.Client;
 using Ingr.SP3D.Common.Middle;
 
 namespace SP3DShareMemory
 {
     /// <summary>
-    /// Command with no action.
+    /// Sends SP3D's camera to the viewer: writes it as a record into the "sharememory" block.
     /// </summary>
-    public class AbsoluteSynchronizationToEZW : BaseGraphicCommand
+    public class AbsoluteSynchronizationToEZW : AbsoluteSynchronization
     {
         public override void OnStart(int commandID, object argument)
         {
+            string strSharedMemoryFlag = "sharememory";
+            IntPtr hMapFile = OpenFileMapping((int)FILE_MAP_WRITE, false, strSharedMemoryFlag);
+            if ((IntPtr)0 == hMapFile)
+                hMapFile = CreateFileMapping((System.IntPtr)INVALID_HANDLE_VALUE, (IntPtr)0, PAGE_READWRITE, 0, 1024, strSharedMemoryFlag);
+            if ((System.IntPtr)0 == pBuffer)
+                pBuffer = MapViewOfFile(hMapFile, (UInt32)FILE_MAP_WRITE, 0, 0, 0);
+
+            WriteToMen(Process.GetCurrentProcess().Id);
         }
     }
 }
