@@ -69,12 +69,13 @@ namespace ShareMemory
 
 
                 CommandManager commandManager = (CommandManager)sManager.GetService(typeof(CommandManager));
-                // Only the start command is registered with the command manager; the stop command
-                // is reached through its button.
                 commandManager.Commands.Add(G_shareMemory);
+                commandManager.Commands.Add(G_CloseShareMemory);
+                commandManager.Commands.Add(G_SMToEzw);
                 sManager.CreateMenuAndBtn("SOLRIFEN_TOOL", "SOLRIFEN", "Sync_solrifenStartSM", "开启同步", G_shareMemory);
 
                 sManager.CreateMenuAndBtn("SOLRIFEN_TOOL", "SOLRIFEN", "Sync_solrifenEndSM", "关闭同步", G_CloseShareMemory);
+                sManager.CreateMenuAndBtn("SOLRIFEN_TOOL", "SOLRIFEN", "Sync_solrifenSendSM", "发送视点", G_SMToEzw);
 
                 g_isStart = true;
             }

@@ -380,9 +380,6 @@ namespace ShareMemory
             a = a * meterToMill;
             b = b * meterToMill;
             c = c * meterToMill;
-            d = d * meterToMill;
-            e = e * meterToMill;
-            f = f * meterToMill;
             ScreenCenter[0] = sx * meterToMill;
             ScreenCenter[1] = sy * meterToMill;
             ScreenCenter[2] = sz * meterToMill;
@@ -393,6 +390,7 @@ namespace ShareMemory
             newTarget[0] = a;
             newTarget[1] = b;
             newTarget[2] = c;
+            // The centre stays in metres: it is only written back to the viewer as d/e/f.
             m_CenterPos[0] = d;
             m_CenterPos[1] = e;
             m_CenterPos[2] = f;

@@ -8,6 +8,7 @@ using System.Threading;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using RevitShareMemory;
+using RevitSync = RevitShareMemory.ShareMemory;
 using Xunit;
 
 namespace Tests.Revit
@@ -18,7 +19,7 @@ namespace Tests.Revit
         // internal origin lies 100 ft east and 50 ft north of the shared origin, turned 90° about Z.
         static readonly double s = Math.Sqrt(0.5);
 
-        class Host : ShareMemory
+        class Host : RevitSync
         {
             public Host()
             {
@@ -29,7 +30,7 @@ namespace Tests.Revit
                 m_doc = new UIDocument(new Document(location), m_view, new List<UIView> { m_uiView });
                 pBuffer = Marshal.AllocHGlobal(1024);
                 Marshal.WriteByte(pBuffer, 0);
-                typeof(ShareMemory).GetField("mainThreadSynContext", BindingFlags.NonPublic | BindingFlags.Instance)
+                typeof(RevitSync).GetField("mainThreadSynContext", BindingFlags.NonPublic | BindingFlags.Instance)
                     .SetValue(this, new SynchronizationContext());
             }
 
