@@ -1349,7 +1349,6 @@ namespace SOLRIFEN.Print
             this.gridMain.ColWidthChange += new FlexCell.Grid.ColWidthChangeEventHandler(this.gridMain_ColWidthChange);
             this.gridMain.RowColChange += new FlexCell.Grid.RowColChangeEventHandler(this.gridMain_RowColChange);
             this.gridMain.RowHeightChange += new FlexCell.Grid.RowHeightChangeEventHandler(this.gridMain_RowHeightChange);
-            this.gridMain.Load += new System.EventHandler(this.frmMain_Load);
             // 
             // PrintMain
             // 

@@ -228,6 +228,7 @@ namespace SOLRIFEN.Print
             if (CurrentTemplateFile != "")
             {
                 gridMain.LoadFromXML(CurrentTemplateFile);
+                ResetRowNumber();
                 cellChanged = false;
             }
         }
@@ -981,6 +982,8 @@ namespace SOLRIFEN.Print
 
             //版本信息源
             int dataSourceCount = dataTableInput.Rows.Count;
+            // A designer given a DataTable fills from that table, as the field picker does.
+            if (SystemFlag == (int)ReportFlagEnum.Design && dataSourceCount > 0) SystemFlag = (int)ReportFlagEnum.System;
             // Only design mode (SystemFlag 0) may continue with an empty input table. In the other
             // modes there are no records to expand.
             if (SystemFlag != 0 && dataSourceCount == 0)
@@ -1268,7 +1271,7 @@ namespace SOLRIFEN.Print
 
             // The first template record block goes to the clipboard. It is pasted once per extra
             // record and cleared after the pastes, so the clipboard's earlier content is lost.
-            gridMain.Range(i_rowEnd, i_cellbegin, i_rowEnd + m_RecordRowCount - 1, gridMain.Cols - 1).CopyData();
+            gridMain.Range(i_rowEnd, i_cellbegin, i_rowEnd + DRRows - 1, gridMain.Cols - 1).CopyData();
 
             if (SystemFlag != 0)
             {
@@ -2327,10 +2330,9 @@ namespace SOLRIFEN.Print
         private void toolDataSource_Click(object sender, EventArgs e)
         {
             PrintDataSource printDataSource=null;
-            // SystemFlag is forced to 1 here, so the branch below is skipped and printDataSource
-            // stays null.
+            // SystemFlag is forced to 1 here, so the picker is built on the input table's fields.
             SystemFlag = 1;
-            if (SystemFlag != (int)ReportFlagEnum.System)
+            if (SystemFlag == (int)ReportFlagEnum.System)
             {
                 printDataSource = new PrintDataSource(this.PrintMainFace.GetTitleString(this.dataTableInput));
                 printDataSource.RecordDefineList = this.dataTableInput;

@@ -650,11 +650,11 @@ namespace eZReportor
             switch (modelType.Trim().ToLowerInvariant())
             {
                 case "wlkx":
-                    return ModelFileType.wiFlashXml;
+                    return ModelFileType.WLKX;
                 case "wlk":
-                    return ModelFileType.wDwf;
+                    return ModelFileType.WLK;
                 case "msv":
-                    return ModelFileType.PVCSMsv;
+                    return ModelFileType.MSV;
                 default:
                     throw new InvalidDataException(string.Format("不支持的模型类型: {0}。", modelType));
             }

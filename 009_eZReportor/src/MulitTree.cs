@@ -361,7 +361,7 @@ namespace eZReportor
                 for (int propertyIndex = 0; propertyIndex < propertyCount; propertyIndex++)
                 {
                     cancellationToken.ThrowIfCancellationRequested();
-                    IntermediateFormatAPI.If_GetPropertyGroupKeyValue(propertyGroup, propertyIndex, ref propertyName, ref propertyValue);
+                    IntermediateFormatAPI.If_GetPropertyGroupKeyValue(propertyGroup, propertyIndex, out propertyName, out propertyValue);
                     if (string.IsNullOrEmpty(propertyName))
                     {
                         throw new InvalidOperationException("模型属性名为空");

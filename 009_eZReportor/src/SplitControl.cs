@@ -230,7 +230,7 @@ namespace eZReportor
             }
             catch (Exception readErr)
             {
-                Program.MessageBoxShow(readErr.Message, CMessageBox.MessageType.MSG_ERROR);
+                Program.MessageBoxShow(readErr.Message, CMessageBox.MessageType.Error);
                 Program.AppendToLog("SplitPropertyControl Localization Fail!");
                 return;
             }
@@ -288,7 +288,7 @@ namespace eZReportor
             }
             catch (Exception ee)
             {
-                Program.MessageBoxShow(ee.Message, CMessageBox.MessageType.MSG_ERROR);
+                Program.MessageBoxShow(ee.Message, CMessageBox.MessageType.Error);
             }
         }
         #endregion

@@ -4,10 +4,10 @@ using System.Text.RegularExpressions;
 
 namespace eZReportor
 {
-    public class StringComparer : IComparer<string>
+    public class NaturalStringComparer : IComparer<string>
     {
         Dictionary<int, System.Func<string, string>> fucntionPairs = new Dictionary<int, System.Func<string, string>>();
-        public StringComparer()
+        public NaturalStringComparer()
         {
             fucntionPairs = new Dictionary<int, System.Func<string, string>>
                 {

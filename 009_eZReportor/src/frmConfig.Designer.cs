@@ -93,7 +93,7 @@ namespace eZReportor
             this.btnPre.PressedBkColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(170)))), ((int)(((byte)(255)))));
             this.btnPre.PressedBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(170)))), ((int)(((byte)(255)))));
             this.btnPre.PressedImage = null;
-            this.btnPre.Type = SOLRIFEN.Progress.pushButton.ButtonType.Image;
+            this.btnPre.Type = SOLRIFEN.Progress.pushButton.ButtonType.SubButton;
             this.btnPre.Click += new System.EventHandler(this.btnPre_Click);
             // 
             // btnNext
@@ -119,7 +119,7 @@ namespace eZReportor
             this.btnNext.PressedBkColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(170)))), ((int)(((byte)(255)))));
             this.btnNext.PressedBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(170)))), ((int)(((byte)(255)))));
             this.btnNext.PressedImage = null;
-            this.btnNext.Type = SOLRIFEN.Progress.pushButton.ButtonType.Image;
+            this.btnNext.Type = SOLRIFEN.Progress.pushButton.ButtonType.SubButton;
             this.btnNext.Click += new System.EventHandler(this.btnNext_Click);
             // 
             // btnSave
@@ -145,7 +145,7 @@ namespace eZReportor
             this.btnSave.PressedBkColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(170)))), ((int)(((byte)(255)))));
             this.btnSave.PressedBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(170)))), ((int)(((byte)(255)))));
             this.btnSave.PressedImage = null;
-            this.btnSave.Type = SOLRIFEN.Progress.pushButton.ButtonType.TextOnly;
+            this.btnSave.Type = SOLRIFEN.Progress.pushButton.ButtonType.MainButton;
             this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             // 
             // btnDisplayData
@@ -171,7 +171,7 @@ namespace eZReportor
             this.btnDisplayData.PressedBkColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(170)))), ((int)(((byte)(255)))));
             this.btnDisplayData.PressedBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(170)))), ((int)(((byte)(255)))));
             this.btnDisplayData.PressedImage = null;
-            this.btnDisplayData.Type = SOLRIFEN.Progress.pushButton.ButtonType.TextOnly;
+            this.btnDisplayData.Type = SOLRIFEN.Progress.pushButton.ButtonType.MainButton;
             this.btnDisplayData.Click += new System.EventHandler(this.btnDisplayData_Click);
             // 
             // btnCancel
@@ -197,7 +197,7 @@ namespace eZReportor
             this.btnCancel.PressedBkColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(170)))), ((int)(((byte)(255)))));
             this.btnCancel.PressedBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(170)))), ((int)(((byte)(255)))));
             this.btnCancel.PressedImage = null;
-            this.btnCancel.Type = SOLRIFEN.Progress.pushButton.ButtonType.Image;
+            this.btnCancel.Type = SOLRIFEN.Progress.pushButton.ButtonType.SubButton;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // titleBar1

@@ -156,7 +156,7 @@ namespace eZReportor
             this.btnFirst.PressedBkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnFirst.PressedBorderColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnFirst.PressedImage = null;
-            this.btnFirst.Type = SOLRIFEN.Progress.pushButton.ButtonType.Primary;
+            this.btnFirst.Type = SOLRIFEN.Progress.pushButton.ButtonType.MainButton;
             ((System.Windows.Forms.Control)this.btnFirst).Click += new System.EventHandler(this.btnFirst_Click);
             // 
             // btnPrevious
@@ -182,7 +182,7 @@ namespace eZReportor
             this.btnPrevious.PressedBkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnPrevious.PressedBorderColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnPrevious.PressedImage = null;
-            this.btnPrevious.Type = SOLRIFEN.Progress.pushButton.ButtonType.Normal;
+            this.btnPrevious.Type = SOLRIFEN.Progress.pushButton.ButtonType.SubButton;
             ((System.Windows.Forms.Control)this.btnPrevious).Click += new System.EventHandler(this.btnPrevious_Click);
             // 
             // btnNext
@@ -208,7 +208,7 @@ namespace eZReportor
             this.btnNext.PressedBkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnNext.PressedBorderColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnNext.PressedImage = null;
-            this.btnNext.Type = SOLRIFEN.Progress.pushButton.ButtonType.Normal;
+            this.btnNext.Type = SOLRIFEN.Progress.pushButton.ButtonType.SubButton;
             ((System.Windows.Forms.Control)this.btnNext).Click += new System.EventHandler(this.btnNext_Click);
             // 
             // btnLast
@@ -234,7 +234,7 @@ namespace eZReportor
             this.btnLast.PressedBkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnLast.PressedBorderColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnLast.PressedImage = null;
-            this.btnLast.Type = SOLRIFEN.Progress.pushButton.ButtonType.Primary;
+            this.btnLast.Type = SOLRIFEN.Progress.pushButton.ButtonType.MainButton;
             ((System.Windows.Forms.Control)this.btnLast).Click += new System.EventHandler(this.btnLast_Click);
             // 
             // panel1

@@ -1269,7 +1269,7 @@ namespace eZReportor {
                             }
 
                             string keyTemp = null, valueTemp = null;
-                            IntermediateFormatAPI.If_GetPropertyGroupKeyValue(currentPropertyGroupHandler, j, ref keyTemp, ref valueTemp);
+                            IntermediateFormatAPI.If_GetPropertyGroupKeyValue(currentPropertyGroupHandler, j, out keyTemp, out valueTemp);
                             string propertyCorrespodence;
                             //Correspondence属性对应
                             if (loadContext.CorrespondenceByProperty.TryGetValue(keyTemp, out propertyCorrespodence)) {
@@ -2700,7 +2700,7 @@ namespace eZReportor {
             this.pushButton_search.PressedBkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.pushButton_search.PressedBorderColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.pushButton_search.PressedImage = null;
-            this.pushButton_search.Type = SOLRIFEN.Progress.pushButton.ButtonType.Primary;
+            this.pushButton_search.Type = SOLRIFEN.Progress.pushButton.ButtonType.MainButton;
             this.pushButton_search.Click += new System.EventHandler(this.pushButton_search_Click);
             // 
             // tableLayoutPanel_searchButton_container
@@ -2751,7 +2751,7 @@ namespace eZReportor {
             this.pushButton_loadData.PressedBkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.pushButton_loadData.PressedBorderColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.pushButton_loadData.PressedImage = null;
-            this.pushButton_loadData.Type = SOLRIFEN.Progress.pushButton.ButtonType.Primary;
+            this.pushButton_loadData.Type = SOLRIFEN.Progress.pushButton.ButtonType.MainButton;
             this.pushButton_loadData.Click += new System.EventHandler(this.pushButton_loadData_Click);
             // 
             // pushButton_cancle
@@ -2777,7 +2777,7 @@ namespace eZReportor {
             this.pushButton_cancle.PressedBkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.pushButton_cancle.PressedBorderColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.pushButton_cancle.PressedImage = null;
-            this.pushButton_cancle.Type = SOLRIFEN.Progress.pushButton.ButtonType.Normal;
+            this.pushButton_cancle.Type = SOLRIFEN.Progress.pushButton.ButtonType.SubButton;
             this.pushButton_cancle.Click += new System.EventHandler(this.pushButton_cancle_Click);
             // 
             // tableLayoutPanel_splitProperty
@@ -2827,7 +2827,7 @@ namespace eZReportor {
             this.pushButton1.PressedBkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.pushButton1.PressedBorderColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.pushButton1.PressedImage = null;
-            this.pushButton1.Type = SOLRIFEN.Progress.pushButton.ButtonType.Text;
+            this.pushButton1.Type = SOLRIFEN.Progress.pushButton.ButtonType.LabelText;
             // 
             // comboBox_rules
             // 
@@ -2862,7 +2862,7 @@ namespace eZReportor {
             this.pushButton_splitConfigSave.PressedBkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.pushButton_splitConfigSave.PressedBorderColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.pushButton_splitConfigSave.PressedImage = null;
-            this.pushButton_splitConfigSave.Type = SOLRIFEN.Progress.pushButton.ButtonType.Primary;
+            this.pushButton_splitConfigSave.Type = SOLRIFEN.Progress.pushButton.ButtonType.MainButton;
             this.pushButton_splitConfigSave.Click += new System.EventHandler(this.pushButton_splitConfigSave_Click);
             // 
             // pushButton_splitConfigInport
@@ -2888,7 +2888,7 @@ namespace eZReportor {
             this.pushButton_splitConfigInport.PressedBkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.pushButton_splitConfigInport.PressedBorderColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.pushButton_splitConfigInport.PressedImage = null;
-            this.pushButton_splitConfigInport.Type = SOLRIFEN.Progress.pushButton.ButtonType.Normal;
+            this.pushButton_splitConfigInport.Type = SOLRIFEN.Progress.pushButton.ButtonType.SubButton;
             this.pushButton_splitConfigInport.Click += new System.EventHandler(this.pushButton_splitConfigInport_Click);
             // 
             // pushButton_splitConfigExport
@@ -2914,7 +2914,7 @@ namespace eZReportor {
             this.pushButton_splitConfigExport.PressedBkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.pushButton_splitConfigExport.PressedBorderColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.pushButton_splitConfigExport.PressedImage = null;
-            this.pushButton_splitConfigExport.Type = SOLRIFEN.Progress.pushButton.ButtonType.Normal;
+            this.pushButton_splitConfigExport.Type = SOLRIFEN.Progress.pushButton.ButtonType.SubButton;
             this.pushButton_splitConfigExport.Click += new System.EventHandler(this.pushButton_splitConfigExport_Click);
             // 
             // pushButton_deleteRule
@@ -2940,7 +2940,7 @@ namespace eZReportor {
             this.pushButton_deleteRule.PressedBkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.pushButton_deleteRule.PressedBorderColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.pushButton_deleteRule.PressedImage = null;
-            this.pushButton_deleteRule.Type = SOLRIFEN.Progress.pushButton.ButtonType.Normal;
+            this.pushButton_deleteRule.Type = SOLRIFEN.Progress.pushButton.ButtonType.SubButton;
             this.pushButton_deleteRule.Click += new System.EventHandler(this.pushButton_deleteRule_Click_1);
             // 
             // tableLayoutPanel1

@@ -66,7 +66,7 @@ namespace eZReportor
 
         private void languageLoaclization()
         {
-            this.labelFile.Text = Program.GetString("N221", "文件路径：");
+            this.labelFile.ButtonText = Program.GetString("N221", "文件路径：");
             this.btnFileDir.ButtonText = Program.GetString("N222", "浏览");
             this.btnLoadFile.ButtonText = Program.GetString("N223", "加载");
         }
@@ -770,7 +770,7 @@ namespace eZReportor
             this.btnFileDir.PressedBkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnFileDir.PressedBorderColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnFileDir.PressedImage = null;
-            this.btnFileDir.Type = SOLRIFEN.Progress.pushButton.ButtonType.Button;
+            this.btnFileDir.Type = SOLRIFEN.Progress.pushButton.ButtonType.MainButton;
             this.btnFileDir.Click += new System.EventHandler(this.btnSelectWlkxFile_Click);
             //
             // btnLoadFile
@@ -796,7 +796,7 @@ namespace eZReportor
             this.btnLoadFile.PressedBkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnLoadFile.PressedBorderColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnLoadFile.PressedImage = null;
-            this.btnLoadFile.Type = SOLRIFEN.Progress.pushButton.ButtonType.Button;
+            this.btnLoadFile.Type = SOLRIFEN.Progress.pushButton.ButtonType.MainButton;
             this.btnLoadFile.Click += new System.EventHandler(this.btnLoadFile_Click);
             //
             // tableLayoutPanel1
@@ -832,7 +832,7 @@ namespace eZReportor
             this.labelFile.PressedBkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.labelFile.PressedBorderColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.labelFile.PressedImage = null;
-            this.labelFile.Type = SOLRIFEN.Progress.pushButton.ButtonType.Label;
+            this.labelFile.Type = SOLRIFEN.Progress.pushButton.ButtonType.LabelText;
             //
             // frmLoadFile
             //

@@ -10,6 +10,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml;
 using SOLRIFEN.Common;
+using FlexCell;
 
 namespace eZReportor
 {
@@ -59,10 +60,10 @@ namespace eZReportor
             tvClass.MouseWheel += tvClass_MouseWheel;
             tvClass.MouseUp += tvClass_MouseUp;
             tvClass.KeyUp += tvClass_KeyUp;
-            btnDown.Type = SOLRIFEN.Progress.pushButton.ButtonType.ImageBtn;
-            btnSelectClass.Type = SOLRIFEN.Progress.pushButton.ButtonType.ImageBtn;
-            btnUnSelectClass.Type = SOLRIFEN.Progress.pushButton.ButtonType.ImageBtn;
-            btnUp.Type = SOLRIFEN.Progress.pushButton.ButtonType.ImageBtn;
+            btnDown.Type = SOLRIFEN.Progress.pushButton.ButtonType.ImageButton;
+            btnSelectClass.Type = SOLRIFEN.Progress.pushButton.ButtonType.ImageButton;
+            btnUnSelectClass.Type = SOLRIFEN.Progress.pushButton.ButtonType.ImageButton;
+            btnUp.Type = SOLRIFEN.Progress.pushButton.ButtonType.ImageButton;
             Invalidate();
             languageLocalization();
             // If the stored class name is not in the list, the combo box shows a prompt text in
@@ -671,7 +672,7 @@ namespace eZReportor
             try
             {
                 WhereAndTag whereAndTag = m_frmConfigObj.wat;
-                if (whereAndTag != null && Program.MessageBoxShow(Program.GetString("C008", "是否粘贴类设置？")) == DialogResult.OK)
+                if (whereAndTag != null && Program.MessageBoxShow(Program.GetString("C008", "是否粘贴类设置？"), SOLRIFEN.Common.CMessageBox.MessageType.Question) == DialogResult.OK)
                 {
                     // Paste overwrites both the WHERE clause and the field map on every row in the
                     // current selection.
@@ -1209,7 +1210,7 @@ namespace eZReportor
             this.pushButton_outputFieldOK.PressedImage = null;
             this.pushButton_outputFieldOK.Size = new System.Drawing.Size(80, 19);
             this.pushButton_outputFieldOK.TabIndex = 63;
-            this.pushButton_outputFieldOK.Type = SOLRIFEN.Progress.pushButton.ButtonType.TextBtn;
+            this.pushButton_outputFieldOK.Type = SOLRIFEN.Progress.pushButton.ButtonType.MainButton;
             this.pushButton_outputFieldOK.Click += new System.EventHandler(this.pushButton_outputFieldOK_Click);
             // 
             // panel_selectionGroup
@@ -1294,7 +1295,7 @@ namespace eZReportor
             this.btnSelectClass.PressedImage = ((System.Drawing.Image)(resources.GetObject("btnSelectClass.PressedImage")));
             this.btnSelectClass.Size = new System.Drawing.Size(40, 24);
             this.btnSelectClass.TabIndex = 0;
-            this.btnSelectClass.Type = SOLRIFEN.Progress.pushButton.ButtonType.ShapeBtn;
+            this.btnSelectClass.Type = SOLRIFEN.Progress.pushButton.ButtonType.ImageButton;
             this.btnSelectClass.Click += new System.EventHandler(this.btnSelectClass_Click);
             // 
             // btnUnSelectClass
@@ -1325,7 +1326,7 @@ namespace eZReportor
             this.btnUnSelectClass.PressedImage = ((System.Drawing.Image)(resources.GetObject("btnUnSelectClass.PressedImage")));
             this.btnUnSelectClass.Size = new System.Drawing.Size(40, 24);
             this.btnUnSelectClass.TabIndex = 1;
-            this.btnUnSelectClass.Type = SOLRIFEN.Progress.pushButton.ButtonType.ShapeBtn;
+            this.btnUnSelectClass.Type = SOLRIFEN.Progress.pushButton.ButtonType.ImageButton;
             this.btnUnSelectClass.Click += new System.EventHandler(this.btnUnSelectClass_Click);
             // 
             // btnUp
@@ -1356,7 +1357,7 @@ namespace eZReportor
             this.btnUp.PressedImage = ((System.Drawing.Image)(resources.GetObject("btnUp.PressedImage")));
             this.btnUp.Size = new System.Drawing.Size(40, 24);
             this.btnUp.TabIndex = 2;
-            this.btnUp.Type = SOLRIFEN.Progress.pushButton.ButtonType.ShapeBtn;
+            this.btnUp.Type = SOLRIFEN.Progress.pushButton.ButtonType.ImageButton;
             this.btnUp.Click += new System.EventHandler(this.btnUp_Click);
             // 
             // btnDown
@@ -1387,7 +1388,7 @@ namespace eZReportor
             this.btnDown.PressedImage = ((System.Drawing.Image)(resources.GetObject("btnDown.PressedImage")));
             this.btnDown.Size = new System.Drawing.Size(40, 24);
             this.btnDown.TabIndex = 3;
-            this.btnDown.Type = SOLRIFEN.Progress.pushButton.ButtonType.ShapeBtn;
+            this.btnDown.Type = SOLRIFEN.Progress.pushButton.ButtonType.ImageButton;
             this.btnDown.Click += new System.EventHandler(this.btnDown_Click);
             // 
             // panel_selectedCalssConfig

@@ -321,7 +321,7 @@ namespace eZReportor
             this.btnLUp.PressedImage = ((System.Drawing.Image)(resources.GetObject("btnLUp.PressedImage")));
             this.btnLUp.Size = new System.Drawing.Size(41, 24);
             this.btnLUp.TabIndex = 0;
-            this.btnLUp.Type = SOLRIFEN.Progress.pushButton.ButtonType.ICON_UP;
+            this.btnLUp.Type = SOLRIFEN.Progress.pushButton.ButtonType.ImageButton;
             this.btnLUp.Click += new System.EventHandler(this.btnLUp_Click);
             // 
             // btnLDown
@@ -353,7 +353,7 @@ namespace eZReportor
             this.btnLDown.PressedImage = ((System.Drawing.Image)(resources.GetObject("btnLDown.PressedImage")));
             this.btnLDown.Size = new System.Drawing.Size(41, 24);
             this.btnLDown.TabIndex = 1;
-            this.btnLDown.Type = SOLRIFEN.Progress.pushButton.ButtonType.ICON_UP;
+            this.btnLDown.Type = SOLRIFEN.Progress.pushButton.ButtonType.ImageButton;
             this.btnLDown.Click += new System.EventHandler(this.btnLDown_Click);
             // 
             // btnAdd
@@ -385,7 +385,7 @@ namespace eZReportor
             this.btnAdd.PressedImage = ((System.Drawing.Image)(resources.GetObject("btnAdd.PressedImage")));
             this.btnAdd.Size = new System.Drawing.Size(41, 24);
             this.btnAdd.TabIndex = 2;
-            this.btnAdd.Type = SOLRIFEN.Progress.pushButton.ButtonType.ICON_UP;
+            this.btnAdd.Type = SOLRIFEN.Progress.pushButton.ButtonType.ImageButton;
             this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
             // 
             // btnDel
@@ -417,7 +417,7 @@ namespace eZReportor
             this.btnDel.PressedImage = ((System.Drawing.Image)(resources.GetObject("btnDel.PressedImage")));
             this.btnDel.Size = new System.Drawing.Size(41, 24);
             this.btnDel.TabIndex = 3;
-            this.btnDel.Type = SOLRIFEN.Progress.pushButton.ButtonType.ICON_UP;
+            this.btnDel.Type = SOLRIFEN.Progress.pushButton.ButtonType.ImageButton;
             this.btnDel.Click += new System.EventHandler(this.btnDel_Click);
             // 
             // btnRUp
@@ -449,7 +449,7 @@ namespace eZReportor
             this.btnRUp.PressedImage = ((System.Drawing.Image)(resources.GetObject("btnRUp.PressedImage")));
             this.btnRUp.Size = new System.Drawing.Size(41, 24);
             this.btnRUp.TabIndex = 4;
-            this.btnRUp.Type = SOLRIFEN.Progress.pushButton.ButtonType.ICON_UP;
+            this.btnRUp.Type = SOLRIFEN.Progress.pushButton.ButtonType.ImageButton;
             this.btnRUp.Click += new System.EventHandler(this.btnRUp_Click);
             // 
             // btnRDown
@@ -481,7 +481,7 @@ namespace eZReportor
             this.btnRDown.PressedImage = ((System.Drawing.Image)(resources.GetObject("btnRDown.PressedImage")));
             this.btnRDown.Size = new System.Drawing.Size(41, 24);
             this.btnRDown.TabIndex = 5;
-            this.btnRDown.Type = SOLRIFEN.Progress.pushButton.ButtonType.ICON_UP;
+            this.btnRDown.Type = SOLRIFEN.Progress.pushButton.ButtonType.ImageButton;
             this.btnRDown.Click += new System.EventHandler(this.btnRDown_Click);
             // 
             // frmSelectionGroupField

@@ -39,12 +39,12 @@ namespace eZReportor
 #endif
             InitializeComponent();
 
-            btnAdd.Type = SOLRIFEN.Progress.pushButton.ButtonType.ICON_RIGHT;
-            btnDel.Type = SOLRIFEN.Progress.pushButton.ButtonType.ICON_RIGHT;
-            btnLDown.Type = SOLRIFEN.Progress.pushButton.ButtonType.ICON_RIGHT;
-            btnLUp.Type = SOLRIFEN.Progress.pushButton.ButtonType.ICON_RIGHT;
-            btnRDown.Type = SOLRIFEN.Progress.pushButton.ButtonType.ICON_RIGHT;
-            btnRUp.Type = SOLRIFEN.Progress.pushButton.ButtonType.ICON_RIGHT;
+            btnAdd.Type = SOLRIFEN.Progress.pushButton.ButtonType.ImageButton;
+            btnDel.Type = SOLRIFEN.Progress.pushButton.ButtonType.ImageButton;
+            btnLDown.Type = SOLRIFEN.Progress.pushButton.ButtonType.ImageButton;
+            btnLUp.Type = SOLRIFEN.Progress.pushButton.ButtonType.ImageButton;
+            btnRDown.Type = SOLRIFEN.Progress.pushButton.ButtonType.ImageButton;
+            btnRUp.Type = SOLRIFEN.Progress.pushButton.ButtonType.ImageButton;
             this.Invalidate();
             this.languageLocalization();
         }

@@ -17,8 +17,7 @@ namespace SOLRIFEN.Common
         {
             get
             {
-                // This returns the inner box's raw Text. After a repaint with isFocus false, that
-                // text is the hint text, not user input.
+                // This returns the inner box's raw Text; the hint is only drawn, never put in Text.
                 return this.cTextBox.Text;
             }
         }
@@ -36,8 +35,8 @@ namespace SOLRIFEN.Common
             set
             {
                 this.backGroundText = value;
-                // The hint is pushed to the inner box. Invalidate then triggers OnPaint, which
-                // writes the hint into Text while isFocus is false.
+                // The hint is pushed to the inner box, which draws it while it is empty and
+                // unfocused.
                 this.cTextBox.BackGroundText = this.BackGroundText;
                 this.Invalidate();
             }
@@ -197,18 +196,6 @@ namespace SOLRIFEN.Common
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-
-            // Every repaint of this control overwrites the inner box's Text from isFocus. The
-            // Invalidate and Refresh calls in the hover and press handlers therefore also rewrite
-            // the text field.
-            if (isFocus)
-            {
-                this.cTextBox.Text = string.Empty;
-            }
-            else
-            {
-                this.cTextBox.Text = this.BackGroundText;
-            }
         }
 
         private void tableLayoutPanel2_CellPaint(object sender, TableLayoutCellPaintEventArgs e)

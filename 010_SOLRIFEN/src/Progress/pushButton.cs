@@ -612,9 +612,6 @@ namespace SOLRIFEN.Progress
         /// </summary>
         private void SetImage()
         {
-            // This grey is overwritten for Normal, Pressed and Hovered; it remains only for
-            // Disabled, Checked and UnChecked, which also keep the normal image.
-            this.BackColor = ColorTranslator.FromHtml("#D9D9D9");
             switch (mainState)
             {
               
@@ -635,6 +632,8 @@ namespace SOLRIFEN.Progress
                     this.BackColor = hoveredBorderColor;
                     break;
                 default:
+                    // Disabled, Checked and UnChecked get a grey border and keep the normal image.
+                    this.BackColor = ColorTranslator.FromHtml("#D9D9D9");
                     Text.Image = normalImage;
                     break;
 

@@ -1,0 +1,8 @@
+namespace eZReportor
+{
+    public enum PreviewWindowAction
+    {
+        CreateNew,
+        RefreshExisting
+    }
+}

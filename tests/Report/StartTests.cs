@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using eZReportor;
+using Xunit;
+
+namespace Tests.Report
+{
+    [Collection("Report")]
+    public class StartTests
+    {
+        private static T Find<T>(Control parent) where T : Control
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is T found)
+                {
+                    return found;
+                }
+                T inner = Find<T>(child);
+                if (inner != null)
+                {
+                    return inner;
+                }
+            }
+            return null;
+        }
+
+        [Fact]
+        public void FirstStartSetsUpWorkFolderAndOpensLoadFilePage()
+        {
+            string dataHome = Path.Combine(Path.GetTempPath(), "ezr-start-" + Guid.NewGuid().ToString("N"));
+            string oldDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
+            var oldCulture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            bool pageShown = false;
+            string loadButtonText = null;
+            EventHandler onIdle = null;
+            onIdle = (s, e) =>
+            {
+                frmMain main = Program.myFrmMain;
+                if (main == null || !main.Visible)
+                {
+                    return;
+                }
+                Application.Idle -= onIdle;
+                frmLoadFile page = Find<frmLoadFile>(main);
+                pageShown = page != null && page.Visible;
+                loadButtonText = page?.Controls.Find("btnLoadFile", true).Cast<SOLRIFEN.Progress.pushButton>().Single().ButtonText;
+                main.Close();
+            };
+            try
+            {
+                Application.Idle += onIdle;
+                typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "en-US" } });
+
+                Assert.True(pageShown);
+                Assert.Equal("Load", loadButtonText);
+                Assert.StartsWith(dataHome, Program.WorkPath.Replace('\\', '/'));
+                Assert.True(File.Exists(Path.Combine(Program.WorkPath, "User", "Map.xml")));
+                Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(Program.WorkPath), "Correspondence.xml")));
+
+                // Chinese gives the built-in default without a resource lookup.
+                Program.mCurLanguage = "zh-CN";
+                Assert.Equal("加载", Program.GetString("N223", "加载"));
+            }
+            finally
+            {
+                Application.Idle -= onIdle;
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", oldDataHome);
+                Program.mCurLanguage = "en-US";
+                System.Threading.Thread.CurrentThread.CurrentUICulture = oldCulture;
+                try { Directory.Delete(dataHome, true); } catch (IOException) { }
+            }
+        }
+    }
+}
