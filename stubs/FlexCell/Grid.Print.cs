@@ -21,7 +21,7 @@ namespace FlexCell
         public void PrintPreview(string caption, bool a1, bool a2, bool a3, bool a4, bool a5, float zoom, int v1, int v2, int v3, int v4)
         {
             using (var doc = NewDocument())
-            using (var dlg = new PrintPreviewDialog { Document = doc, Text = caption, Width = 900, Height = 700, StartPosition = FormStartPosition.CenterParent })
+            using (var dlg = new PrintPreviewDialog { Document = doc, Text = caption, Width = 900, Height = 700, StartPosition = FormStartPosition.CenterScreen })
             {
                 dlg.PrintPreviewControl.Zoom = zoom / 100;
                 dlg.ShowDialog(FindForm());
@@ -54,7 +54,7 @@ namespace FlexCell
         PrintDocument NewDocument()
         {
             EndEdit(true);
-            var doc = new PrintDocument { DocumentName = "FlexCell" };
+            var doc = new PrintDocument();
             doc.DefaultPageSettings = (PageSettings)PageSetup.Settings.Clone();
             doc.PrinterSettings = doc.DefaultPageSettings.PrinterSettings;
             List<PrintedPage> pages = null;
@@ -62,10 +62,10 @@ namespace FlexCell
             doc.BeginPrint += (s, e) => { pages = null; index = 0; };
             doc.PrintPage += (s, e) =>
             {
-                float zoom = Math.Max(10, PageSetup.Zoom) / 100f;
+                float zoom = PageSetup.Zoom / 100f;
                 var mb = e.MarginBounds;
                 if (pages == null) pages = Paginate((int)(mb.Width * 0.96f / zoom), (int)(mb.Height * 0.96f / zoom));
-                DrawPage(e.Graphics, pages[index], index + 1, pages.Count, mb, zoom);
+                DrawPage(e.Graphics, pages[index], index + 1, pages.Count, mb, zoom, doc.PrintController.IsPreview);
                 e.HasMorePages = ++index < pages.Count;
             };
             return doc;
@@ -129,19 +129,19 @@ namespace FlexCell
         #endregion
 
         #region Drawing
-        // Drawn in points with the grid pixels (1/96 inch) scaled by hand: under Mono's printing only the point
-        // unit places and clips text where the other units put lines and boxes.
-        void DrawPage(Graphics g, PrintedPage page, int number, int count, Rectangle margins, float zoom)
+        // Grid pixels (1/96 inch) are scaled by hand. Under Mono's printing only the point unit places and clips
+        // text where lines and boxes go, while its preview pages need the page unit (1/100 inch) for that.
+        void DrawPage(Graphics g, PrintedPage page, int number, int count, Rectangle margins, float zoom, bool preview)
         {
-            float k = 0.75f * zoom;
+            float u = preview ? 1f : 0.72f, k = u * 100 / 96 * zoom;
             Func<int, int> P = v => (int)Math.Round(v * k);
             var state = g.Save();
-            g.PageUnit = GraphicsUnit.Point;
-            g.TranslateTransform(margins.Left * 0.72f, margins.Top * 0.72f);
-            int pageH = (int)(margins.Height * 0.72f), pageW = (int)(margins.Width * 0.72f);
+            g.PageUnit = preview ? GraphicsUnit.Display : GraphicsUnit.Point;
+            g.TranslateTransform(margins.Left * u, margins.Top * u);
+            int pageH = (int)(margins.Height * u), pageW = (int)(margins.Width * u);
             var footerFont = PageSetup.CenterFooterFont ?? defaultFont;
             DrawText(g, PageText(PageSetup.CenterFooter, number, count), footerFont, Color.Black, AlignmentEnum.CenterTop, false,
-                new Rectangle(0, pageH + 4, pageW, (int)footerFont.GetHeight(72f) + 4));
+                new Rectangle(0, pageH + 4, pageW, (int)footerFont.GetHeight(100 * u) + 4));
 
             // Left and right (top and bottom) edges of the page's columns (rows), in page units.
             var xs = new Dictionary<int, int>();
