@@ -1,0 +1,113 @@
+using System.Reflection;
+using System.Windows.Forms;
+using SOLRIFEN.Print;
+using SOLRIFEN.Print.Resources;
+using Xunit;
+
+namespace Tests.Print
+{
+    public class PrintMainTests
+    {
+        static readonly string[] Cols = { "name", "qty" };
+
+        // Saves a designer template: data band of two rows holding the given Field texts (the second one bold), a page foot text.
+        static string SavedTemplate(string field1, string field2)
+        {
+            var path = Designer.NewTemplatePath();
+            using (var d = new Designer(Designer.Table(Cols, new[] { "name", "qty" }), path))
+            {
+                d.Grid.Cell(3, 1).SetFocus();
+                d.Click("toolInsertRow");
+                d.Grid.Cell(3, 1).Text = field1;
+                d.Grid.Cell(4, 1).Text = field2;
+                d.Grid.Cell(4, 1).SetFocus();
+                d.Click("toolBold");
+                d.Grid.Cell(5, 1).Text = "页脚";
+                d.Click("toolSave");
+            }
+            return path;
+        }
+
+        [Fact]
+        public void TemplateMadeWithPickerReloadsWithBandsAndFields()
+        {
+            var path = Designer.NewTemplatePath();
+            using (var d = new Designer(Designer.Table(Cols, new[] { "name", "qty" }), path))
+            {
+                d.Grid.Cell(3, 1).SetFocus();
+                d.Click("toolInsertRow");
+                d.Grid.Cell(1, 1).Text = "材料表";
+                d.Grid.Cell(4, 2).SetFocus();
+                d.Click("toolDataSource");
+
+                var picker = (PrintDataSource)d.Form.OwnedForms[0];
+                var tree = (TreeView)typeof(PrintDataSource).GetField("tvwDataSource", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(picker);
+                tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[1];
+                ((Button)typeof(PrintDataSource).GetField("btnOk", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(picker)).PerformClick();
+
+                Assert.Contains(ResStrs.DPrint4, d.Click("toolSave"));
+            }
+
+            using (var d = new Designer(Designer.Table(Cols), path))
+            {
+                Assert.Equal(new[] { "TH", "PH", "DR", "DR", "PF", "TF" }, d.BandTags());
+                Assert.Equal("材料表", d.Grid.Cell(1, 1).Text);
+                Assert.Equal("?qty@Field(qty)", d.Grid.Cell(4, 2).Text);
+                Assert.Equal("qty", d.Grid.Cell(3, 2).Text);
+
+                // the band sizes are taken from the loaded sheet, so a new page-head row keeps both data rows
+                d.Grid.Cell(2, 1).SetFocus();
+                d.Click("toolInsertRow");
+                Assert.Equal(new[] { "TH", "PH", "PH", "DR", "DR", "PF", "TF" }, d.BandTags());
+            }
+        }
+
+        [Fact]
+        public void LoadDataCopiesTheDataBandPerRowAndKeepsThePageFoot()
+        {
+            var path = SavedTemplate("?name@Field(name)", "?qty@Field(qty)");
+            var dt = Designer.Table(Cols, new[] { "阀门", "2" }, new[] { "弯头", "5" }, new[] { "法兰", "7" });
+            using (var d = new Designer(dt, path))
+            {
+                Assert.Empty(d.Click("toolLoadData"));
+
+                Assert.Equal(new[] { "TH", "PH", "DR", "DR", "DR", "DR", "DR", "DR", "TF", "PF" }, d.BandTags());
+                string[] filled = { "阀门", "2", "弯头", "5", "法兰", "7" };
+                for (int i = 0; i < filled.Length; i++) Assert.Equal(filled[i], d.Grid.Cell(3 + i, 1).Text);
+                Assert.Equal("页脚", d.Grid.Cell(10, 1).Text);
+
+                d.Click("toolReturn");
+                Assert.Equal(new[] { "TH", "PH", "DR", "DR", "PF", "TF" }, d.BandTags());
+                Assert.Equal("?name@Field(name)", d.Grid.Cell(3, 1).Text);
+            }
+        }
+
+        [Fact]
+        public void PrepareDataPreviewFillsEveryRowOfTheDataBand()
+        {
+            var path = SavedTemplate("?name@Field(name)", "?qty@Field(qty)");
+            using (var pm = new PrintMain(Designer.Table(Cols, new[] { "阀门", "2" }, new[] { "弯头", "5" })))
+            {
+                Assert.NotNull(pm.PrepareDataPreview(path));
+                string[] filled = { "阀门", "2", "弯头", "5" };
+                for (int i = 0; i < filled.Length; i++) Assert.Equal(filled[i], pm.gridMain.Cell(3 + i, 1).Text);
+                Assert.True(pm.gridMain.Cell(4, 1).Font.Bold);
+                Assert.True(pm.gridMain.Cell(6, 1).Font.Bold);
+            }
+        }
+
+        [Fact]
+        public void FieldMissingFromTheDataIsReportedAndDesignComesBack()
+        {
+            var path = SavedTemplate("?name@Field(name)", "?weight@Field(weight)");
+            using (var d = new Designer(Designer.Table(Cols, new[] { "阀门", "2" }), path))
+            {
+                Assert.Contains(ResStrs.DPrint29, d.Click("toolLoadData"));
+
+                Assert.Equal(new[] { "TH", "PH", "DR", "DR", "PF", "TF" }, d.BandTags());
+                Assert.Equal("?weight@Field(weight)", d.Grid.Cell(4, 1).Text);
+                Assert.True(d.Get<ToolStripItem>("toolLoadData").Enabled);
+            }
+        }
+    }
+}
