@@ -80,6 +80,8 @@ namespace eZReportor
             // it for its lifetime.
             odTmp.Open();
             InitializeComponent();
+            // Localised first, so the template name appended to the title below is kept.
+            languageLocalization();
             if (TemplateName != "")
             {
                 titleBar1.Text1 = titleBar1.Text1 + " - " + TemplateName;
@@ -119,8 +121,6 @@ namespace eZReportor
                 SelectClassName = string.Empty;
             }
             frmSelectionClassPage.SelectClassName = SelectClassName;
-
-            languageLocalization();
         }
         #endregion
         #region 多语言

@@ -898,9 +898,9 @@ namespace eZReportor {
         }
         /// <summary>
         /// Trial-creates each group's table in a throwaway in-memory database. When SQLite rejects
-        /// a column, the text starting three characters after the first ':' in the error message is
-        /// taken as the offending name. That name is removed, or cut out of any field containing
-        /// it, and the attempt is repeated.
+        /// a column, the text starting two characters after the first ':' in the error message (the
+        /// name follows ": ") is taken as the offending name. That name is removed, or cut out of any
+        /// field containing it, and the attempt is repeated.
         /// </summary>
         private bool CreateSqliteTable(ref Dictionary<List<string>, int> tmpSplitedFiledSet, ref List<string> removedField, ref string errorMsg) {
             // count is shared by all groups and never reset, so more than six failed attempts in
@@ -969,7 +969,7 @@ namespace eZReportor {
                             Program.AppendToLog("errorMessage " + errorMessage);
                             Program.AppendToLog("sql " + singleTablecreatesql);
                             int index = errorMessage.IndexOf(":");
-                            subString = errorMessage.Substring(index + 3);
+                            subString = errorMessage.Substring(index + 2);
                             if (count++ > 5) {
                                 errorMsg = errorMessage;
                                 return false;

@@ -85,7 +85,8 @@ namespace eZReportor
             {
                 ofdBrowerFile.Multiselect = false;
                 ofdBrowerFile.Title = Program.GetString("N124", "请选择模型文件");
-                ofdBrowerFile.Filter = "(*.WLKX)|*.WLKX|(*.WLK)|*.WLK|(*.MSV)|*.MSV";
+                // Patterns match case-sensitively on some file systems, so each names both cases.
+                ofdBrowerFile.Filter = "(*.WLKX)|*.WLKX;*.wlkx|(*.WLK)|*.WLK;*.wlk|(*.MSV)|*.MSV;*.msv";
                 if (ofdBrowerFile.ShowDialog() == DialogResult.OK)
                 {
                     txtWlkxDir.Text = ofdBrowerFile.FileName;

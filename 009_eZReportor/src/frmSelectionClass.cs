@@ -113,10 +113,10 @@ namespace eZReportor
             set
             {
                 selectClassName = value;
-                // If the new name is not among the loaded field sets, this shows an error. The
-                // field is still set to the new name.
+                // If a stored name is not among the loaded field sets, this shows an error; an
+                // empty name (a new template) shows none. The field is still set to the new name.
                 comboBox_fieldSets.SelectedIndex = comboBox_fieldSets.Items.IndexOf(selectClassName);
-                if (comboBox_fieldSets.SelectedIndex == -1)
+                if (comboBox_fieldSets.SelectedIndex == -1 && selectClassName != string.Empty)
                 {
                     Program.MessageBoxShow(Program.GetString("N175","请重新选择类"), SOLRIFEN.Common.CMessageBox.MessageType.Error);
                 }
@@ -888,9 +888,10 @@ namespace eZReportor
                             {
                                 List<frmConfig.selectedData> selectedDataList = KeyValuePairs[keys[i]];
                                 frmConfig.selectedData selectedData1 = new frmConfig.selectedData(selectedData[j]);
-                                selectedDataList.RemoveAt(j);
+                                // Replaced in place, so entry j of the live list stays the one
+                                // the copy's entry j names.
                                 selectedData1.index--;
-                                selectedDataList.Add(selectedData1);
+                                selectedDataList[j] = selectedData1;
                             }
                         }
                     }
