@@ -278,7 +278,8 @@ namespace eZReportor
                 {
                     {"SplitProperty", nullValue},
                     {"FirstDelimiter", sapceLauguage},
-                    {"SecondDelimiter", sapceLauguage},
+                    // "None", the second box's first item, so the rule matches what the box shows.
+                    {"SecondDelimiter", nullValue},
                 };
                 }
                 else

@@ -141,7 +141,22 @@ namespace eZReportor
             }
             using (frmConfig config = new frmConfig(GetSqliteConnection(), SelectedTemplateName, SelectedTemplateFile))
             {
+                // Mono disables every other open form when a modal loop starts, the wizard's own
+                // page forms included; they are enabled again once its loop runs.
+                config.Shown += (s, a) => config.BeginInvoke(new System.Action(() => EnablePages(config)));
                 config.ShowDialog();
+            }
+        }
+
+        private static void EnablePages(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is Form)
+                {
+                    child.Enabled = true;
+                }
+                EnablePages(child);
             }
         }
 

@@ -923,14 +923,12 @@ namespace eZReportor {
                             removedField.Add(subString);
                         }
                         if (subString != String.Empty) {
-                            finalSqlFieldTmp.ForEach(
-                                    delegate (string s) {
-                                        if (s.Contains(subString)) {
-                                            int lastIndex = finalSqlFieldTmp.IndexOf(s);
-                                            finalSqlFieldTmp[lastIndex] = s.Replace(subString, "");
-                                        }
-                                    }
-                            );
+                            // A for loop, since List.ForEach throws once an item is replaced.
+                            for (int lastIndex = 0; lastIndex < finalSqlFieldTmp.Count; lastIndex++) {
+                                if (finalSqlFieldTmp[lastIndex].Contains(subString)) {
+                                    finalSqlFieldTmp[lastIndex] = finalSqlFieldTmp[lastIndex].Replace(subString, "");
+                                }
+                            }
                         }
                         string singleTablecreatesql = String.Empty;
                         List<string> finaIps = finalSqlFieldTmp.FindAll(delegate (string str) {
@@ -1743,16 +1741,19 @@ namespace eZReportor {
         private void btnSearch_Click(object sender, EventArgs e) {
             ContainsNameTreeNodes = new List<TreeNode>();
             TreeNode selectedNode = default;
+            string searchText = searchButton1.SearchText.ToUpper();
+            // A new search text (or no node selected) looks for the first match from the top,
+            // model by model. Otherwise the search moves once to the next match. Decided once
+            // per click, so later model roots neither skip matches nor recurse.
+            bool isNewSearch = searchText != currentSearchText || treeView1.SelectedNode == null;
             foreach (TreeNode tNode in treeView1.Nodes) {
-                string searchText = searchButton1.SearchText.ToUpper();
-                // A new search text looks for the first match from the top. When the text is
-                // unchanged, the search moves to the next match instead.
-                if (searchText != currentSearchText && selectedNode == null) {
+                if (isNewSearch && selectedNode == null) {
                     selectedNode = FindNodeFromModeNode(tNode, searchText);
                     currentSearchText = searchText;
                     setTreeViewSelectedNode(selectedNode);
-                } else {
+                } else if (!isNewSearch) {
                     this.searchButton1_ClickDown(sender, e);
+                    break;
                 }
             }
         }
