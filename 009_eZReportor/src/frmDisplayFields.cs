@@ -63,7 +63,7 @@ namespace eZReportor
             //
             this.pushButton_ok.Type = pushButton.ButtonType.MainButton;
             this.pushButton_ok.Location = new Point(132, 344);
-            this.pushButton_ok.Size = new Size(80, 28);
+            this.pushButton_ok.Size = new Size(80, 32);
             this.pushButton_ok.Name = "pushButton_ok";
             this.pushButton_ok.Click += new System.EventHandler(this.pushButton_ok_Click);
             //
@@ -71,7 +71,7 @@ namespace eZReportor
             //
             this.pushButton_cancel.Type = pushButton.ButtonType.SubButton;
             this.pushButton_cancel.Location = new Point(228, 344);
-            this.pushButton_cancel.Size = new Size(80, 28);
+            this.pushButton_cancel.Size = new Size(80, 32);
             this.pushButton_cancel.Name = "pushButton_cancel";
             this.pushButton_cancel.Click += new System.EventHandler(this.pushButton_cancel_Click);
             //

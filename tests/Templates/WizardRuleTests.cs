@@ -1,0 +1,166 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using eZReportor;
+using Xunit;
+using static Tests.Templates.TemplateWork;
+
+namespace Tests.Templates
+{
+    [Collection("Report")]
+    public class WizardRuleTests
+    {
+        private static TemplateWork Work(IEnumerable<string[]> rows = null)
+        {
+            return new TemplateWork(rows ?? new[] { new[] { "P1", "管道" }, new[] { "P2", "弯头" } }, "Name", "Type");
+        }
+
+        /// <summary>
+        /// A shown wizard on a new template with the given output fields and one class.
+        /// </summary>
+        private static frmConfig Wizard(string outputFields)
+        {
+            frmExportReport.AddTemplate("T");
+            frmConfig config = null;
+            Assert.Empty(Answering(() =>
+            {
+                config = new frmConfig(frmExportReport.GetSqliteConnection(), "T", "T");
+                config.Show();
+                var classes = Get<frmSelectionClass>(config, "frmSelectionClassPage");
+                Get<TextBox>(classes, "txtOutputFields").Text = outputFields;
+                Click(classes, "pushButton_outputFieldOK_Click");
+                Get<ComboBox>(classes, "comboBox_fieldSets").SelectedItem = "Type";
+                var tree = Get<TreeView>(classes, "tvClass");
+                Assert.True(Wait(() => tree.Nodes.Count == 2));
+                tree.SelectedNode = tree.Nodes[0];
+                Click(classes, "btnSelectClass_Click");
+            }));
+            return config;
+        }
+
+        [Fact]
+        public void OutputFieldsRefuseAmpersandEmptyQuantityAndDuplicates()
+        {
+            using (Work())
+            {
+                var config = Wizard("名称");
+                var classes = Get<frmSelectionClass>(config, "frmSelectionClassPage");
+                var text = Get<TextBox>(classes, "txtOutputFields");
+                var messages = Answering(() =>
+                {
+                    var ampersand = new KeyPressEventArgs('&');
+                    typeof(frmSelectionClass).GetMethod("txtOutputFields_KeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(classes, new object[] { text, ampersand });
+                    Assert.True(ampersand.Handled);
+                    foreach (string refused in new[] { "", "名称,数量", "名称,规格,名称" })
+                    {
+                        text.Text = refused;
+                        Click(classes, "pushButton_outputFieldOK_Click");
+                    }
+                });
+                Assert.Equal(new[] { "输出字段中不能输入&！", "输出字段不能为空，请输入字段名！", "包含系统字段：数量，请删除后继续！", "存在重复的字段，请删除后继续！" }, messages);
+                Assert.Equal("名称", classes.TxtOutputFieldsText);
+                config.Close();
+            }
+        }
+
+        [Fact]
+        public void GroupPageNeedsOneSharedDisplayFieldAndCustomOrderWithoutRepeats()
+        {
+            using (Work())
+            {
+                var config = Wizard("名称,规格,长度");
+                Click(config, "btnNext_Click");
+                var groups = Get<frmSelectionGroupField>(config, "frmSelectionGroupFieldPage");
+                var display = groups.GetDisplayGroup();
+                display.Cell(2, 1).SetFocus();
+                display.Cell(1, 1).SetFocus();
+                Click(groups, "btnAdd_Click");
+                Click(groups, "btnAdd_Click");
+                var grid = groups.GetGridGroup();
+                Assert.Equal(new[] { "名称", "规格" }, new[] { grid.Cell(1, 1).Text, grid.Cell(2, 1).Text });
+                grid.Cell(1, 2).Text = "长度";
+                var messages = Answering(() => Click(config, "btnNext_Click"));
+                grid.Cell(2, 2).Text = "长度";
+                grid.Cell(1, 4).Text = "a,b,a";
+                messages.AddRange(Answering(() => Click(config, "btnNext_Click")));
+                Assert.Equal(new[] { "分组字段对应的显示字段不能为空且必须统一！", "自定义排序字段不能重复" }, messages);
+                Assert.True(groups.Visible);
+                grid.Cell(1, 4).Text = "a,b";
+                Assert.Empty(Answering(() => Click(config, "btnNext_Click")));
+                Assert.True(Get<frmOtherSettings>(config, "frmOtherSettingsPage").Visible);
+                config.Close();
+            }
+        }
+
+        [Fact]
+        public void SortFieldsRefuseNoneInTheMiddleAndRepeats()
+        {
+            using (Work())
+            {
+                var config = Wizard("名称,规格");
+                Click(config, "btnNext_Click");
+                var others = Get<frmOtherSettings>(config, "frmOtherSettingsPage");
+                others.SortFieldsList = new List<List<string>> { new List<string> { "名称", "顺序" }, new List<string> { "None", "顺序" }, new List<string> { "规格", "反序" } };
+                Click(config, "btnNext_Click");
+                var messages = Answering(() => Click(config, "btnNext_Click"));
+                var rows = Get<List<FieldControl>>(others, "sortPanelfieldControls");
+                rows[1].SelectedFields[0] = "名称";
+                messages.AddRange(Answering(() => Click(config, "btnNext_Click")));
+                Assert.Equal(new[] { "排序字段中间不能有“None“", "排序字段下拉列表不能存在相同的字段！" }, messages);
+                Assert.False(config.IsDisposed);
+                config.Close();
+            }
+        }
+
+        [Fact]
+        public void ClassValuesArriveInSortedPagesWithoutBlanksOrRepeats()
+        {
+            var rows = Enumerable.Range(0, 230).Select(i => new[] { "P" + i, "T" + i.ToString("000") })
+                .Concat(new[] { new[] { "X", "T005" }, new[] { "Y", "" }, new[] { "Z", "  " } });
+            using (Work(rows))
+            {
+                frmExportReport.AddTemplate("T");
+                frmConfig config = null;
+                Assert.Empty(Answering(() =>
+                {
+                    config = new frmConfig(frmExportReport.GetSqliteConnection(), "T", "T");
+                    config.Show();
+                }));
+                var classes = Get<frmSelectionClass>(config, "frmSelectionClassPage");
+                Get<ComboBox>(classes, "comboBox_fieldSets").SelectedItem = "Type";
+                var tree = Get<TreeView>(classes, "tvClass");
+                Assert.True(Wait(() => tree.Nodes.Count == 200));
+                Assert.False(Wait(() => tree.Nodes.Count > 200));
+                // Reaching the end of the first page asks for the next one.
+                tree.SelectedNode = tree.Nodes[199];
+                Assert.True(Wait(() => tree.Nodes.Count == 230));
+                Assert.Equal(Enumerable.Range(0, 230).Select(i => "T" + i.ToString("000")), tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                config.Close();
+            }
+        }
+
+        [Fact]
+        public void RemovingARepeatedClassKeepsTheOtherRowsNumbered()
+        {
+            using (Work())
+            {
+                var config = Wizard("名称");
+                var classes = Get<frmSelectionClass>(config, "frmSelectionClassPage");
+                var tree = Get<TreeView>(classes, "tvClass");
+                foreach (int node in new[] { 1, 0, 1 })
+                {
+                    tree.SelectedNode = tree.Nodes[node];
+                    Click(classes, "btnSelectClass_Click");
+                }
+                // Rows: 弯头, 管道, 弯头, 管道; the first is removed.
+                classes.GetGridSelectedClass().Cell(1, 1).SetFocus();
+                Click(classes, "btnUnSelectClass_Click");
+                Assert.Equal(new[] { "管道", "弯头", "管道" }, Enumerable.Range(1, 3).Select(r => classes.GetGridSelectedClass().Cell(r, 1).Text));
+                Assert.Equal(new[] { 1, 3 }, classes.KeyValuePairs["管道"].Select(d => d.index).OrderBy(i => i));
+                Assert.Equal(new[] { 2 }, classes.KeyValuePairs["弯头"].Select(d => d.index));
+                config.Close();
+            }
+        }
+    }
+}
