@@ -332,7 +332,8 @@ namespace FlexCell
             var m = MergeAt(r1, c1);
             if (m != null && r1 == r2 && c1 == c2) { r1 = m.R1; c1 = m.C1; r2 = m.R2; c2 = m.C2; }
             if (!MultiSelect) { r2 = r1; c2 = c1; }
-            bool cellMoved = r1 != actRow || c1 != actCol, rowMoved = r1 != actRow;
+            bool cellMoved = r1 != actRow || c1 != actCol || !actEntered, rowMoved = r1 != actRow || !actEntered;
+            actEntered = true;
             bool selMoved = cellMoved || Math.Min(r1, r2) != selR1 || Math.Max(r1, r2) != selR2 || Math.Min(c1, c2) != selC1 || Math.Max(c1, c2) != selC2;
             if (cellMoved) LeaveCell?.Invoke(this, new LeaveCellEventArgs(actRow, actCol, ShownText(actRow, actCol)));
             actRow = r1; actCol = c1;

@@ -14,6 +14,7 @@ namespace FlexCell
         internal readonly List<ColData> cols = new List<ColData>();
         internal readonly List<MergeArea> merges = new List<MergeArea>();
         // Active cell and the selection's anchor and far corner.
+        internal bool actEntered = true;
         internal int actRow = 1, actCol = 1, selRow1 = 1, selCol1 = 1, selRow2 = 1, selCol2 = 1;
         short defaultRowHeight = 24;
         Font defaultFont = new Font("Arial", 9F);
@@ -202,6 +203,8 @@ namespace FlexCell
         void ClampActive()
         {
             int maxR = rows.Count - 1, maxC = cols.Count - 1;
+            // A grid that had no data row gets its active cell without the user entering it: the first move enters it.
+            if (actRow < 1 && maxR >= 1) actEntered = false;
             actRow = Math.Max(Math.Min(actRow, maxR), Math.Min(1, maxR));
             actCol = Math.Max(Math.Min(actCol, maxC), Math.Min(1, maxC));
             selRow1 = Math.Min(selRow1, maxR); selRow2 = Math.Min(selRow2, maxR);
