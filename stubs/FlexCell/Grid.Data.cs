@@ -20,10 +20,9 @@ namespace FlexCell
         static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
         #region XML
-        /// <summary>Saves the grid to file; an empty name asks for one. False when cancelled or not written.</summary>
+        /// <summary>Saves the grid's stored cells to file (an edit in progress stays open); an empty name asks for one. False when cancelled or not written.</summary>
         public bool ExportToXML(string file)
         {
-            EndEdit(true);
             if (string.IsNullOrEmpty(file))
                 using (var dlg = new SaveFileDialog { Filter = "XML (*.xml)|*.xml", DefaultExt = "xml" })
                 {

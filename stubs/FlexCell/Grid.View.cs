@@ -403,7 +403,12 @@ namespace FlexCell
             else if (r == 0) MoveTo(1, c, rows.Count - 1, c, false);
             else if (c == 0) MoveTo(r, 1, r, cols.Count - 1, false);
             else if ((ModifierKeys & Keys.Shift) != 0) ExtendTo(r, c);
-            else MoveTo(r, c, r, c, true);
+            else
+            {
+                MoveTo(r, c, r, c, true);
+                // A click on a list cell opens its list.
+                if (e.Button == MouseButtons.Left && cols[c].CellType == CellTypeEnum.ComboBox) BeginEdit(null);
+            }
             dragging = e.Button == MouseButtons.Left;
         }
 

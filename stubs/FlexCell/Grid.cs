@@ -25,6 +25,8 @@ namespace FlexCell
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint
                 | ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
+            // Not a focus container: Mono would hand the grid's focus back to its hidden editor.
+            SetStyle(ControlStyles.ContainerControl, false);
             InitView();
             Cols = 5;
             Rows = 10;

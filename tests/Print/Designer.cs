@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using SOLRIFEN.Print;
@@ -41,6 +42,23 @@ namespace Tests.Print
         public List<string> Click(string item)
         {
             return Dialogs.Closing(() => Get<ToolStripItem>(item).PerformClick());
+        }
+
+        /// <summary>Types as the keyboard does, a key at a time: its KeyDown and KeyPress go to the control holding the focus
+        /// when it is pressed, and a text box there takes the character. '\r' is Enter.</summary>
+        public void Type(string keys)
+        {
+            foreach (char ch in keys)
+            {
+                Control c = Form;
+                while (!c.Focused) c = c.Controls.Cast<Control>().First(k => k.ContainsFocus);
+                var down = new KeyEventArgs(ch == '\r' ? Keys.Enter : (Keys)char.ToUpperInvariant(ch));
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { down });
+                var press = new KeyPressEventArgs(ch);
+                if (!down.SuppressKeyPress) typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { press });
+                if (!down.SuppressKeyPress && !press.Handled && c is TextBoxBase) ((TextBoxBase)c).SelectedText = ch.ToString();
+                Application.DoEvents();
+            }
         }
 
         public string[] BandTags()

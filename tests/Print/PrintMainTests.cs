@@ -63,6 +63,19 @@ namespace Tests.Print
         }
 
         [Fact]
+        public void KeysTypedIntoDesignerCellsAreAllKept()
+        {
+            using (var d = new Designer(Designer.Table(Cols, new[] { "name", "qty" }), Designer.NewTemplatePath()))
+            {
+                d.Grid.Cell(1, 1).SetFocus();
+                d.Type("hello\r");
+                d.Grid.Cell(1, 2).SetFocus();
+                d.Type("world\r");
+                Assert.Equal(new[] { "hello", "world" }, new[] { d.Grid.Cell(1, 1).Text, d.Grid.Cell(1, 2).Text });
+            }
+        }
+
+        [Fact]
         public void LoadDataCopiesTheDataBandPerRowAndKeepsThePageFoot()
         {
             var path = SavedTemplate("?name@Field(name)", "?qty@Field(qty)");

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -79,7 +80,14 @@ namespace Tests.Templates
                 Click(groups, "btnAdd_Click");
                 var grid = groups.GetGridGroup();
                 Assert.Equal(new[] { "名称", "规格" }, new[] { grid.Cell(1, 1).Text, grid.Cell(2, 1).Text });
-                grid.Cell(1, 2).Text = "长度";
+                // The display field is picked as a user does: a click on the cell opens the list of the shown fields.
+                Rectangle cell = grid.Cell(1, 2).Bounds;
+                grid.GetType().GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0) });
+                var list = grid.Controls.OfType<ComboBox>().Single(c => c.Visible);
+                Assert.Equal(new object[] { "长度" }, list.Items.Cast<object>());
+                list.SelectedIndex = 0;
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { System.EventArgs.Empty });
+                Assert.True(Wait(() => grid.Cell(1, 2).Text == "长度"));
                 var messages = Answering(() => Click(config, "btnNext_Click"));
                 grid.Cell(2, 2).Text = "长度";
                 grid.Cell(1, 4).Text = "a,b,a";
