@@ -6,11 +6,11 @@ namespace data_migration_desk.utils
 {
     /// <summary>
     /// Reads values from sp3d.ini, which lies beside this assembly (where it was loaded from, also when the host
-    /// runs a shadow copy).
+    /// runs a shadow copy); the file is read once, when the helper is made.
     /// </summary>
     public class IniFileHelper
     {
-        string m_strFile = Path.Combine(Path.GetDirectoryName(new Uri(typeof(IniFileHelper).Assembly.CodeBase).LocalPath), "sp3d.ini");
+        string[] m_lines = File.ReadAllLines(Path.Combine(Path.GetDirectoryName(new Uri(typeof(IniFileHelper).Assembly.CodeBase).LocalPath), "sp3d.ini"), Encoding.Default);
 
         /// <summary>
         /// Puts the key's value from the section (or the default when absent) into retVal, cut to size - 1 characters.
@@ -19,7 +19,7 @@ namespace data_migration_desk.utils
         {
             string value = def;
             string current = "";
-            foreach (string line in File.ReadAllLines(m_strFile, Encoding.Default))
+            foreach (string line in m_lines)
             {
                 string text = line.Trim();
                 int eq = text.IndexOf('=');
