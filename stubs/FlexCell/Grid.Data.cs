@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
@@ -32,6 +33,18 @@ namespace FlexCell
             try { File.WriteAllText(file, ExportToXMLString(), Encoding.UTF8); return true; }
             catch (IOException) { return false; }
             catch (UnauthorizedAccessException) { return false; }
+        }
+
+        // Each picture's PNG (base64), made once per picture: the pictures never change and 006 saves the grid on every key.
+        static readonly ConditionalWeakTable<Image, string> pngs = new ConditionalWeakTable<Image, string>();
+
+        static string Png(Image img)
+        {
+            using (var ms = new MemoryStream())
+            {
+                img.Save(ms, ImageFormat.Png);
+                return Convert.ToBase64String(ms.ToArray());
+            }
         }
 
         public string ExportToXMLString()
@@ -67,14 +80,12 @@ namespace FlexCell
                 }
                 WriteCells(w, 0, 0, rows.Count - 1, cols.Count - 1);
                 foreach (var kv in Images.Map)
-                    using (var ms = new MemoryStream())
-                    {
-                        kv.Value.Save(ms, ImageFormat.Png);
-                        w.WriteStartElement("Image");
-                        w.WriteAttributeString("Key", kv.Key);
-                        w.WriteString(Convert.ToBase64String(ms.ToArray()));
-                        w.WriteEndElement();
-                    }
+                {
+                    w.WriteStartElement("Image");
+                    w.WriteAttributeString("Key", kv.Key);
+                    w.WriteString(pngs.GetValue(kv.Value, Png));
+                    w.WriteEndElement();
+                }
                 w.WriteEndElement();
             }
             return sb.ToString();
