@@ -242,7 +242,7 @@ namespace FlexCell
             Image img;
             if (d.ImageKey != "" && Images.Map.TryGetValue(d.ImageKey, out img))
                 g.DrawImage(img, Rectangle.Inflate(rc, -1, -1));
-            var font = d.Font ?? (fixedCell && BoldFixedCell ? new Font(defaultFont, FontStyle.Bold) : defaultFont);
+            var font = d.Font ?? (fixedCell && BoldFixedCell ? boldFont ?? (boldFont = new Font(defaultFont, FontStyle.Bold)) : defaultFont);
             DrawText(g, ShownText(r, c), font, d.ForeColor.IsEmpty ? ForeColor : d.ForeColor,
                 fixedCell && d.Alignment == AlignmentEnum.GeneralGeneral ? AlignmentEnum.CenterCenter : d.Alignment, d.WrapText, rc);
             using (var p = new Pen(fixedCell ? CellBorderColorFixed : GridColor))

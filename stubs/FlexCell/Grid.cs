@@ -18,6 +18,8 @@ namespace FlexCell
         internal int actRow = 1, actCol = 1, selRow1 = 1, selCol1 = 1, selRow2 = 1, selCol2 = 1;
         short defaultRowHeight = 24;
         Font defaultFont = new Font("Arial", 9F);
+        // The default font in bold, for the fixed cells' painting; made again after DefaultFont changes.
+        Font boldFont;
         bool autoRedraw = true;
         internal Dictionary<string, string> languageStrings = new Dictionary<string, string>();
 
@@ -63,7 +65,7 @@ namespace FlexCell
         public bool Locked { get; set; }
 
         /// <summary>Font of cells that have none of their own.</summary>
-        public new Font DefaultFont { get { return defaultFont; } set { defaultFont = value; Redraw(); } }
+        public new Font DefaultFont { get { return defaultFont; } set { defaultFont = value; boldFont = null; Redraw(); } }
 
         public short DefaultRowHeight
         {
