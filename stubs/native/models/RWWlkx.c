@@ -70,10 +70,7 @@ API int Write2Wlkx(Scene *model, const uint16_t *fileName, const void *wwp)
 
 API Scene *ReadFromWlkx(const uint16_t *fileName, const void *para)
 {
-    char *path = w2a(fileName);
-    Scene *s = model_read(path);
-    free(path);
-    return s;
+    return model_read_w(fileName);
 }
 
 API uint32_t GetChildCnt(Node *node)
@@ -118,6 +115,6 @@ API uint32_t GetPropertyNum(Group *pg)
 
 API void GetPropertyGroupKeyValue(Group *pg, uint32_t index, const uint16_t **pKey, const uint16_t **pValue)
 {
-    *pKey = index < (uint32_t)pg->n ? pg->kv[index].key.w : NULL;
-    *pValue = index < (uint32_t)pg->n ? pg->kv[index].val.w : NULL;
+    *pKey = index < pg->n ? pg->kv[index].key.w : NULL;
+    *pValue = index < pg->n ? pg->kv[index].val.w : NULL;
 }

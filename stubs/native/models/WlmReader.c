@@ -1,11 +1,7 @@
 /* Stand-in for WlmReader.dll (.wlk reader): ReadWlmModelFile only, reading the text format of model.h. */
 #include "model.h"
-#include <stdlib.h>
 
 API Scene *ReadWlmModelFile(const uint16_t *pInput, const void *drp, void *progress, void *bCancel)
 {
-    char *path = w2a(pInput);
-    Scene *s = model_read(path);
-    free(path);
-    return s;
+    return model_read_w(pInput);
 }

@@ -86,7 +86,7 @@ void node_free(Node *n)
     for (unsigned i = 0; i < n->nkid; i++) node_free(n->kid[i]);
     for (unsigned i = 0; i < n->ngrp; i++) {
         Group *g = n->grp[i];
-        for (int j = 0; j < g->n; j++) { str_free(&g->kv[j].key); str_free(&g->kv[j].val); }
+        for (unsigned j = 0; j < g->n; j++) { str_free(&g->kv[j].key); str_free(&g->kv[j].val); }
         str_free(&g->name);
         free(g->kv);
         free(g);
@@ -115,9 +115,7 @@ Group *node_group(Node *n, Str name)
 
 void group_add(Group *g, Str key, Str val)
 {
-    unsigned cap = g->cap;
-    g->kv = grow(g->kv, &cap, g->n, sizeof *g->kv);
-    g->cap = cap;
+    g->kv = grow(g->kv, &g->cap, g->n, sizeof *g->kv);
     g->kv[g->n].key = key;
     g->kv[g->n++].val = val;
 }
@@ -234,6 +232,14 @@ done:
     return s;
 }
 
+Scene *model_read_w(const uint16_t *path)
+{
+    char *a = w2a(path);
+    Scene *s = model_read(a);
+    free(a);
+    return s;
+}
+
 static void put(FILE *fp, const char *a)
 {
     fputc('\t', fp);
@@ -257,7 +263,7 @@ static void write_node(FILE *fp, const Node *n, int depth)
         fprintf(fp, "%*sgroup", depth * 2 + 2, "");
         put(fp, g->name.a ? g->name.a : "");
         fputc('\n', fp);
-        for (int j = 0; j < g->n; j++) {
+        for (unsigned j = 0; j < g->n; j++) {
             fprintf(fp, "%*sprop", depth * 2 + 4, "");
             put(fp, g->kv[j].key.a ? g->kv[j].key.a : "");
             if (g->kv[j].val.a) put(fp, g->kv[j].val.a);

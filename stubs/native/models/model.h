@@ -20,7 +20,7 @@
 /* One text held as UTF-8 (a) and UTF-16 (w), both zero-ended; a == NULL means no text. */
 typedef struct { char *a; uint16_t *w; } Str;
 typedef struct { Str key, val; } Kv;
-typedef struct { Str name; Kv *kv; int n, cap; } Group;
+typedef struct { Str name; Kv *kv; unsigned n, cap; } Group;
 typedef struct Node {
     Str name, guid;
     struct Node **kid; unsigned nkid, capkid;
@@ -41,6 +41,7 @@ void group_add(Group *g, Str key, Str val);    /* takes key and val */
 void guid_new(Str *s);                         /* replaces s with a new random GUID */
 
 Scene *model_read(const char *path);           /* NULL when unreadable or malformed */
+Scene *model_read_w(const uint16_t *path);     /* the same, path in UTF-16 */
 int model_write(const Scene *s, const char *path);
 void scene_free(Scene *s);
 
