@@ -65,7 +65,7 @@ namespace eZReportor
         public static DataTable GetReportRows(string templateName)
         {
             XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.Load(Path.Combine(Program.WorkPath, "User\\Map.xml"));
+            xmlDoc.Load(MapFile);
             XmlNode template = xmlDoc.SelectSingleNode(@"CONFIG//Template[@name='" + templateName + @"'][@type='P3D']");
             using (SQLiteConnection connection = GetSqliteConnection())
             {
