@@ -713,19 +713,6 @@ namespace eZReportor
                 }
             }
             
-            // 记录工作路径
-            AppendToLog("workPath : " + WorkPath);
-            // 首次使用时复制资源文件到用户目录
-            if (!Directory.Exists(Path.Combine(WorkPath, "User")))
-            {
-                AppendToLog(" begin create workpath ");
-                Directory.CreateDirectory(Path.Combine(WorkPath, "User"));
-                AppendToLog("after combin workPath : " + WorkPath);
-                AppendToLog(" begin copy resource folder ");
-                CopyDirectory(Path.Combine(AppPath, string.Format(@"Resource\eZReportor\{0}", mCurLanguage)), Path.Combine(WorkPath, "User"));
-
-            }
-
             // 设置语言环境
             if (mCurLanguage.ToLower() != "zh-cn")
             {
@@ -737,6 +724,18 @@ namespace eZReportor
             else
             {
                 System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("");
+            }
+            // 记录工作路径
+            AppendToLog("workPath : " + WorkPath);
+            // 首次使用时复制资源文件到用户目录
+            if (!Directory.Exists(Path.Combine(WorkPath, "User")))
+            {
+                AppendToLog(" begin create workpath ");
+                Directory.CreateDirectory(Path.Combine(WorkPath, "User"));
+                AppendToLog("after combin workPath : " + WorkPath);
+                AppendToLog(" begin copy resource folder ");
+                CopyDirectory(Path.Combine(AppPath, string.Format(@"Resource\eZReportor\{0}", mCurLanguage)), Path.Combine(WorkPath, "User"));
+
             }
             // 启用 Windows 视觉样式
             Application.EnableVisualStyles();

@@ -471,7 +471,7 @@ namespace eZReportor {
                     currentChecked = true;
                     break;//只要有一个是选中了的，就可以返回true
                 } else if (!treeNode.Checked && treeNode.IsExpanded) {
-                    currentChecked = TreeChecked(treeNode.Nodes);
+                    currentChecked |= TreeChecked(treeNode.Nodes);
                 }
             }
             return currentChecked;
@@ -1106,7 +1106,7 @@ namespace eZReportor {
                         }
                         tcs.SetResult(selectedNode);
                     });
-                } else if (!TreeNodeInfoUseNodeHandle[nodeHandle].isChecked && TreeNodeInfoUseNodeHandle[nodeHandle].isExpended) {
+                } else if (!TreeNodeInfoUseNodeHandle[nodeHandle].isChecked && TreeNodeInfoUseNodeHandle[nodeHandle].isExpended && IntermediateFormatAPI.If_GetChildCount(nodeHandle) > 0) {
                     uint nodeChildCount = IntermediateFormatAPI.If_GetChildCount(nodeHandle);
                     for (uint i = 0; i < nodeChildCount; i++) {
                         IntPtr ptr = IntermediateFormatAPI.If_GetChildNode(nodeHandle, i);
@@ -2295,7 +2295,8 @@ namespace eZReportor {
                 TreeNode crrentMatchNode = null;
                 // The search goes depth-first into the children first, then through the siblings,
                 // then into an ancestor's next sibling. When nothing is left it wraps to the first
-                // model root.
+                // model root, once: a second wrap means no node matches and the search ends.
+                bool wrapped = false;
                 while (true) {//先深度遍历子节点，子节点没有在深度循环兄弟节点，子节点和兄弟节点搜索完了再去搜索父节点的兄弟节点
                     TreeNode nextSlibingsNode = null;
                     crrentMatchNode = null;
@@ -2325,6 +2326,8 @@ namespace eZReportor {
                         }
                         if (null == parentNextSlibingsNode)//如果还找不到除了第一个点，其他的点都搜过了，这时候回归到第一个点，注意，这里的搜索对象是NodeCollection
                         {
+                            if (wrapped) break;
+                            wrapped = true;
                             currentSearchNode = this.m_ModelRootNode[0];
                         } else if (this.treeView1.Nodes.Contains(parentNextSlibingsNode)) {
                             currentSearchNode = parentNextSlibingsNode;

@@ -73,6 +73,63 @@ namespace Tests.Load
             }
         }
 
+        /// <summary>
+        /// Loads the House and Plant models, lets tick open and tick nodes, clicks "加载数据" and
+        /// gives the GUIDs written.
+        /// </summary>
+        private static string[] LoadTicked(Action<TreeView> tick)
+        {
+            string root = LoadUi.NewWork();
+            frmMain main = LoadUi.ShowMain();
+            try
+            {
+                frmLoadFile loadFile = LoadUi.Find<frmLoadFile>(main);
+                loadFile.ModelList = ModelManifestParser.Load(LoadUi.Write(root, "models.txt",
+                    LoadUi.Write(root, "house.wlkx", LoadUi.House) + "\n" + LoadUi.Write(root, "plant.wlk", LoadUi.Plant)));
+                loadFile.btnClickLoadFile();
+                frmLoadData page = LoadUi.Find<frmLoadData>(main);
+                tick(LoadUi.Find<TreeView>(page));
+                using (LoadUi.AnswerOk())
+                {
+                    LoadUi.Click(LoadUi.Find<Control>(page, "pushButton_loadData"));
+                }
+                Assert.True(frmLoadData.loadDataResult);
+                var rows = LoadUi.Rows("pipe0");
+                return rows.Skip(1).Select(row => row[Array.IndexOf(rows[0], "eZGuid")]).ToArray();
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
+        private static TreeNode Open(TreeNode node)
+        {
+            node.Expand();
+            return node;
+        }
+
+        [Fact]
+        public void ATickUnderAnOpenBranchCountsWhenALaterBranchIsOpen()
+        {
+            Assert.Equal(new[] { "g-p100" }, LoadTicked(tree =>
+            {
+                Open(Open(tree.Nodes[0]).Nodes[0]).Nodes[0].Checked = true;
+                Open(tree.Nodes[1]);
+            }));
+        }
+
+        [Fact]
+        public void AnOpenedLeafGivesNothingAndTheTicksLoad()
+        {
+            Assert.Equal(new[] { "g-p100" }, LoadTicked(tree =>
+            {
+                TreeNode floor = Open(Open(tree.Nodes[0]).Nodes[0]);
+                Open(floor.Nodes[1]);
+                floor.Nodes[0].Checked = true;
+            }));
+        }
+
         [Theory]
         [InlineData(0u, 0u)]
         [InlineData(1u, 10000u)]

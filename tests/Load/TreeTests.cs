@@ -39,6 +39,12 @@ namespace Tests.Load
                 Assert.Equal("Pipe-200", Selected());
                 LoadUi.Click(LoadUi.Find<Control>(search, "pushButton_up"));
                 Assert.Equal("Pipe-101", Selected());
+
+                // No match: the first search and the next one both end, leaving the selection.
+                text.Text = "zzz";
+                LoadUi.Click(LoadUi.Find<Control>(page, "pushButton_search"));
+                LoadUi.Click(LoadUi.Find<Control>(page, "pushButton_search"));
+                Assert.Equal("Pipe-101", Selected());
             }
             finally
             {

@@ -28,8 +28,11 @@ namespace Tests.Report
             return null;
         }
 
-        [Fact]
-        public void FirstStartSetsUpWorkFolderAndOpensLoadFilePage()
+        // A language other than zh-CN runs, and sets up the work folder, in English.
+        [Theory]
+        [InlineData("en-US")]
+        [InlineData("fr-FR")]
+        public void FirstStartSetsUpWorkFolderAndOpensLoadFilePage(string language)
         {
             string dataHome = Path.Combine(Path.GetTempPath(), "ezr-start-" + Guid.NewGuid().ToString("N"));
             string oldDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
@@ -54,7 +57,7 @@ namespace Tests.Report
             try
             {
                 Application.Idle += onIdle;
-                typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "en-US" } });
+                typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { language } });
 
                 Assert.True(pageShown);
                 Assert.Equal("Load", loadButtonText);
