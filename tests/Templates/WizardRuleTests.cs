@@ -102,6 +102,30 @@ namespace Tests.Templates
         }
 
         [Fact]
+        public void TheSourceTypedLastIsSavedWhenSaveIsClickedAtOnce()
+        {
+            using (var work = Work())
+            {
+                var config = Wizard("名称,规格");
+                var classes = Get<frmSelectionClass>(config, "frmSelectionClassPage");
+                classes.GetGridSelectedClass().Cell(1, 1).SetFocus();
+                var mapping = Get<FlexCell.Grid>(classes, "gridFieldSet");
+                mapping.Focus();
+                mapping.Cell(2, 2).SetFocus();
+                // Typing into the cell opens its editor, and Save is pressed while it is open.
+                mapping.GetType().GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(mapping, new object[] { new KeyPressEventArgs('[') });
+                mapping.Controls.OfType<ComboBox>().Single(c => c.Visible).Text = "[Length]";
+                var saveLabel = Get<Control>(config, "btnSave").Controls[0];
+                saveLabel.GetType().GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(saveLabel, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+                Assert.Empty(Answering(() => Tests.Load.LoadUi.Click(saveLabel)));
+                var map = new System.Xml.XmlDocument();
+                map.Load(work.MapFile);
+                Assert.Equal("[Length]", ((System.Xml.XmlElement)map.SelectSingleNode("CONFIG/Template/Classes/Class/Field[@text='规格']")).GetAttribute("name"));
+                config.Close();
+            }
+        }
+
+        [Fact]
         public void SortFieldsRefuseNoneInTheMiddleAndRepeats()
         {
             using (Work())

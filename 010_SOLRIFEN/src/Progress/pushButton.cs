@@ -643,6 +643,9 @@ namespace SOLRIFEN.Progress
         #region 事件
         private void Text_MouseDown(object sender, MouseEventArgs e)
         {
+            // A press takes the focus, as a button's does, so the control that had it is left
+            // (its Leave handlers and in-place edits finish) before Click runs.
+            Select();
 
             // When disabled, mouse events leave the Disabled look in place but still force a
             // repaint.
