@@ -306,16 +306,16 @@ namespace SOLRIFEN.Print
             toolBorder.DefaultItem = toolBorderNone;
             toolAlign.DefaultItem = toolLeftTop;
 
-            ToolStripDropDown ddTool = new ToolStripDropDown();
-            this.PopulateDropDown(ddTool);
-            ddTool.LayoutStyle = ToolStripLayoutStyle.Table;
-            TableLayoutSettings tls2 = (TableLayoutSettings)ddTool.LayoutSettings;
-            tls2.ColumnCount = 15;
-            toolColor.DropDown = ddTool;
-            toolBackColor.DropDown = ddTool;
-
-            mnuColor.DropDown = ddTool;
-            mnuBackColor.DropDown = ddTool;
+            // Each colour item fills its own list: a list set through DropDown (one shared by the
+            // four) raises no DropDownItemClicked under Mono, so no colour was ever set.
+            foreach (ToolStripDropDownItem colorItem in new ToolStripDropDownItem[] { toolColor, toolBackColor, mnuColor, mnuBackColor })
+            {
+                ToolStripDropDown ddTool = colorItem.DropDown;
+                this.PopulateDropDown(ddTool);
+                ddTool.LayoutStyle = ToolStripLayoutStyle.Table;
+                TableLayoutSettings tls2 = (TableLayoutSettings)ddTool.LayoutSettings;
+                tls2.ColumnCount = 15;
+            }
         }
 
         #region Excel操作
@@ -397,6 +397,8 @@ namespace SOLRIFEN.Print
 
                 //重新加载数据
                 toolLoadData_Click(null, null);
+                // Load data still offered: the load was refused and has said why, nothing to write.
+                if (toolLoadData.Enabled) return "";
 
                 //导出文件
                 gridMain.ExportToExcel(FileName, ExportFixedRow, ExportFixedCol);
@@ -982,8 +984,9 @@ namespace SOLRIFEN.Print
 
             //版本信息源
             int dataSourceCount = dataTableInput.Rows.Count;
-            // A designer given a DataTable fills from that table, as the field picker does.
-            if (SystemFlag == (int)ReportFlagEnum.Design && dataSourceCount > 0) SystemFlag = (int)ReportFlagEnum.System;
+            // A designer given a DataTable fills from that table, as the field picker does; an
+            // empty one is a report without data.
+            if (SystemFlag == (int)ReportFlagEnum.Design && dataTableInput.Columns.Count > 0) SystemFlag = (int)ReportFlagEnum.System;
             // Only design mode (SystemFlag 0) may continue with an empty input table. In the other
             // modes there are no records to expand.
             if (SystemFlag != 0 && dataSourceCount == 0)
@@ -1675,6 +1678,10 @@ namespace SOLRIFEN.Print
                 
             ResetRowNumber();//重新定位多区域的起始行数，为重新计算多区域的起始结束行数奠定基础
             gridMain.Locked = false;
+            // A load refused part-way left these as a load sets them.
+            gridMain.AutoRedraw = true;
+            loadFlag = false;
+            SetLabel("");
         }
 
         private void toolRefresh_Click(object sender, System.EventArgs e)

@@ -496,6 +496,12 @@ namespace FlexCell
             return last;
         }
 
+        // Typed characters are the grid's (OnKeyPress starts editing), not the menus' mnemonics.
+        protected override bool IsInputChar(char charCode)
+        {
+            return !char.IsControl(charCode) || base.IsInputChar(charCode);
+        }
+
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             base.OnKeyPress(e);

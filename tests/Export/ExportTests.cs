@@ -46,6 +46,26 @@ namespace Tests.Export
         }
 
         [Fact]
+        public void ExportOfAReportWithoutRowsSaysSoAndWritesNothing()
+        {
+            Work.Create(false, false);
+            using (var connection = frmExportReport.GetSqliteConnection())
+            {
+                connection.Open();
+                new System.Data.SQLite.SQLiteCommand("DELETE FROM pipe1", connection).ExecuteNonQuery();
+            }
+            string file = Path.Combine(Program.WorkPath, "report.xls");
+            using (var page = new frmExportReport())
+            {
+                Field<ListBox>(page, "listBox_templates").SelectedItem = "T1";
+                // The save dialog, then the designer's own box (DPrint18) and no error box.
+                Assert.Equal(new[] { Program.GetString("N177", "请选择导出位置"), SOLRIFEN.Print.Resources.ResStrs.DPrint30 },
+                    Work.Answering(file, () => Click(page, "btnExport")));
+            }
+            Assert.False(File.Exists(file));
+        }
+
+        [Fact]
         public void PreviewShowsTheLayoutsColumnsInOneWindowAndSendsTheSelectedRowsGuidToTheViewersPipe()
         {
             Work.Create(true, true);

@@ -1,3 +1,6 @@
+using System;
+using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using SOLRIFEN.Print;
@@ -120,6 +123,36 @@ namespace Tests.Print
                 Assert.Equal(new[] { "TH", "PH", "DR", "DR", "PF", "TF" }, d.BandTags());
                 Assert.Equal("?weight@Field(weight)", d.Grid.Cell(4, 1).Text);
                 Assert.True(d.Get<ToolStripItem>("toolLoadData").Enabled);
+                // The sheet is drawn and edits are tracked again.
+                Assert.True(d.Grid.AutoRedraw);
+                Assert.False(d.Get<bool>("loadFlag"));
+            }
+        }
+
+        [Fact]
+        public void ColourSwatchesSetTextAndBackColourFromToolbarAndMenu()
+        {
+            using (var d = new Designer(Designer.Table(Cols, new[] { "name", "qty" }), Designer.NewTemplatePath()))
+            {
+                d.Grid.Cell(1, 1).SetFocus();
+                var fore = d.Get<ToolStripDropDownItem>("toolColor").DropDownItems[3];
+                var back = d.Get<ToolStripDropDownItem>("mnuBackColor").DropDownItems[5];
+                fore.PerformClick();
+                back.PerformClick();
+                Assert.Equal(new[] { (Color)fore.Tag, (Color)back.Tag }, new[] { d.Grid.Cell(1, 1).ForeColor, d.Grid.Cell(1, 1).BackColor });
+            }
+        }
+
+        [Fact]
+        public void TypedLettersGoToTheSelectedCellNotTheMenus()
+        {
+            using (var d = new Designer(Designer.Table(Cols, new[] { "name", "qty" }), Designer.NewTemplatePath()))
+            {
+                d.Grid.Cell(1, 1).SetFocus();
+                // WM_CHAR 'E', the 编辑(&E) menu's letter, as the message loop offers it first.
+                var m = Message.Create(d.Grid.Handle, 0x0102, (IntPtr)'E', IntPtr.Zero);
+                Assert.False(d.Grid.PreProcessMessage(ref m));
+                Assert.DoesNotContain(d.Get<MenuStrip>("mnuStrip").Items.Cast<ToolStripMenuItem>(), item => item.DropDown.Visible);
             }
         }
     }
