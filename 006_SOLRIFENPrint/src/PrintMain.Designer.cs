@@ -531,13 +531,11 @@ namespace SOLRIFEN.Print
             // 
             resources.ApplyResources(this.mnuColor, "mnuColor");
             this.mnuColor.Name = "mnuColor";
-            this.mnuColor.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.mnuColor_DropDownItemClicked);
             // 
             // mnuBackColor
             // 
             resources.ApplyResources(this.mnuBackColor, "mnuBackColor");
             this.mnuBackColor.Name = "mnuBackColor";
-            this.mnuBackColor.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.mnuBackColor_DropDownItemClicked);
             // 
             // toolStripMenuItem27
             // 
@@ -1238,7 +1236,6 @@ namespace SOLRIFEN.Print
             this.toolColor.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             resources.ApplyResources(this.toolColor, "toolColor");
             this.toolColor.Name = "toolColor";
-            this.toolColor.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.toolColor_DropDownItemClicked);
             this.toolColor.Click += new System.EventHandler(this.toolColor_Click);
             // 
             // toolBackColor
@@ -1246,7 +1243,6 @@ namespace SOLRIFEN.Print
             this.toolBackColor.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
             resources.ApplyResources(this.toolBackColor, "toolBackColor");
             this.toolBackColor.Name = "toolBackColor";
-            this.toolBackColor.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.toolBackColor_DropDownItemClicked);
             // 
             // toolStripSeparator12
             // 

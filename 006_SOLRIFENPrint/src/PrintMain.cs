@@ -306,16 +306,24 @@ namespace SOLRIFEN.Print
             toolBorder.DefaultItem = toolBorderNone;
             toolAlign.DefaultItem = toolLeftTop;
 
-            // Each colour item fills its own list: a list set through DropDown (one shared by the
-            // four) raises no DropDownItemClicked under Mono, so no colour was ever set.
-            foreach (ToolStripDropDownItem colorItem in new ToolStripDropDownItem[] { toolColor, toolBackColor, mnuColor, mnuBackColor })
-            {
-                ToolStripDropDown ddTool = colorItem.DropDown;
-                this.PopulateDropDown(ddTool);
-                ddTool.LayoutStyle = ToolStripLayoutStyle.Table;
-                TableLayoutSettings tls2 = (TableLayoutSettings)ddTool.LayoutSettings;
-                tls2.ColumnCount = 15;
-            }
+            ToolStripDropDown ddTool = new ToolStripDropDown();
+            this.PopulateDropDown(ddTool);
+            ddTool.LayoutStyle = ToolStripLayoutStyle.Table;
+            TableLayoutSettings tls2 = (TableLayoutSettings)ddTool.LayoutSettings;
+            tls2.ColumnCount = 15;
+            toolColor.DropDown = ddTool;
+            toolBackColor.DropDown = ddTool;
+
+            mnuColor.DropDown = ddTool;
+            mnuBackColor.DropDown = ddTool;
+            // A list set through DropDown raises no DropDownItemClicked under Mono, so the shared
+            // list itself hands each click to the handler of the item that opened it.
+            ToolStripItemClickedEventHandler colorClicked = null;
+            toolColor.DropDownOpening += (s, e) => colorClicked = toolColor_DropDownItemClicked;
+            toolBackColor.DropDownOpening += (s, e) => colorClicked = toolBackColor_DropDownItemClicked;
+            mnuColor.DropDownOpening += (s, e) => colorClicked = mnuColor_DropDownItemClicked;
+            mnuBackColor.DropDownOpening += (s, e) => colorClicked = mnuBackColor_DropDownItemClicked;
+            ddTool.ItemClicked += (s, e) => colorClicked(s, e);
         }
 
         #region Excel操作

@@ -135,11 +135,17 @@ namespace Tests.Print
             using (var d = new Designer(Designer.Table(Cols, new[] { "name", "qty" }), Designer.NewTemplatePath()))
             {
                 d.Grid.Cell(1, 1).SetFocus();
-                var fore = d.Get<ToolStripDropDownItem>("toolColor").DropDownItems[3];
-                var back = d.Get<ToolStripDropDownItem>("mnuBackColor").DropDownItems[5];
-                fore.PerformClick();
-                back.PerformClick();
-                Assert.Equal(new[] { (Color)fore.Tag, (Color)back.Tag }, new[] { d.Grid.Cell(1, 1).ForeColor, d.Grid.Cell(1, 1).BackColor });
+                // A swatch clicked in the list the item opened, as the mouse does it.
+                Func<string, int, Color> pick = (item, swatch) =>
+                {
+                    var opener = d.Get<ToolStripDropDownItem>(item);
+                    opener.ShowDropDown();
+                    var clicked = opener.DropDown.Items[swatch];
+                    typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(opener.DropDown, new object[] { new ToolStripItemClickedEventArgs(clicked) });
+                    opener.HideDropDown();
+                    return (Color)clicked.Tag;
+                };
+                Assert.Equal(new[] { pick("toolColor", 3), pick("mnuBackColor", 5) }, new[] { d.Grid.Cell(1, 1).ForeColor, d.Grid.Cell(1, 1).BackColor });
             }
         }
 
