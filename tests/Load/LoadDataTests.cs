@@ -83,10 +83,7 @@ namespace Tests.Load
             frmMain main = LoadUi.ShowMain();
             try
             {
-                frmLoadFile loadFile = LoadUi.Find<frmLoadFile>(main);
-                loadFile.ModelList = ModelManifestParser.Load(LoadUi.Write(root, "models.txt",
-                    LoadUi.Write(root, "house.wlkx", LoadUi.House) + "\n" + LoadUi.Write(root, "plant.wlk", LoadUi.Plant)));
-                loadFile.btnClickLoadFile();
+                LoadUi.LoadHouseAndPlant(main, root);
                 frmLoadData page = LoadUi.Find<frmLoadData>(main);
                 tick(LoadUi.Find<TreeView>(page));
                 using (LoadUi.AnswerOk())

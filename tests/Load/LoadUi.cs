@@ -159,6 +159,16 @@ namespace Tests.Load
             Application.DoEvents();
         }
 
+        /// <summary>
+        /// Direct load of House and Plant, as a .txt manifest in root lists them.
+        /// </summary>
+        public static void LoadHouseAndPlant(frmMain main, string root)
+        {
+            frmLoadFile loadFile = Find<frmLoadFile>(main);
+            loadFile.ModelList = ModelManifestParser.Load(Write(root, "models.txt", Write(root, "house.wlkx", House) + "\n" + Write(root, "plant.wlk", Plant)));
+            loadFile.btnClickLoadFile();
+        }
+
         public static List<string[]> Rows(string table)
         {
             var builder = new SQLiteConnectionStringBuilder { DataSource = Path.Combine(Program.WorkPath, Program.DBName), Password = "DB_PASSWORD_PLACEHOLDER" };

@@ -13,13 +13,10 @@ namespace Tests.Load
         public void SearchFindsNodesAcrossModelsAndStepsForwardAndBack()
         {
             string root = LoadUi.NewWork();
-            string manifest = LoadUi.Write(root, "models.txt", LoadUi.Write(root, "house.wlkx", LoadUi.House) + "\n" + LoadUi.Write(root, "plant.wlk", LoadUi.Plant));
             frmMain main = LoadUi.ShowMain();
             try
             {
-                frmLoadFile loadFile = LoadUi.Find<frmLoadFile>(main);
-                loadFile.ModelList = ModelManifestParser.Load(manifest);
-                loadFile.btnClickLoadFile();
+                LoadUi.LoadHouseAndPlant(main, root);
                 frmLoadData page = LoadUi.Find<frmLoadData>(main);
                 TreeView tree = LoadUi.Find<TreeView>(page);
                 SearchButton search = LoadUi.Find<SearchButton>(page);
