@@ -458,6 +458,7 @@ namespace SOLRIFEN.Print
                         
                     }
                     gridMain.Row(i).Delete();
+                    i--;
                 }
             }
             //处理表格脚注行，设置footer字体
@@ -484,9 +485,9 @@ namespace SOLRIFEN.Print
             }
 
             //打印输出
-            gridMain.ReportTitles.Clear();
             if (TitleStr.Length > 0)
             {
+                gridMain.ReportTitles.Clear();
                 gridMain.ReportTitles.Add(new ReportTitle(TitleStr.ToString(), fTitle, HorizontalAlignment.Center, titleColor, false, 0));
                 if (imgName.Length > 0)
                 {

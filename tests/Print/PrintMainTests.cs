@@ -113,6 +113,29 @@ namespace Tests.Print
         }
 
         [Fact]
+        public void EveryPreviewOfAFilledSheetKeepsAllTitleRowsAsTheTitle()
+        {
+            var path = SavedTemplate("?name@Field(name)", "?qty@Field(qty)");
+            using (var d = new Designer(Designer.Table(Cols, new[] { "阀门", "2" }), path))
+            {
+                d.Grid.Cell(1, 1).SetFocus();
+                d.Click("toolInsertRow");
+                d.Grid.Cell(1, 1).Text = "Plant north";
+                d.Grid.Cell(2, 1).Text = "Material list";
+                Assert.Empty(d.Click("toolLoadData"));
+
+                var text = typeof(FlexCell.ReportTitle).GetField("Text", BindingFlags.Instance | BindingFlags.NonPublic);
+                for (int preview = 0; preview < 2; preview++)
+                {
+                    Assert.Equal(new[] { ResStrs.DPrint54 }, d.Click("toolPrintPreview"));
+                    Assert.Equal(1, d.Grid.ReportTitles.Count());
+                    Assert.Equal("Plant north Material list", string.Join(" ", ((string)text.GetValue(d.Grid.ReportTitles.Item(1))).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)));
+                    Assert.Equal("阀门", d.Grid.Cell(2, 1).Text);
+                }
+            }
+        }
+
+        [Fact]
         public void FieldMissingFromTheDataIsReportedAndDesignComesBack()
         {
             var path = SavedTemplate("?name@Field(name)", "?weight@Field(weight)");
