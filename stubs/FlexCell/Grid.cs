@@ -167,12 +167,18 @@ namespace FlexCell
         {
             count = Math.Min(count, rows.Count - at);
             if (at < 1 || count <= 0) return;
+            bool actGone = actEntered && actRow >= at && actRow < at + count;
             rows.RemoveRange(at, count);
             merges.RemoveAll(m => m.R1 >= at && m.R2 < at + count);
             foreach (var m in merges) { m.R1 = Shrink(m.R1, at, count); m.R2 = Shrink(m.R2 + 1, at, count) - 1; }
             merges.RemoveAll(m => m.R1 == m.R2 && m.C1 == m.C2);
             ClampActive();
             Redraw();
+            if (!actGone) return;
+            // The active row went with them: the row that holds the active cell now is entered, as a move to it would be.
+            selRow1 = selRow2 = actRow; selCol1 = selCol2 = actCol;
+            if (actRow > 0) EnterRow?.Invoke(this, new EnterRowEventArgs(actRow));
+            SelChange?.Invoke(this, new SelChangeEventArgs(actRow));
         }
 
         internal void InsertCols(int at, int count)

@@ -74,22 +74,22 @@ namespace Tests.Templates
                 Click(config, "btnNext_Click");
                 var groups = Get<frmSelectionGroupField>(config, "frmSelectionGroupFieldPage");
                 var display = groups.GetDisplayGroup();
-                display.Cell(2, 1).SetFocus();
-                display.Cell(1, 1).SetFocus();
+                // The last field is added, and then the one that holds the selection after it is gone.
+                display.Cell(3, 1).SetFocus();
                 Click(groups, "btnAdd_Click");
                 Click(groups, "btnAdd_Click");
                 var grid = groups.GetGridGroup();
-                Assert.Equal(new[] { "名称", "规格" }, new[] { grid.Cell(1, 1).Text, grid.Cell(2, 1).Text });
+                Assert.Equal(new[] { "长度", "规格" }, new[] { grid.Cell(1, 1).Text, grid.Cell(2, 1).Text });
                 // The display field is picked as a user does: a click on the cell opens the list of the shown fields.
                 Rectangle cell = grid.Cell(1, 2).Bounds;
                 grid.GetType().GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0) });
                 var list = grid.Controls.OfType<ComboBox>().Single(c => c.Visible);
-                Assert.Equal(new object[] { "长度" }, list.Items.Cast<object>());
+                Assert.Equal(new object[] { "名称" }, list.Items.Cast<object>());
                 list.SelectedIndex = 0;
                 typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { System.EventArgs.Empty });
-                Assert.True(Wait(() => grid.Cell(1, 2).Text == "长度"));
+                Assert.True(Wait(() => grid.Cell(1, 2).Text == "名称"));
                 var messages = Answering(() => Click(config, "btnNext_Click"));
-                grid.Cell(2, 2).Text = "长度";
+                grid.Cell(2, 2).Text = "名称";
                 grid.Cell(1, 4).Text = "a,b,a";
                 messages.AddRange(Answering(() => Click(config, "btnNext_Click")));
                 Assert.Equal(new[] { "分组字段对应的显示字段不能为空且必须统一！", "自定义排序字段不能重复" }, messages);
@@ -121,6 +121,32 @@ namespace Tests.Templates
                 var map = new System.Xml.XmlDocument();
                 map.Load(work.MapFile);
                 Assert.Equal("[Length]", ((System.Xml.XmlElement)map.SelectSingleNode("CONFIG/Template/Classes/Class/Field[@text='规格']")).GetAttribute("name"));
+                config.Close();
+            }
+        }
+
+        [Fact]
+        public void AfterTheLastClassIsRemovedTheSourceTypedIsSavedForTheClassLeft()
+        {
+            using (var work = Work())
+            {
+                var config = Wizard("名称,规格");
+                var classes = Get<frmSelectionClass>(config, "frmSelectionClassPage");
+                var tree = Get<TreeView>(classes, "tvClass");
+                tree.SelectedNode = tree.Nodes[1];
+                Click(classes, "btnSelectClass_Click");
+                classes.GetGridSelectedClass().Cell(2, 1).SetFocus();
+                Click(classes, "btnUnSelectClass_Click");
+                var mapping = Get<FlexCell.Grid>(classes, "gridFieldSet");
+                mapping.Cell(2, 2).SetFocus();
+                mapping.Cell(2, 2).Text = "[Length]";
+                mapping.Cell(1, 2).SetFocus();
+                Assert.Empty(Answering(() => Click(config, "btnSave_Click")));
+                var map = new System.Xml.XmlDocument();
+                map.Load(work.MapFile);
+                var saved = map.SelectNodes("CONFIG/Template/Classes/Class");
+                Assert.Equal(1, saved.Count);
+                Assert.Equal("[Length]", ((System.Xml.XmlElement)saved[0].SelectSingleNode("Field[@text='规格']")).GetAttribute("name"));
                 config.Close();
             }
         }
