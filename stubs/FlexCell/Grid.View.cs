@@ -326,6 +326,7 @@ namespace FlexCell
         internal void MoveTo(int r1, int c1, int r2, int c2, bool scroll)
         {
             EndEdit(true);
+            EnterPending();
             if (rows.Count < 2 || cols.Count < 2) return;
             Func<int, int> cr = r => Math.Max(1, Math.Min(r, rows.Count - 1)), cc = c => Math.Max(1, Math.Min(c, cols.Count - 1));
             r1 = cr(r1); r2 = cr(r2); c1 = cc(c1); c2 = cc(c2);

@@ -175,10 +175,23 @@ namespace FlexCell
             ClampActive();
             Redraw();
             if (!actGone) return;
-            // The active row went with them: the row that holds the active cell now is entered, as a move to it would be.
+            // The active row went with them. The row that holds the active cell now is entered, as a move to it would be,
+            // once the code that deleted them is done: it may still read its row index or move the active cell itself.
             selRow1 = selRow2 = actRow; selCol1 = selCol2 = actCol;
-            if (actRow > 0) EnterRow?.Invoke(this, new EnterRowEventArgs(actRow));
-            SelChange?.Invoke(this, new SelChangeEventArgs(actRow));
+            if (actRow < 1) SelChange?.Invoke(this, new SelChangeEventArgs(0));
+            else if (!enterPending && IsHandleCreated) { enterPending = true; BeginInvoke((Action)EnterPending); }
+        }
+
+        bool enterPending;
+
+        /// <summary>Enters the active row that a deletion gave the active cell: from the message loop, or first thing in the next move.</summary>
+        void EnterPending()
+        {
+            if (!enterPending) return;
+            enterPending = false;
+            if (IsDisposed || !actEntered || actRow < 1) return;
+            EnterRow?.Invoke(this, new EnterRowEventArgs(actRow));
+            SelChange?.Invoke(this, new SelChangeEventArgs(selR1));
         }
 
         internal void InsertCols(int at, int count)

@@ -74,12 +74,19 @@ namespace Tests.Templates
                 Click(config, "btnNext_Click");
                 var groups = Get<frmSelectionGroupField>(config, "frmSelectionGroupFieldPage");
                 var display = groups.GetDisplayGroup();
-                // The last field is added, and then the one that holds the selection after it is gone.
-                display.Cell(3, 1).SetFocus();
-                Click(groups, "btnAdd_Click");
-                Click(groups, "btnAdd_Click");
+                // 长度 is moved up to the top and added; then 规格, the last field, and 名称, which holds the selection
+                // after it, are added, and 名称 is taken back from the group list's last row.
                 var grid = groups.GetGridGroup();
-                Assert.Equal(new[] { "长度", "规格" }, new[] { grid.Cell(1, 1).Text, grid.Cell(2, 1).Text });
+                display.Cell(3, 1).SetFocus();
+                foreach (System.Action press in new System.Action[] {
+                    () => Click(groups, "btnLUp_Click"), () => Click(groups, "btnLUp_Click"), () => Click(groups, "btnAdd_Click"),
+                    () => display.Cell(2, 1).SetFocus(), () => Click(groups, "btnAdd_Click"), () => Click(groups, "btnAdd_Click"),
+                    () => grid.Cell(3, 1).SetFocus(), () => Click(groups, "btnDel_Click") })
+                {
+                    press();
+                    Application.DoEvents();
+                }
+                Assert.Equal(new[] { "长度", "规格" }, Enumerable.Range(1, grid.Rows - 1).Select(r => grid.Cell(r, 1).Text));
                 // The display field is picked as a user does: a click on the cell opens the list of the shown fields.
                 Rectangle cell = grid.Cell(1, 2).Bounds;
                 grid.GetType().GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0) });
@@ -137,6 +144,7 @@ namespace Tests.Templates
                 Click(classes, "btnSelectClass_Click");
                 classes.GetGridSelectedClass().Cell(2, 1).SetFocus();
                 Click(classes, "btnUnSelectClass_Click");
+                Application.DoEvents();
                 var mapping = Get<FlexCell.Grid>(classes, "gridFieldSet");
                 mapping.Cell(2, 2).SetFocus();
                 mapping.Cell(2, 2).Text = "[Length]";
