@@ -71,7 +71,9 @@ namespace CustomSplitPropertyControl
 
             comboBox2.SelectedIndex = 0;
             comboBox3.SelectedIndex = 0;
-            comboBox2.Enabled = false;
+            // The property selection made when DataSource was assigned has already set checkBox1
+            // (off for the none entry or an empty list); the first delimiter box follows it.
+            comboBox2.Enabled = checkBox1.Enabled;
             comboBox3.Enabled = false;
 
             // Size is derived from the child controls. The 22 pixels cover the 12-pixel gap
@@ -146,11 +148,11 @@ namespace CustomSplitPropertyControl
             {
                 if (MySplitData.Count == 0)
                 {
-                    // The host supplied no settings, so defaults are built. Keys must match those
-                    // written by the change handlers.
+                    // The host supplied no settings, so defaults are built from what the boxes show.
+                    // Keys must match those written by the change handlers.
                     MySplitData = new Dictionary<string, string>
                     {
-                        {"SplitProperty", " "},
+                        {"SplitProperty", customComboBox1.Text},
                         {"FirstDelimiter", sapceLauguage},
                         {"HasSecondDelimiter", checkBox1.Checked.ToString()},
                         { "SecondDelimiter", sapceLauguage}

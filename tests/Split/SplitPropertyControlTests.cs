@@ -35,9 +35,9 @@ namespace Tests.Split
             return path;
         }
 
-        SplitPropertyControl Show(string language, string xml, Dictionary<string, string> saved = null)
+        SplitPropertyControl Show(string language, string xml, Dictionary<string, string> saved = null, List<string> list = null)
         {
-            SplitPropertyControl control = new SplitPropertyControl(language, dir, xml, properties);
+            SplitPropertyControl control = new SplitPropertyControl(language, dir, xml, list ?? properties);
             if (saved != null) control.MySplitData = saved;
             host = new Form();
             host.Controls.Add(control);
@@ -56,7 +56,7 @@ namespace Tests.Split
             SplitPropertyControl control = Show("zh-CN", Xml());
 
             Assert.Equal(new Dictionary<string, string> {
-                { "SplitProperty", " " }, { "FirstDelimiter", " (空格)" }, { "HasSecondDelimiter", "False" }, { "SecondDelimiter", " (空格)" } },
+                { "SplitProperty", "无" }, { "FirstDelimiter", " (空格)" }, { "HasSecondDelimiter", "False" }, { "SecondDelimiter", " (空格)" } },
                 control.MySplitData);
         }
 
@@ -97,6 +97,17 @@ namespace Tests.Split
             typeof(Control).GetMethod("OnMouseLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(first, new object[] { EventArgs.Empty });
 
             Assert.Equal("-", control.MySplitData["FirstDelimiter"]);
+        }
+
+        [Fact]
+        public void RealFirstProperty_IsKeptAndItsDelimitersAreOpen()
+        {
+            SplitPropertyControl control = Show("zh-CN", Xml(), list: new List<string> { "Name", "Tag" });
+
+            Assert.Equal("Name", Get<ComboBox>(control, "customComboBox1").SelectedItem);
+            Assert.Equal("Name", control.MySplitData["SplitProperty"]);
+            Assert.True(Get<ComboBox>(control, "comboBox2").Enabled);
+            Assert.True(Get<CheckBox>(control, "checkBox1").Enabled);
         }
 
         [Fact]
