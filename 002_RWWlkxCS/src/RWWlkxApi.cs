@@ -217,9 +217,6 @@ namespace RWWlkxCS
             {
                 _SetNodeColor(node, ptr1);
             }
-            catch (Exception ex)
-            {
-            }
             finally
             {
                 // Freed in finally so the buffer is released even if the native call throws.
@@ -1563,18 +1560,17 @@ namespace RWWlkxCS
 
 
     //一个节点的数据信息
-    [StructLayout(LayoutKind.Explicit, CharSet = CharSet.Unicode)]
+    // Sequential gives the native offsets 0, 128 and 132 (260 bytes); an explicit offset of 132
+    // for a string field is refused by a 64-bit runtime.
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
     public struct SceNodeData
     {
         //Id
-        [FieldOffset(0)]
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string m_id;
         //节点类型
-        [FieldOffset(128)]
         public LogicTreeNodeType m_type;
         //存储在inf文件中的MD5，对于非gls，尤其是非mdl节点，无MD5，传NULL或"\0"
-        [FieldOffset(132)]
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string m_md5;
     }
@@ -1802,6 +1798,7 @@ namespace RWWlkxCS
         /// </summary>
         public string GetString()
         {
+            if (IsEmpty()) return string.Empty;
             byte[] bytes = new byte[m_len];
             Marshal.Copy(m_pData, bytes, 0, (int)m_len);
             string s = System.Text.Encoding.UTF8.GetString(bytes, 0, (int)m_len);
