@@ -120,6 +120,10 @@ namespace SOLRIFEN.Print
             this.toolUndo.Enabled = false;
             this.mnuUndo.Enabled = false;
 
+            //特殊变量添加初值。--- curPage/totalPage
+            curPage = "&P";
+            totalPage = "&N";
+
             //初始化报表缩放比例
             for (int i = 0; i < toolCmbZoom.Items.Count; i++)
             {
@@ -1114,17 +1118,16 @@ namespace SOLRIFEN.Print
                         //读取当前格“当前页次”内容
                         string sCell = gridMain.Cell(i, j).Text;
 
-                        // Replace works on the upper-cased text, so the whole cell comes out
-                        // upper-case. The &N check still reads the original sCell, so a cell with
-                        // both markers keeps only the &N replacement.
+                        // The markers match in any case; the rest of the cell keeps its text, and
+                        // the &N replace works on the cell as the &P replace left it.
                         if (sCell.ToUpper().Contains("&P"))
                         {
                             
-                            gridMain.Cell(i, j).Text = Regex.Replace(sCell.ToUpper(), "&P", curPage);
+                            gridMain.Cell(i, j).Text = Regex.Replace(gridMain.Cell(i, j).Text, "&P", curPage, RegexOptions.IgnoreCase);
                         }
                         if (sCell.ToUpper().Contains("&N"))
                         {
-                            gridMain.Cell(i, j).Text = Regex.Replace(sCell.ToUpper(), "&N", totalPage);
+                            gridMain.Cell(i, j).Text = Regex.Replace(gridMain.Cell(i, j).Text, "&N", totalPage, RegexOptions.IgnoreCase);
                         }
 
                         if (SystemFlag != 0)//不是制单形式
@@ -2745,11 +2748,14 @@ namespace SOLRIFEN.Print
                 if (gridMain.Cell(firstRow, 0).Tag == "PH")
                 {
                     // Every band keeps at least one row. Deleting would bring it below 1, so the
-                    // count is clamped to 1.
+                    // count is clamped to 1 and the first selected row is not deleted.
                     if (m_PageHeadRowCount == 1)
                         return;
                     if ((m_PageHeadRowCount - lastRow - 1 + firstRow) < 1)
+                    {
                         m_PageHeadRowCount = 1;
+                        firstRow++;
+                    }
                     else
                         m_PageHeadRowCount = m_PageHeadRowCount - lastRow + firstRow - 1;
                 }
@@ -2758,7 +2764,10 @@ namespace SOLRIFEN.Print
                     if (m_RecordRowCount == 1)
                         return;
                     if ((m_RecordRowCount - lastRow - 1 + firstRow) < 1)
+                    {
                         m_RecordRowCount = 1;
+                        firstRow++;
+                    }
                     else
                         m_RecordRowCount = m_RecordRowCount - lastRow + firstRow - 1;
                 }
@@ -2767,7 +2776,10 @@ namespace SOLRIFEN.Print
                     if (m_TableHeadRowCount == 1)
                         return;
                     if ((m_TableHeadRowCount - lastRow - 1 + firstRow) < 1)
+                    {
                         m_TableHeadRowCount = 1;
+                        firstRow++;
+                    }
                     else
                         m_TableHeadRowCount = m_TableHeadRowCount - lastRow + firstRow - 1;
                 }
@@ -2776,7 +2788,10 @@ namespace SOLRIFEN.Print
                     if (m_PageFootRowCount == 1)
                         return;
                     if ((m_PageFootRowCount - lastRow - 1 + firstRow) < 1)
+                    {
                         m_PageFootRowCount = 1;
+                        firstRow++;
+                    }
                     else
                         m_PageFootRowCount = m_PageFootRowCount - lastRow + firstRow - 1;
                 }
@@ -2785,12 +2800,16 @@ namespace SOLRIFEN.Print
                     if (m_TableFootRowCount == 1)
                         return;
                     if ((m_TableFootRowCount - lastRow - 1 + firstRow) < 1)
+                    {
                         m_TableFootRowCount = 1;
+                        firstRow++;
+                    }
                     else
                         m_TableFootRowCount = m_TableFootRowCount - lastRow + firstRow - 1;
                 }
 
                 //删除当前所选中的范围
+                gridMain.Range(firstRow, 1, lastRow, gridMain.Cols - 1).SelectCells();
                 gridMain.Selection.DeleteByRow();
 
                 //重新划分区间

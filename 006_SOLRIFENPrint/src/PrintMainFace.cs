@@ -17,7 +17,7 @@ namespace SOLRIFEN.Print
                 string temp = dt.Columns[k].ColumnName;
                 strbColumn.Append("?" + temp + "@Field(");
                 strbColumn.Append(dt.Columns[k].Caption.ToString().ToLower() + "),");
-                if ((dt.Columns[k].DataType.Name.ToLower() == "int" || dt.Columns[k].DataType.Name.ToLower() == "float") )//可以存储Function的类型
+                if ((dt.Columns[k].DataType.Name.ToLower() == "int32" || dt.Columns[k].DataType.Name.ToLower() == "single" || dt.Columns[k].DataType.Name.ToLower() == "double") )//可以存储Function的类型
                 { 
                     //如果是数值型
                     strbFunction.Append(temp + "|");

@@ -1,5 +1,7 @@
 using System;
+using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -132,6 +134,83 @@ namespace Tests.Print
                     Assert.Equal("Plant north Material list", string.Join(" ", ((string)text.GetValue(d.Grid.ReportTitles.Item(1))).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)));
                     Assert.Equal("阀门", d.Grid.Cell(2, 1).Text);
                 }
+            }
+        }
+
+        // Saves a designer template whose page head holds the given text and whose data band holds ?name@Field(name).
+        static string PageHeadTemplate(string pageHead)
+        {
+            var path = Designer.NewTemplatePath();
+            using (var d = new Designer(Designer.Table(Cols, new[] { "name", "qty" }), path))
+            {
+                d.Grid.Cell(2, 1).Text = pageHead;
+                d.Grid.Cell(3, 1).Text = "?name@Field(name)";
+                d.Click("toolSave");
+            }
+            return path;
+        }
+
+        [Fact]
+        public void PageHeadMarkersAreBothReplacedAndTheTextKeepsItsCase()
+        {
+            var path = PageHeadTemplate("Page &P of &N");
+            using (var pm = new PrintMain(Designer.Table(Cols, new[] { "阀门", "2" })))
+            {
+                Assert.Equal("", pm.ExportReport(Path.Combine(Path.GetDirectoryName(path), "r.xls"), path, false, false, "1", "3"));
+                Assert.Equal("Page 1 of 3", pm.gridMain.Cell(2, 1).Text);
+                Assert.Equal("阀门", pm.gridMain.Cell(3, 1).Text);
+            }
+        }
+
+        [Fact]
+        public void FormMadeWithoutATableFillsAPageHeadWithItsMarker()
+        {
+            var path = Designer.NewTemplatePath();
+            using (var d = new Designer(Designer.Table(Cols, new[] { "name", "qty" }), path))
+            {
+                d.Grid.Cell(2, 1).Text = "第&P页";
+                d.Click("toolSave");
+            }
+            using (var pm = new PrintMain())
+            {
+                Assert.NotNull(pm.PrepareDataPreview(path));
+                Assert.Equal("第&P页", pm.gridMain.Cell(2, 1).Text);
+            }
+        }
+
+        [Fact]
+        public void DeletingEveryRowOfABandKeepsOneRowAndLeavesTheOtherBands()
+        {
+            using (var d = new Designer(Designer.Table(Cols, new[] { "name", "qty" }), Designer.NewTemplatePath()))
+            {
+                d.Grid.Cell(3, 1).SetFocus();
+                d.Click("toolInsertRow");
+                d.Grid.Cell(3, 1).Text = "?name@Field(name)";
+                d.Grid.Cell(5, 1).Text = "页脚";
+                d.Grid.Range(3, 1, 4, 1).SelectCells();
+                d.Click("toolDeleteRow");
+
+                Assert.Equal(new[] { "TH", "PH", "DR", "PF", "TF" }, d.BandTags());
+                Assert.Equal(new[] { "?name@Field(name)", "页脚" }, new[] { d.Grid.Cell(3, 1).Text, d.Grid.Cell(4, 1).Text });
+            }
+        }
+
+        [Fact]
+        public void NumericColumnsOfferTheMappingFormulasInThePicker()
+        {
+            var dt = new DataTable();
+            dt.Columns.Add("name");
+            dt.Columns.Add("qty", typeof(int));
+            dt.Rows.Add("阀门", 2);
+            using (var d = new Designer(dt, Designer.NewTemplatePath()))
+            {
+                d.Grid.Cell(3, 1).SetFocus();
+                d.Click("toolDataSource");
+
+                var picker = (PrintDataSource)d.Form.OwnedForms[0];
+                var tree = (TreeView)typeof(PrintDataSource).GetField("tvwDataSource", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(picker);
+                Assert.Contains(ResStrs.DPrint12, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                picker.Close();
             }
         }
 
