@@ -1412,7 +1412,7 @@ namespace SOLRIFEN.Print
                     gridMain.Cell(i_rowEnd + i * DRRows, i_cellbegin).PasteData();
                 }
             else
-                for (int i = 0; i < tempRow; i++)
+                for (int i = 0; i < RecordCount; i++)
                 {
 
                     gridMain.Cell(i_rowEnd + i * DRRows, i_cellbegin).PasteData();
