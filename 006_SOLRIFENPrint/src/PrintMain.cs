@@ -1177,10 +1177,13 @@ namespace SOLRIFEN.Print
 
                         }
 
-                        // A cell that holds only "&p" is dropped from the collected footer text.
-                        // Other cells, including "&N", are kept tab-separated.
+                        // A cell that holds only "&p" is left empty in the collected footer text,
+                        // so later cells keep their columns. Other cells, including "&N", are kept
+                        // tab-separated.
                         if (gridMain.Cell(i, j).Text.Trim().ToLower() != "&p")
                             adItem.Append(gridMain.Cell(i, j).Text + "\t");
+                        else
+                            adItem.Append("\t");
 
                     }
                     adList.Add(adItem);
@@ -2147,7 +2150,7 @@ namespace SOLRIFEN.Print
             CellChanged = true;
             gridMain.Selection.ForeColor = (Color)e.ClickedItem.Tag;
             this.toolColor.DefaultItem = e.ClickedItem;
-            CellChanged = true;
+            cellChanged = true;
         }
 
         private void toolColor_Click(object sender, System.EventArgs e)
