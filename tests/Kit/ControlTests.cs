@@ -52,6 +52,28 @@ namespace Tests.Kit
         }
 
         [Fact]
+        public void CheckableTextButton_KeepsItsCheckedLookAfterHoverAndClick()
+        {
+            using (Form form = new Form())
+            {
+                pushButton button = new pushButton { Type = pushButton.ButtonType.LabelCheckText };
+                form.Controls.Add(button);
+                form.Show();
+                button.LabelChecked = true;
+                Label label = Ui.Find<Label>(button, "Text");
+
+                Event(label, "OnMouseEnter");
+                Event(label, "OnMouseLeave");
+                Assert.Equal(pushButton.ButtonState.Checked, button.mainState);
+
+                Event(label, "OnMouseEnter");
+                Mouse(label, "OnMouseDown", 5, 5);
+                Mouse(label, "OnMouseUp", 5, 5);
+                Assert.Equal(pushButton.ButtonState.Checked, button.mainState);
+            }
+        }
+
+        [Fact]
         public void CheckBox_ClickTogglesAndReports_DisabledIgnoresClicks()
         {
             CCheckBox box = new CCheckBox();
@@ -66,6 +88,12 @@ namespace Tests.Kit
             Ui.Click(box);
             Assert.True(box.IsChecked);
             Assert.Null(sender);
+        }
+
+        static void Event(Control c, string method)
+        {
+            c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(c, new object[] { EventArgs.Empty });
         }
 
         static void Mouse(Control c, string method, int x, int y)

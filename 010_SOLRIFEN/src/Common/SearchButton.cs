@@ -64,9 +64,12 @@ namespace SOLRIFEN.Common
 
         void CTextBox_MouseLeave(object sender, EventArgs e)
         {
-            // Clearing ActiveControl when the pointer leaves the box takes focus away from the
-            // inner controls.
-            this.ActiveControl = null;
+            // ActiveControl is cleared when the pointer leaves the box only while the box is not
+            // focused, so a user typing in it keeps the focus.
+            if (!this.cTextBox.Focused)
+            {
+                this.ActiveControl = null;
+            }
         }
 
         public Keys currentKeys = Keys.None;
@@ -118,15 +121,16 @@ namespace SOLRIFEN.Common
         /// <param name="e"></param>
         private void cTextBox_Enter(object sender, EventArgs e)
         {
-            // The Graphics object created here is only disposed. The focus check decides whether
-            // the box shows the hint or is emptied.
+            // The Graphics object created here is only disposed. The focus check (the focus is
+            // on the inner box, not on this control) decides whether the box shows the hint or is
+            // emptied.
             using (Graphics g = this.CreateGraphics())
             {
-                if (!this.Focused)
+                if (!this.ContainsFocus)
                 {
-                    // The hint is written as real Text, so SearchText returns it until the text is
-                    // cleared.
-                    this.cTextBox.Text = this.BackGroundText;
+                    // The hint goes to the box, which draws it while it is empty and unfocused; it
+                    // is never put in Text, so SearchText does not return it.
+                    this.cTextBox.BackGroundText = this.BackGroundText;
                     this.cTextBox.ForeColor = this.ForeColor;
                     this.isFocus = false;
                 }

@@ -31,11 +31,16 @@ namespace SOLRIFEN.Progress
             set
             {
                 type = value;
-                // Only LabelText restyles immediately on a type change; other types pick up their
+                // LabelText, and an enabled LabelCheckText, restyle immediately on a type change
+                // (the constructor styled the button as a SubButton); other types pick up their
                 // look on the next paint through SetButtonStyle(mainState).
                 if (type == ButtonType.LabelText)
                 {
                     SetButtonStyle(ButtonState.Normal);
+                }
+                else if (type == ButtonType.LabelCheckText && enabled)
+                {
+                    SetButtonStyle(labelChecked ? ButtonState.Checked : ButtonState.UnChecked);
                 }
                 
             }
@@ -670,11 +675,12 @@ namespace SOLRIFEN.Progress
 
         private void Text_MouseLeave(object sender, EventArgs e)
         {
-            // A checkable text button that is not checked returns to the UnChecked look on leave
-            // instead of Normal, and returns early without the forced repaint below.
-            if (type == ButtonType.LabelCheckText && labelUnChecked == true)
+            // An enabled checkable text button returns to its Checked or UnChecked look on leave
+            // instead of Normal, and returns early without the forced repaint below; a disabled
+            // one keeps its Disabled look.
+            if (type == ButtonType.LabelCheckText && Enabled1)
             {
-                SetButtonStyle(ButtonState.UnChecked);
+                SetButtonStyle(labelChecked ? ButtonState.Checked : ButtonState.UnChecked);
                 return;
             }
             if (Enabled1)
@@ -688,14 +694,15 @@ namespace SOLRIFEN.Progress
         }
 
         /// <summary>
-        /// Releasing the mouse returns to Normal even if the pointer is still over the label, so
-        /// the hover look does not come back until it re-enters.
+        /// Releasing the mouse returns to Normal (a checkable text button to its Checked or
+        /// UnChecked look) even if the pointer is still over the label, so the hover look does not
+        /// come back until it re-enters.
         /// </summary>
         private void Text_MouseUp(object sender, MouseEventArgs e)
         {
             if (Enabled1)
             {
-                SetButtonStyle(ButtonState.Normal);
+                SetButtonStyle(type != ButtonType.LabelCheckText ? ButtonState.Normal : labelChecked ? ButtonState.Checked : ButtonState.UnChecked);
             }
             this.Invalidate();
             this.Update();
