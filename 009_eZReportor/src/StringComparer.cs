@@ -19,11 +19,12 @@ namespace eZReportor
                     { 6, (str) => { return GetUpPart(str); } },
                     { 7, (str) => { return GetChinesePart(str); } },
                     { 8, (str) => { return GetRomanNumeralPart(str); } },
+                    { 9, (str) => { return str.Substring(0, 1); } },
                 };
         }
         private int RomanNumeralToInt(string roman)
         {
-            Dictionary<char, int> romandivt = new Dictionary<char, int> { { 'Ⅰ', 1 }, { 'Ⅱ', 2 }, { 'Ⅲ', 3 }, { 'Ⅳ', 4 }, { 'Ⅴ', 5 }, { 'Ⅵ', 6 }, { 'Ⅶ', 7 }, { 'Ⅷ', 8 }, { 'Ⅸ', 9 }, { 'Ⅹ', 10 }, { 'Ⅺ', 11 }, { 'Ⅻ', 12 }, { 'Ⅼ', 50 }, { 'Ⅽ', 100 }, { 'Ⅾ', 500 }, { 'Ⅿ', 1000 } };
+            Dictionary<char, int> romandivt = new Dictionary<char, int> { { 'Ⅰ', 1 }, { 'Ⅱ', 2 }, { 'Ⅲ', 3 }, { 'Ⅳ', 4 }, { 'Ⅴ', 5 }, { 'Ⅵ', 6 }, { 'Ⅶ', 7 }, { 'Ⅷ', 8 }, { 'Ⅸ', 9 }, { 'Ⅹ', 10 }, { 'Ⅺ', 11 }, { 'Ⅻ', 12 }, { 'Ⅼ', 50 }, { 'Ⅽ', 100 }, { 'Ⅾ', 500 }, { 'Ⅿ', 1000 }, { 'ⅰ', 1 }, { 'ⅱ', 2 }, { 'ⅲ', 3 }, { 'ⅳ', 4 }, { 'ⅴ', 5 }, { 'ⅵ', 6 }, { 'ⅶ', 7 }, { 'ⅷ', 8 }, { 'ⅸ', 9 }, { 'ⅹ', 10 }, { 'ↀ', 1000 }, { 'ↁ', 5000 }, { 'ↂ', 10000 } };
             int intnum = 0;
             foreach (var item in roman)
             {
@@ -115,8 +116,7 @@ namespace eZReportor
             }else if(xType == 8 &&yType == 8)
             {
                 // Each numeral character adds its value and subtraction is never applied, so "ⅠⅤ"
-                // gives 1 + 5 = 6. The table holds only the uppercase forms, so lowercase numerals
-                // score 0 and compare equal.
+                // gives 1 + 5 = 6.
                 int flag1 = RomanNumeralToInt(x);
                 int flag2 = RomanNumeralToInt(y);
                 return flag1.CompareTo(flag2);
@@ -137,18 +137,18 @@ namespace eZReportor
         {
             int xType = GetStringType(subX);
             int yType = GetStringType(subY);
-            // A type-9 first character has no entry in the table and throws KeyNotFoundException.
             var xdata = fucntionPairs[xType](x);
             var ydata = fucntionPairs[yType](y);
-            // The Compare call can itself come back here through its own mixed-string path.
-            int flag = Compare(xdata, ydata);
+            // The Compare call can itself come back here through its own mixed-string path. A
+            // type-9 character (a tab, kana) is a run of its own, sorted after the other categories
+            // and against another such character by code point.
+            int flag = xType != 9 && yType != 9 ? Compare(xdata, ydata) : xType != yType ? xType - yType : string.CompareOrdinal(xdata, ydata);
             if (flag == 0)
             {
-                // This removes the raw run length. The roman extractor returns converted digits,
-                // so for a roman run the length can differ from the characters consumed; a
-                // zero-length run would recurse forever.
-                x = x.Substring(xdata.Length);
-                y = y.Substring(ydata.Length);
+                // This removes the characters the runs took; a roman run is compared as converted
+                // digits, so its own length is removed, not that of the digits.
+                x = x.Substring(xType == 8 ? GetRomanNumeralRun(x).Length : xdata.Length);
+                y = y.Substring(yType == 8 ? GetRomanNumeralRun(y).Length : ydata.Length);
                 int xlength = x.Length;
                 int ylength = y.Length;
                 if (xlength > 0 && ylength > 0)
@@ -333,21 +333,26 @@ namespace eZReportor
         }
         private string GetRomanNumeralPart(string str)
         {
-            // Each numeral becomes its decimal text, concatenated, so "ⅫⅠ" gives "121". Characters
-            // that are not numerals are dropped.
-            string num = RomanNumeralToStr(str); ;//此时数值大小判定应该以对应的阿拉伯数字
+            // Each numeral of the leading run becomes its decimal text, concatenated, so "ⅫⅠ"
+            // gives "121".
+            string num = RomanNumeralToStr(GetRomanNumeralRun(str)); ;//此时数值大小判定应该以对应的阿拉伯数字
             return num;
         }
+        private string GetRomanNumeralRun(string str)
+        {
+            int index = 0;
+            while (index < str.Length && IsRomanNumeral(str[index].ToString())) { index++; }
+            return str.Substring(0, index);
+        }
         /// <summary>
-        /// Accepts the uppercase U+2160–2169, lowercase U+2170–2179 and U+2180–2182 ranges; Ⅺ, Ⅻ,
-        /// Ⅼ, Ⅽ, Ⅾ and Ⅿ fall outside them. An empty string returns true but is caught earlier as
-        /// blank.
+        /// Accepts the uppercase U+2160–216F, lowercase U+2170–2179 and U+2180–2182 ranges. An
+        /// empty string returns true but is caught earlier as blank.
         /// </summary>
         private bool IsRomanNumeral(string str)//判定字符串为罗马数字
         {
             foreach (char ch in str) 
             {
-                if (ch < 0x2160 || ch > 0X2169)
+                if (ch < 0x2160 || ch > 0X216F)
                 {
                     if (ch < 0X2170 || ch > 0X2179)
                     {
