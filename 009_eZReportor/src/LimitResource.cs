@@ -675,9 +675,9 @@ namespace eZReportor
         [STAThread]
         static void Main(string[] args)
         {
-            // 初始化命令行语言参数
-            Common.strLanguage = args[0];
-            mCurLanguage = args[0];
+            // 初始化命令行语言参数; without one, zh-CN, the kit's default.
+            Common.strLanguage = args.Length > 0 ? args[0] : "zh-CN";
+            mCurLanguage = Common.strLanguage;
             // 检查是否为直接加载模式（传递了模型文件列表路径）
             if (args.Count() == 2)
             {
@@ -772,7 +772,8 @@ namespace eZReportor
             string strValue = "";
 
             // In Chinese the built-in default text is returned directly. Otherwise the resource
-            // lookup is used, and an exception there leaves the value empty.
+            // lookup is used: a key missing there gives the default text, and an exception there
+            // leaves the value empty.
             if (mCurLanguage.ToLower() == "zh-cn")
             {
                 strValue = DefaultValue;
@@ -781,7 +782,7 @@ namespace eZReportor
             {
                 try
                 {
-                    strValue = mRM.GetString(ValueKey);
+                    strValue = mRM.GetString(ValueKey) ?? DefaultValue;
                 }
                 catch
                 {

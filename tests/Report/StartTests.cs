@@ -28,11 +28,13 @@ namespace Tests.Report
             return null;
         }
 
-        // A language other than zh-CN runs, and sets up the work folder, in English.
+        // A language other than zh-CN runs, and sets up the work folder, in English; with no
+        // language given it runs in Chinese.
         [Theory]
-        [InlineData("en-US")]
-        [InlineData("fr-FR")]
-        public void FirstStartSetsUpWorkFolderAndOpensLoadFilePage(string language)
+        [InlineData("en-US", "Load")]
+        [InlineData("fr-FR", "Load")]
+        [InlineData(null, "加载")]
+        public void FirstStartSetsUpWorkFolderAndOpensLoadFilePage(string language, string loadText)
         {
             string dataHome = Path.Combine(Path.GetTempPath(), "ezr-start-" + Guid.NewGuid().ToString("N"));
             string oldDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
@@ -57,14 +59,19 @@ namespace Tests.Report
             try
             {
                 Application.Idle += onIdle;
-                typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { language } });
+                typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { language == null ? new string[0] : new[] { language } });
 
                 Assert.True(pageShown);
-                Assert.Equal("Load", loadButtonText);
+                Assert.Equal(loadText, loadButtonText);
                 Assert.StartsWith(dataHome, Program.WorkPath.Replace('\\', '/'));
                 Assert.True(File.Exists(Path.Combine(Program.WorkPath, "User", "Map.xml")));
                 Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(Program.WorkPath), "Correspondence.xml")));
 
+                // In English a key missing from the resources gives the built-in default.
+                if (language != null)
+                {
+                    Assert.Equal("缺少", Program.GetString("N999", "缺少"));
+                }
                 // Chinese gives the built-in default without a resource lookup.
                 Program.mCurLanguage = "zh-CN";
                 Assert.Equal("加载", Program.GetString("N223", "加载"));
