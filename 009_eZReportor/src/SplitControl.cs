@@ -394,7 +394,8 @@ namespace eZReportor
                 splitColumns.Remove(selectedText);
             }
 
-            if (splitColumns.Count > 0)
+            // With no property chosen elsewhere, the items hidden earlier still come back.
+            if (splitColumns.Count > 0 || removedPropertyList.Count > 0)
             {
                 #region Add removed Items and sort PropertyListData
                 // Items hidden earlier but no longer chosen by another row; they must go back into
@@ -411,8 +412,9 @@ namespace eZReportor
                 //InsertRange not BindingList属性.. 需要手动重新排序
                 onlyInList1.Sort();
                 // Each restored item goes back at its position in propertyList, moved left once
-                // for every chosen item ahead of it that is now out of the list. Example:
-                // propertyList A,B,C,D with B chosen elsewhere, so restoring D gives 3 - 1 = 2.
+                // for every chosen item ahead of it that is now out of the list, plus one for the
+                // "None" entry ahead of them all. Example: propertyList A,B,C,D with B chosen
+                // elsewhere, so restoring D gives 3 - 1 = 2, and 3 in the bound list.
                 for (int i = 0; i < onlyInList1.Count; i++)
                 {
                     var index = propertyList.IndexOf(onlyInList1[i]);
@@ -428,7 +430,7 @@ namespace eZReportor
                     {
                         if (!PropertyListData.Contains(onlyInList1[i]))
                         {
-                            PropertyListData.Insert(index, onlyInList1[i]);
+                            PropertyListData.Insert(index + 1, onlyInList1[i]);
                         }
                     }
                     catch (Exception ee)

@@ -77,6 +77,36 @@ namespace Tests.Load
             }
         }
 
+        [Fact]
+        public void APropertyFreedInTheOtherRowComesBackToThisRowsList()
+        {
+            string root = LoadUi.NewWork();
+            frmMain main = LoadUi.ShowMain();
+            try
+            {
+                LoadUi.LoadModel(main, LoadUi.Write(root, "house.wlkx", LoadUi.House));
+                frmLoadData page = LoadUi.Find<frmLoadData>(main);
+                Control rows = LoadUi.Find<Control>(page, "panel_splitControlGroup");
+                LoadUi.Click(LoadUi.Find<Control>(rows.Controls[0], "pushButton_func"));
+                Application.DoEvents();
+                ComboBox first = LoadUi.Find<ComboBox>(rows.Controls[0], "comboBox_splitProperty");
+                ComboBox second = LoadUi.Find<ComboBox>(rows.Controls[1], "comboBox_splitProperty");
+                string[] properties = second.Items.Cast<string>().ToArray();
+
+                first.SelectedItem = "Size";
+                LoadUi.Click(second);
+                Assert.DoesNotContain("Size", second.Items.Cast<string>());
+                // The first row frees Size, so no row has a property; the second row offers it again.
+                first.SelectedItem = "None";
+                LoadUi.Click(second);
+                Assert.Equal(properties, second.Items.Cast<string>().ToArray());
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
         [Theory]
         [InlineData("a, b;c", ",", ";", "a|b|c")]
         [InlineData("a,,b", ",", "None", "a||b")]
