@@ -42,7 +42,7 @@ namespace eZReportor
             if (message.Msg == 0x0F)//WM_PAINT                
             {
                 // On each paint, a single column is sized to the client width; with more columns,
-                // the last is set to -2 so it fills the space left over.
+                // the last is sized to fill the space left over.
                 if (this.View == View.Details && Columns.Count > 0)
                 {
                     if (Columns.Count == 1)
@@ -53,12 +53,28 @@ namespace eZReportor
                             Columns[0].Width = this.ClientRectangle.Width;
                     }
                     else
-                        Columns[Columns.Count - 1].Width = -2;
+                    {
+                        // Likewise set only when it differs, and only while space is left over.
+                        int width = this.ClientRectangle.Width;
+                        for (int i = 0; i < Columns.Count - 1; i++)
+                            width -= Columns[i].Width;
+                        if (width > 0 && Columns[Columns.Count - 1].Width != width)
+                            Columns[Columns.Count - 1].Width = width;
+                    }
                 }
             }
 
             // The widths are changed before the base paint, so this frame already uses them.
             base.WndProc(ref message);
+
+            // Scrolling by a bar, the wheel or a key is passed on to Scroll, with the bar's new
+            // position.
+            if (message.Msg == WM_HSCROLL || message.Msg == WM_VSCROLL || message.Msg == MOUSEWHEEL || message.Msg == KEYDOWN)
+            {
+                int bar = message.Msg == WM_HSCROLL ? SB_HORZ : SB_VERT;
+                ScrollEventType type = message.Msg == WM_HSCROLL || message.Msg == WM_VSCROLL ? (ScrollEventType)(message.WParam.ToInt64() & 0xFFFF) : ScrollEventType.EndScroll;
+                OnScroll(new ScrollEventArgs(type, GetScrollPos(this.Handle, bar), bar == SB_HORZ ? ScrollOrientation.HorizontalScroll : ScrollOrientation.VerticalScroll));
+            }
         }
 
         #region 初始化
