@@ -16,10 +16,12 @@ namespace eZReportor
 			Graphics g = pevent.Graphics;
 			g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-			g.DrawEllipse(new Pen(Color.Black, 2f), 2, 2, this.Width - 6, this.Height - 6);
+			using (Pen pen = new Pen(Color.Black, 2f))
+				g.DrawEllipse(pen, 2, 2, this.Width - 6, this.Height - 6);
 			// The button's region is clipped to the same ellipse, so clicks and painting outside
 			// the circle are dropped.
 			this.Region = new Region(grahpath);
+			grahpath.Dispose();
 		}
 	}
 }

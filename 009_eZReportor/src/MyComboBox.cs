@@ -114,8 +114,10 @@ namespace eZReportor
             // Covers the whole list area in one rectangle, which is item height times item count.
             // With a height of 16 and 5 items this comes to 78 pixels high.
             Rectangle itemRect = new Rectangle(0, 0, e.Bounds.Width - 1, e.Bounds.Height * itemCount - 2);
-            e.Graphics.FillRectangle(new SolidBrush(_BackColor), itemRect); //绘制背景
-            e.Graphics.DrawRectangle(new Pen(new SolidBrush(_BorderColor)), itemRect); //绘制边框
+            using (SolidBrush brush = new SolidBrush(_BackColor))
+                e.Graphics.FillRectangle(brush, itemRect); //绘制背景
+            using (Pen pen = new Pen(_BorderColor))
+                e.Graphics.DrawRectangle(pen, itemRect); //绘制边框
             
 
             for (int i = 0; i < Items.Count; i++)
@@ -127,11 +129,13 @@ namespace eZReportor
                     // The highlight is placed at SelectedIndex, not at i. Every matching item
                     // therefore fills the same row.
                     Rectangle selBounds = new Rectangle(1, e.Bounds.Height * this.SelectedIndex, e.Bounds.Width - 2, e.Bounds.Height - 2);
-                    e.Graphics.FillRectangle(new SolidBrush(_BoxBgUnColor), selBounds); //绘制背景
+                    using (SolidBrush brush = new SolidBrush(_BoxBgUnColor))
+                        e.Graphics.FillRectangle(brush, selBounds); //绘制背景
                 }
                 // A height of 0 falls back to 16 pixels per row, so the items do not all pile up
                 // at the top.
-                e.Graphics.DrawString(Items[i].ToString(), this.Font, new SolidBrush(_FontColor), new PointF(0, i * (e.Bounds.Height == 0 ? 16 : e.Bounds.Height)));
+                using (SolidBrush brush = new SolidBrush(_FontColor))
+                    e.Graphics.DrawString(Items[i].ToString(), this.Font, brush, new PointF(0, i * (e.Bounds.Height == 0 ? 16 : e.Bounds.Height)));
             }
         }
 
@@ -160,23 +164,27 @@ namespace eZReportor
                 // A disabled box shows no text at all, not greyed text.
                 string istemText = this.Enabled ? itemStr : "";
 
-                g.FillRectangle(new SolidBrush(editBoxColor), editeRect);
+                using (SolidBrush brush = new SolidBrush(editBoxColor))
+                    g.FillRectangle(brush, editeRect);
 
                 if (this._ArrowFlag)
                 {
                     // The arrow is a V placed from the right edge, one control height in. The
                     // offsets are fixed at 6 to 16 pixels, so it only sits centred when the
                     // control is short.
-                    g.DrawLines(new Pen(this._ArrowColor, this._ArrowWidth), new PointF[]{ 
+                    using (Pen pen = new Pen(this._ArrowColor, this._ArrowWidth))
+                        g.DrawLines(pen, new PointF[]{ 
                                 new PointF(this.Width-this.Height+6, 6),
                                 new PointF(this.Width-this.Height+11, 11),
                                 new PointF(this.Width-this.Height+16, 6),});
                 }
 
-                g.DrawString(istemText, this.Font, new SolidBrush(_FontColor), 1, 2);
+                using (SolidBrush brush = new SolidBrush(_FontColor))
+                    g.DrawString(istemText, this.Font, brush, 1, 2);
 
-                // The DC must be handed back after each paint message, or the window leaks device
-                // contexts.
+                // The Graphics lets go of the DC first, then the DC must be handed back after each
+                // paint message, or the window leaks device contexts.
+                g.Dispose();
                 ReleaseDC(m.HWnd, hDC);
             }
         }

@@ -67,6 +67,7 @@ namespace eZReportor
                             this.Font,
                             brStr,
                             new PointF(this.Width - strSize.Width, (this.Height - strSize.Height) / 2));
+                        brStr.Dispose();
                     }
                 }
             }
