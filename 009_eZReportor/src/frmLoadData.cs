@@ -413,9 +413,9 @@ namespace eZReportor {
                 try {
                     IntPtr pSceneRoot = IntermediateFormatAPI.If_GetSceneRoot(ptr);
                     if (IntermediateFormatAPI.If_GetChildCount(pSceneRoot) <= 0) {
-                        // A model whose root has no children ends the whole refresh, so models
-                        // after it get no root node.
-                        return;
+                        // A model whose root has no children gets no root node; the models after
+                        // it still do.
+                        continue;
                     }
                     TreeNode tNode = new TreeNode(IntermediateFormatAPI.If_GetNodeName(pSceneRoot));
                     //获取最外层节点个数，判断条件的节点数
@@ -2243,6 +2243,7 @@ namespace eZReportor {
                     Program.AppendToLog(Program.GetString("N106", "写入数据库失败，请重新加载"));
                     frmMain.UpdateStatusBar(Program.GetString("N106", "写入数据库失败，请重新加载"));
                     Program.MessageBoxShow(Program.GetString("N106", "写入数据库失败，请重新加载"), CMessageBox.MessageType.Error);
+                    return;
                 }
                 Program.myFrmMain.ActiveExportReport();
             } catch (ThreadAbortException) {
