@@ -2216,7 +2216,7 @@ namespace eZReportor {
                     Program.GetString("N133", "提示信息"), //标题
                     Program.GetString("N197", "确定"),
                     Program.GetString("N091", "取消"));
-                FpbCur.QuickButtonMessage = Program.GetString("N091", "是否取消加载数据?");
+                FpbCur.QuickButtonMessage = Program.GetString("N232", "是否取消加载数据?");
                 // Begine runs on this thread. The modal ShowDialog returns once the dialog closes,
                 // and Join waits for the thread so the result flags read below are final.
                 FpbCur.g_ThrProgess = new Thread(new ThreadStart(getNodeDel));

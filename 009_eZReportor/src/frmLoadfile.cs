@@ -125,14 +125,14 @@ namespace eZReportor
                 // 将进度条界面中原来的关闭按钮文案改为取消
                 FpbCur.SetCloseButtonText(Program.GetString("N091", "取消"));
                 FpbCur.SetProgressMessageBoxTexts(Program.GetString("N133", "提示信息"), Program.GetString("N197", "确定"), Program.GetString("N091", "取消"));
-                FpbCur.QuickButtonMessage = Program.GetString("N091", "是否取消加载项目？");
+                FpbCur.QuickButtonMessage = Program.GetString("N231", "是否取消加载项目？");
                 // Cancel only signals the token; the worker stops at its next check, and the
                 // progress text is updated to show the cancel is pending.
                 cancelRequested = (progressSender, progressArgs) =>
                 {
                     Program.AppendToLog("用户请求取消文件加载");
                     context.Cancellation.Cancel();
-                    WinApi.sendStateMessage(ProgressWindowHandle, (int)WinApi.WndMsg.WM_UPDATE_MSGTEXT, Program.GetString("N115", "正在取消文件加载……"), 0);
+                    WinApi.sendStateMessage(ProgressWindowHandle, (int)WinApi.WndMsg.WM_UPDATE_MSGTEXT, Program.GetString("N233", "正在取消文件加载……"), 0);
                 };
                 FpbCur.CancellationRequested += cancelRequested;
                 // The handle is read here on the UI thread; the worker only posts messages to it
@@ -161,7 +161,7 @@ namespace eZReportor
                 }
                 else if (context.WasCancelled)
                 {
-                    var cancelMessage = Program.GetString("N115", "文件加载已取消。");
+                    var cancelMessage = Program.GetString("N234", "文件加载已取消。");
                     frmMain.UpdateStatusBar(cancelMessage);
                     Program.AppendToLog(cancelMessage);
                     // In direct-load mode there is nothing else to show, so a cancelled or failed
@@ -255,7 +255,7 @@ namespace eZReportor
                 // model list is empty.
                 if (context.AttemptHandles.Count == 0)
                 {
-                    throw new InvalidOperationException(Program.GetString("N115", "没有成功加载的模型文件。"));
+                    throw new InvalidOperationException(Program.GetString("N235", "没有成功加载的模型文件。"));
                 }
                 WinApi.sendStateMessage(ProgressWindowHandle, (int)WinApi.WndMsg.WM_UPDATE_MSGTEXT, Program.GetString("N118", "正在导出wlkx文件树结构……"), 0);
                 context.ParsedTree.ProgressWindowHandler = ProgressWindowHandle;
