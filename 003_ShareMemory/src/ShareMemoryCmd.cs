@@ -12,6 +12,7 @@ using Aveva.Pdms.Maintenance;
 using log4net;
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.InteropServices;    
 using System.Windows.Forms;
@@ -417,7 +418,7 @@ namespace ShareMemory
             {
                 return false;
             }
-            return double.TryParse(text.Substring(start, nextIndex - start), out value);
+            return double.TryParse(text.Substring(start, nextIndex - start), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value);
         }
 
         private static bool TryParseFloatField(string text, int markerIndex, int markerLength, int nextIndex, out float value)
@@ -428,7 +429,7 @@ namespace ShareMemory
             {
                 return false;
             }
-            return float.TryParse(text.Substring(start, nextIndex - start), out value);
+            return float.TryParse(text.Substring(start, nextIndex - start), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value);
         }
 
         private VectorOperator vectorOperator = new VectorOperator();
@@ -455,15 +456,15 @@ namespace ShareMemory
             // The view radius is set to 55% of the camera-to-screen-centre distance; for example
             // 10000 mm becomes 5500.
             radius = radius * 0.55;
-            string solrifenPMLCommOrient = $"!!gph3ddesign1.view.radius = {radius}\n" +
+            string solrifenPMLCommOrient = $"!!gph3ddesign1.view.radius = {radius.ToString(CultureInfo.InvariantCulture)}\n" +
                 $"!ViewThrough = ARRAY()\n" +
-                $"!ViewThrough.Append({trans.m_translation[0] * dMDisEZToPDMS})\n" +
-                $"!ViewThrough.Append({trans.m_translation[2] * dMDisEZToPDMS})\n" +
-                $"!ViewThrough.Append({trans.m_translation[1] * dMDisEZToPDMS})\n" +
+                $"!ViewThrough.Append({(trans.m_translation[0] * dMDisEZToPDMS).ToString(CultureInfo.InvariantCulture)})\n" +
+                $"!ViewThrough.Append({(trans.m_translation[2] * dMDisEZToPDMS).ToString(CultureInfo.InvariantCulture)})\n" +
+                $"!ViewThrough.Append({(trans.m_translation[1] * dMDisEZToPDMS).ToString(CultureInfo.InvariantCulture)})\n" +
                 $"!ViewDirection = ARRAY()\n" +
-                $"!ViewDirection.Append({dir[0]})\n" +
-                $"!ViewDirection.Append({dir[2]})\n" +
-                $"!ViewDirection.Append({dir[1]})\n" +
+                $"!ViewDirection.Append({dir[0].ToString(CultureInfo.InvariantCulture)})\n" +
+                $"!ViewDirection.Append({dir[2].ToString(CultureInfo.InvariantCulture)})\n" +
+                $"!ViewDirection.Append({dir[1].ToString(CultureInfo.InvariantCulture)})\n" +
                 $"!!gph3ddesign1.view.through = !ViewThrough\n" +
                 $"!!gph3ddesign1.view.direction = !ViewDirection";
             return solrifenPMLCommOrient;

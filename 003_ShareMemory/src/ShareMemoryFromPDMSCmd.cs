@@ -2,6 +2,7 @@ using Aveva.ApplicationFramework.Presentation;
 using Aveva.Pdms.Utilities.CommandLine;
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
@@ -134,15 +135,14 @@ namespace ShareMemory
                 // Scaling is always sent as 1.
                 directionEz[0] = directionEz[1] = directionEz[2] = 1;
                 float[] CenterPos = ShareMemoryCmd.m_CenterPos;
-                // Field order and markers must match the reader's parser. ToString uses the
-                // current culture, so a comma decimal separator would not parse on the other side
-                // under a different culture.
-                String str = "ID" + iPid.ToString() + "x" + m_eZTargetPos[0].ToString() + "y" + m_eZTargetPos[1].ToString() + "z" + m_eZTargetPos[2].ToString()
-                        + "h" + eularAngle[0].ToString() + "p" + eularAngle[1].ToString() + "r" + eularAngle[2]
-                        + "u" + directionEz[0].ToString() + "v" + directionEz[1].ToString() + "w" + directionEz[2].ToString()
-                        + "a" + m_eZCenterTargetPos[0].ToString() + "b" + m_eZCenterTargetPos[1].ToString() + "c" + m_eZCenterTargetPos[2].ToString()
-                        + "d" + CenterPos[0].ToString() + "e" + CenterPos[1].ToString() + "f" + CenterPos[2].ToString()
-                        + "sx" + m_eZCenterTargetPos[0] + "sy" + m_eZCenterTargetPos[1] + "sz" + m_eZCenterTargetPos[2];
+                // Field order and markers must match the reader's parser. The numbers are written
+                // with the invariant culture, so the decimal separator is always a point.
+                String str = "ID" + iPid.ToString() + "x" + m_eZTargetPos[0].ToString(CultureInfo.InvariantCulture) + "y" + m_eZTargetPos[1].ToString(CultureInfo.InvariantCulture) + "z" + m_eZTargetPos[2].ToString(CultureInfo.InvariantCulture)
+                        + "h" + eularAngle[0].ToString(CultureInfo.InvariantCulture) + "p" + eularAngle[1].ToString(CultureInfo.InvariantCulture) + "r" + eularAngle[2].ToString(CultureInfo.InvariantCulture)
+                        + "u" + directionEz[0].ToString(CultureInfo.InvariantCulture) + "v" + directionEz[1].ToString(CultureInfo.InvariantCulture) + "w" + directionEz[2].ToString(CultureInfo.InvariantCulture)
+                        + "a" + m_eZCenterTargetPos[0].ToString(CultureInfo.InvariantCulture) + "b" + m_eZCenterTargetPos[1].ToString(CultureInfo.InvariantCulture) + "c" + m_eZCenterTargetPos[2].ToString(CultureInfo.InvariantCulture)
+                        + "d" + CenterPos[0].ToString(CultureInfo.InvariantCulture) + "e" + CenterPos[1].ToString(CultureInfo.InvariantCulture) + "f" + CenterPos[2].ToString(CultureInfo.InvariantCulture)
+                        + "sx" + m_eZCenterTargetPos[0].ToString(CultureInfo.InvariantCulture) + "sy" + m_eZCenterTargetPos[1].ToString(CultureInfo.InvariantCulture) + "sz" + m_eZCenterTargetPos[2].ToString(CultureInfo.InvariantCulture);
                 byte[] p_input1 = System.Text.Encoding.UTF8.GetBytes(str);  //字符串内容按指定编码的字节数组赋  
                 ShareMemoryCmd.WriteStr(str);
                 // The text is copied followed by a zero terminator; it must stay under 1024 bytes

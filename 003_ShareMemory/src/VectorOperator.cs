@@ -224,10 +224,10 @@ namespace ShareMemory
             // This is the reverse of TargetPosToPdms, but it divides by 300 rather than 1000.
             // Components 1 and 2 are swapped between the two coordinate systems.
             targetPos[0] = (float)((through[0] - 9500) / 300 + centerPos[0]);
-            // through[2] is offset by the constant that TargetPosToPdms uses for index 1, and
-            // centerPos[2] is added after the cast to float.
-            targetPos[1] = (float)((through[2] - 11378.5) / 300) + centerPos[2];
-            targetPos[2] = (float)((through[1] - 8999.9501953125) / 300 + centerPos[1]);
+            // Each component is offset by the constant that TargetPosToPdms adds to its source
+            // index, and centerPos[2] is added after the cast to float.
+            targetPos[1] = (float)((through[2] - 8999.9501953125) / 300) + centerPos[2];
+            targetPos[2] = (float)((through[1] - 11378.5) / 300 + centerPos[1]);
             return targetPos;
         }
 

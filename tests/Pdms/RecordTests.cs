@@ -123,6 +123,29 @@ namespace Tests.Pdms
             Assert.Equal(new double[] { 2.5, 3, 2, 3, 3, 2 }, new[] { "x", "y", "z", "a", "b", "c" }.Select(k => Math.Round(f[k], 4)));
         }
 
+        // A host whose culture writes decimal commas still reads the viewer's points, runs PML with points
+        // and writes its view back with points.
+        [Fact]
+        public void CommaCulture_RecordPmlAndWriteBackUsePoints()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            string record;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                Put("ID1x1.5y2z3h90p0r0u1v1w1a1b2c13d4e5f6sx1.5sy2sz13");
+                Assert.True(new ShareMemoryCmd().ReadFromMen());
+                new ShareMemoryFromPDMSCmd().WriteToMen(42);
+                record = Marshal.PtrToStringAnsi(block);
+            }
+            finally { CultureInfo.CurrentCulture = culture; }
+
+            Assert.Equal(new double[] { 1500, 3000, 2000 }, PdmsHost.View("through"));
+            Assert.Equal(new double[] { 1, 0, 0 }, PdmsHost.View("direction").Select(v => Math.Round(v, 6)));
+            var f = PdmsHost.Fields(record);
+            Assert.Equal(new double[] { 1.5, 2, 3, 7, 2, 3 }, new[] { "x", "y", "z", "a", "b", "c" }.Select(k => Math.Round(f[k], 4)));
+        }
+
         [Fact]
         public void WriteToMen_BlockNotMapped_WritesNothing()
         {
