@@ -86,9 +86,10 @@ namespace SP3DShareMemory
             if ((IntPtr)0 == hMapFile)
                 hMapFile = CreateFileMapping((System.IntPtr)INVALID_HANDLE_VALUE, (IntPtr)0, PAGE_READWRITE, 0, 1024, strSharedMemoryFlag);
             // The view is mapped only once per instance; mapping length 0 maps the whole 1024-byte
-            // object.
+            // object. The view keeps the mapping alive, so the handle is closed at once.
             if ((System.IntPtr)0 == pBuffer)
                 pBuffer = MapViewOfFile(hMapFile, (UInt32)FILE_MAP_WRITE, 0, 0, 0);
+            CloseHandle(hMapFile);
 
             int nCurrentProcessID = Process.GetCurrentProcess().Id;
             
@@ -167,11 +168,10 @@ namespace SP3DShareMemory
             strMsg += "sz" + camera.Target.Y.ToString();
 
             byte[] bytes = System.Text.Encoding.UTF8.GetBytes(strMsg);
-            // Copies strMsg.Length bytes, which equals the UTF-8 byte count only for ASCII text;
-            // numbers formatted with current culture must stay within that. A zero byte ends the
-            // record, so no tail of a longer earlier record is left behind it.
-            Marshal.Copy(bytes, 0, pBuffer, strMsg.Length);
-            Marshal.WriteByte(pBuffer, strMsg.Length, 0);
+            // Copies all the UTF-8 bytes of the record. A zero byte ends the record, so no tail of
+            // a longer earlier record is left behind it.
+            Marshal.Copy(bytes, 0, pBuffer, bytes.Length);
+            Marshal.WriteByte(pBuffer, bytes.Length, 0);
 
             return true;
         }

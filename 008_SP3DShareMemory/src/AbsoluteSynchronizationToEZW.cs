@@ -18,6 +18,7 @@ namespace SP3DShareMemory
                 hMapFile = CreateFileMapping((System.IntPtr)INVALID_HANDLE_VALUE, (IntPtr)0, PAGE_READWRITE, 0, 1024, strSharedMemoryFlag);
             if ((System.IntPtr)0 == pBuffer)
                 pBuffer = MapViewOfFile(hMapFile, (UInt32)FILE_MAP_WRITE, 0, 0, 0);
+            CloseHandle(hMapFile);
 
             WriteToMen(Process.GetCurrentProcess().Id);
         }

@@ -44,6 +44,7 @@ namespace SP3DShareMemory
             RegistryKey SubKeyData = localMachineKey.OpenSubKey(SubKey + appName, false);
             object pathValue = SubKeyData.GetValue(valueName);
             RegistryValueKind valueKind = SubKeyData.GetValueKind(valueName);
+            SubKeyData.Close();
             if (valueKind == RegistryValueKind.String)
             {
                 filePath = pathValue.ToString();

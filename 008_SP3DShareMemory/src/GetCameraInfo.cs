@@ -12,7 +12,7 @@ namespace SP3DShareMemory
     public class GetCameraInfo : BaseGraphicCommand
     {
         /// <summary>
-        /// Mapped once per command instance and reused by later calls.
+        /// Mapped while the shared text is read, and released again right after.
         /// </summary>
         public IntPtr pBuffer = IntPtr.Zero;
 
@@ -31,6 +31,10 @@ namespace SP3DShareMemory
         internal static extern IntPtr MapViewOfFile(IntPtr hFileMappingObject,
            UInt32 dwDesiredAccess, UInt32 dwFileOffsetHigh,
            UInt32 dwFileOffsetLow, UInt32 dwNumberOfBytesToMap);
+        [DllImport("kernel32.dll", SetLastError = true)]
+        internal static extern bool UnmapViewOfFile(IntPtr lpBaseAddress);
+        [DllImport("kernel32.dll", SetLastError = true)]
+        internal static extern bool CloseHandle(IntPtr hObject);
 
         // write bool type := perspective
         public static string GetString(string html, bool bState)
@@ -94,6 +98,9 @@ namespace SP3DShareMemory
                 pBuffer = MapViewOfFile(hMapFile, (UInt32)FILE_MAP_WRITE, 0, 0, 0);
 
             string received = Marshal.PtrToStringAnsi(pBuffer);
+            UnmapViewOfFile(pBuffer);
+            pBuffer = IntPtr.Zero;
+            CloseHandle(hMapFile);
             string logText =  GetString("Perspective", CurrentView.Camera.Perspective)+ "\r\n";
             logText += GetString("FrameWidth", CurrentView.Camera.FrameWidth)+ "\r\n";
             logText += GetString("FrameScale", CurrentView.Camera.FrameScale)+ "\r\n";
