@@ -39,6 +39,7 @@ namespace RevitShareMemory
                 if (rk != null)
                 {
                     object o = rk.GetValue("LibraryPaths");
+                    rk.Close();
                     if (o != null)
                         return o.ToString();
                   

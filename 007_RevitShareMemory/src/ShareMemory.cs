@@ -13,10 +13,10 @@ namespace RevitShareMemory
 {
     /// <summary>
     /// Starts camera sync: it swaps the buttons, switches the active view to perspective and runs a
-    /// background thread that polls shared memory.
+    /// background thread that polls shared memory and hands each exchange to Revit's UI thread.
     /// </summary>
     [Transaction(TransactionMode.Manual), Journaling(JournalingMode.NoCommandData)]
-    public class ShareMemory : IExternalCommand
+    public class ShareMemory : IExternalCommand, IExternalEventHandler
     {
         [DllImport("kernel32", SetLastError = true, CharSet = CharSet.Auto)]
 
@@ -72,7 +72,14 @@ namespace RevitShareMemory
 
         public string m_strLastMsg = "";
 
-        private SynchronizationContext mainThreadSynContext;
+        private ExternalEvent m_syncEvent;
+
+        /// <summary>
+        /// Set by the worker before it raises m_syncEvent: true when Revit leads and writes.
+        /// </summary>
+        private bool m_bWrite;
+
+        private int m_nProcessID;
 
         private const double xre_radian_to_degree = 57.295779513082320876798154814105;
 
@@ -153,13 +160,13 @@ namespace RevitShareMemory
         }
 
         /// <summary>
-        /// Captures Revit's UI SynchronizationContext here, on the command thread, so the worker
-        /// can later marshal SetOrientation back onto it.
+        /// Creates the external event here, in Revit's API context, so the worker can later have
+        /// each exchange run on Revit's UI thread.
         /// </summary>
         public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
         {
 
-            this.mainThreadSynContext = SynchronizationContext.Current;
+            this.m_syncEvent = ExternalEvent.Create(this);
             this.m_app = commandData.Application;
 
             this.m_panels = this.m_app.GetRibbonPanels();
@@ -188,8 +195,8 @@ namespace RevitShareMemory
 
         /// <summary>
         /// Runs on a worker thread. It opens the named mapping, or creates a 1024-byte one, then
-        /// every 50 ms either writes Revit's camera when Revit has focus or reads the other side's
-        /// camera.
+        /// every 50 ms has Revit's UI thread either write Revit's camera when Revit has focus or
+        /// read the other side's camera.
         /// </summary>
         public void SharedMemoryOperating()
         {
@@ -212,11 +219,14 @@ namespace RevitShareMemory
                      0,
                      0);
             }
+            // The view keeps the mapping alive, so the handle is closed at once.
+            CloseHandle(shMemPtr);
 
 
 
             var curProcess = System.Diagnostics.Process.GetCurrentProcess();
             int curId = curProcess.Id;
+            m_nProcessID = curId;
             for (; ; )
             {
                 if (!m_bStartSynchronization)  break;
@@ -226,17 +236,40 @@ namespace RevitShareMemory
                 GetWindowThreadProcessId(hWND, out idchange);
 
                 // When the foreground window belongs to this Revit process, Revit leads and
-                // writes; otherwise it follows and reads.
+                // writes; otherwise it follows and reads. The Revit API may only be called on
+                // Revit's UI thread, so Execute(UIApplication) does either there.
                 if (idchange == curId)
                 {
                     Thread.Sleep(50);
-                    if (!WriteToMen(curId)) continue;
+                    m_bWrite = true;
                 }
                 else
                 {
-                    if (!ReadFromMen(curId)) continue;
+                    m_bWrite = false;
                 }
+                m_syncEvent.Raise();
             }
+            m_syncEvent.Dispose();
+        }
+
+        /// <summary>
+        /// Runs on Revit's UI thread each time the worker raises m_syncEvent.
+        /// </summary>
+        public void Execute(UIApplication app)
+        {
+            if (m_bWrite)
+            {
+                WriteToMen(m_nProcessID);
+            }
+            else
+            {
+                ReadFromMen(m_nProcessID);
+            }
+        }
+
+        public string GetName()
+        {
+            return "ShareMemory";
         }
 
         /// <summary>
@@ -266,8 +299,9 @@ namespace RevitShareMemory
 
 		public bool WriteToMen(int nProcessID)
 		{
-			// A closed or deleted view ends sync and restores the start button.
-			if (!this.m_view.IsValidObject)
+			// A closed or deleted view, or an active view that is not 3D, ends sync and restores
+			// the start button.
+			if (this.m_view == null || !this.m_view.IsValidObject)
 			{
                 RadioButtonGroup ActiveRibbonItem = ShareMemory.GetRibbonItemByName(ShareMemory.GetRibbonPanelByName(this.m_panels, "同步"), "TTTTT") as RadioButtonGroup;
                 ShareMemory.GetToggleButtonByName(ActiveRibbonItem, "StopShareMemory").Visible = false;
@@ -504,12 +538,25 @@ namespace RevitShareMemory
         }
 
         /// <summary>
-        /// Runs on the UI thread through Send, because the Revit API may only be called there.
+        /// Runs on the UI thread through Execute(UIApplication), because the Revit API may only be
+        /// called there. The view is changed inside a transaction; a failure rolls it back.
         /// </summary>
         private void updateCamera(object state)
 		{
 			ViewOrientation3D orientation = (ViewOrientation3D)((object[])state)[0];
-			this.m_view.SetOrientation(orientation);
+            using (Transaction transaction = new Transaction(this.m_doc.Document, "updateCamera"))
+            {
+                transaction.Start();
+                try
+                {
+                    this.m_view.SetOrientation(orientation);
+                    transaction.Commit();
+                }
+                catch (Exception)
+                {
+                    transaction.RollBack();
+                }
+            }
 			this.m_doc.RefreshActiveView();
         }
 
@@ -617,9 +664,8 @@ namespace RevitShareMemory
             {
                 return false;
             }
-            // Send blocks until updateCamera finishes on the UI thread, so there is never more
-            // than one pending update.
-            this.mainThreadSynContext.Send(new SendOrPostCallback(updateCamera), param);
+            // Already on the UI thread, so the view is updated directly.
+            updateCamera(param);
 
 
             return true;

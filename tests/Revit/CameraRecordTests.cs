@@ -30,8 +30,6 @@ namespace Tests.Revit
                 m_doc = new UIDocument(new Document(location), m_view, new List<UIView> { m_uiView });
                 pBuffer = Marshal.AllocHGlobal(1024);
                 Marshal.WriteByte(pBuffer, 0);
-                typeof(RevitSync).GetField("mainThreadSynContext", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .SetValue(this, new SynchronizationContext());
             }
 
             public View3D View => m_view;

@@ -1,5 +1,7 @@
-// Stand-in for the Revit API's Autodesk.Revit.UI: the add-in interfaces, the ribbon items and the UI document and views 007 calls.
+// Stand-in for the Revit API's Autodesk.Revit.UI: the add-in interfaces, the external event, the ribbon items and the UI document and views 007 calls.
+using System;
 using System.Collections.Generic;
+using System.Threading;
 using System.Windows.Media;
 using Autodesk.Revit.DB;
 
@@ -36,15 +38,54 @@ namespace Autodesk.Revit.UI
     {
         readonly UIControlledApplication application;
 
+        // The session's application, handed to external event handlers.
+        internal static UIApplication current;
+
         public UIApplication(UIControlledApplication application, UIDocument activeUIDocument)
         {
             this.application = application;
             ActiveUIDocument = activeUIDocument;
+            current = this;
         }
 
         public UIDocument ActiveUIDocument { get; }
 
         public List<RibbonPanel> GetRibbonPanels() => new List<RibbonPanel>(application.panels);
+    }
+
+    /// <summary>Work an add-in hands to Revit, which runs it on its UI thread, where the API may be called.</summary>
+    public interface IExternalEventHandler
+    {
+        void Execute(UIApplication app);
+        string GetName();
+    }
+
+    public enum ExternalEventRequest { Accepted, Pending }
+
+    /// <summary>
+    /// Revit runs a raised event's handler once, on its UI thread when it is free: here through the
+    /// synchronization context of the thread that created the event (a command's, so Revit's UI thread).
+    /// A raise while one is pending adds nothing; after Dispose a pending raise does not run.
+    /// </summary>
+    public class ExternalEvent : IDisposable
+    {
+        readonly IExternalEventHandler handler;
+        readonly SynchronizationContext ui = SynchronizationContext.Current ?? new SynchronizationContext();
+        int pending;
+        volatile bool disposed;
+
+        ExternalEvent(IExternalEventHandler handler) { this.handler = handler; }
+
+        public static ExternalEvent Create(IExternalEventHandler handler) => new ExternalEvent(handler);
+
+        public ExternalEventRequest Raise()
+        {
+            if (Interlocked.Exchange(ref pending, 1) == 1) return ExternalEventRequest.Pending;
+            ui.Post(_ => { pending = 0; if (!disposed) handler.Execute(UIApplication.current); }, null);
+            return ExternalEventRequest.Accepted;
+        }
+
+        public void Dispose() { disposed = true; }
     }
 
     public class ExternalCommandData
