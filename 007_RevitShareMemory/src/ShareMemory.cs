@@ -3,6 +3,7 @@ using Autodesk.Revit.UI;
 using System;
 using System.Collections.Generic;
 using System.Collections;
+using System.Globalization;
 using System.Threading;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -339,12 +340,12 @@ namespace RevitShareMemory
                 // The h, p and r angles are in degrees and the scale fields u, v, w are fixed at
                 // 1.
                 string message = "ID" + nProcessID.ToString() +
-                "x" + xyz.X.ToString() + "y" + xyz.Z.ToString() + "z" + xyz.Y.ToString() +
-                "h" + eularAngle.X.ToString() + "p" + eularAngle.Y.ToString() + "r" + eularAngle.Z.ToString() +
+                "x" + xyz.X.ToString(CultureInfo.InvariantCulture) + "y" + xyz.Z.ToString(CultureInfo.InvariantCulture) + "z" + xyz.Y.ToString(CultureInfo.InvariantCulture) +
+                "h" + eularAngle.X.ToString(CultureInfo.InvariantCulture) + "p" + eularAngle.Y.ToString(CultureInfo.InvariantCulture) + "r" + eularAngle.Z.ToString(CultureInfo.InvariantCulture) +
                 "u1.0000000000" + "v1.0000000000" + "w1.0000000000" +
-                "a" + eyetar.X.ToString() + "b" + eyetar.Z.ToString() + "c" + eyetar.Y.ToString() +
-                "d" + eyetar.X.ToString() + "e" + eyetar.Z.ToString() + "f" + eyetar.Y.ToString() +
-                "sx" + eyetar.X.ToString() + "sy" + eyetar.Z.ToString() + "sz" + eyetar.Y.ToString()
+                "a" + eyetar.X.ToString(CultureInfo.InvariantCulture) + "b" + eyetar.Z.ToString(CultureInfo.InvariantCulture) + "c" + eyetar.Y.ToString(CultureInfo.InvariantCulture) +
+                "d" + eyetar.X.ToString(CultureInfo.InvariantCulture) + "e" + eyetar.Z.ToString(CultureInfo.InvariantCulture) + "f" + eyetar.Y.ToString(CultureInfo.InvariantCulture) +
+                "sx" + eyetar.X.ToString(CultureInfo.InvariantCulture) + "sy" + eyetar.Z.ToString(CultureInfo.InvariantCulture) + "sz" + eyetar.Y.ToString(CultureInfo.InvariantCulture)
                 + "\0";
                 
                 // Copies message.Length bytes, which equals the UTF-8 byte count only because the
@@ -609,7 +610,7 @@ namespace RevitShareMemory
 			string ys = intputstr.Substring(yindex + 1, zindex - (yindex + 1));
 			string zs = intputstr.Substring(zindex + 1, hindex - (zindex + 1));
             // The wire Y and Z are swapped back to Revit's Z-up order.
-            var eyeOut = new XYZ(Convert.ToDouble(xs), Convert.ToDouble(zs), Convert.ToDouble(ys));
+            var eyeOut = new XYZ(Convert.ToDouble(xs, CultureInfo.InvariantCulture), Convert.ToDouble(zs, CultureInfo.InvariantCulture), Convert.ToDouble(ys, CultureInfo.InvariantCulture));
            
 			
 			
@@ -617,28 +618,28 @@ namespace RevitShareMemory
             string hs = intputstr.Substring(hindex + 1, pindex - (hindex + 1));
 			string ps = intputstr.Substring(pindex + 1, rindex - (pindex + 1));
 			string rs = intputstr.Substring(rindex + 1, uindex - (rindex + 1));
-            var eularAngle = new XYZ(Convert.ToDouble(hs), Convert.ToDouble(ps), Convert.ToDouble(rs));
+            var eularAngle = new XYZ(Convert.ToDouble(hs, CultureInfo.InvariantCulture), Convert.ToDouble(ps, CultureInfo.InvariantCulture), Convert.ToDouble(rs, CultureInfo.InvariantCulture));
 
 			string us = intputstr.Substring(uindex + 1, vindex - (uindex + 1));
 			string vs = intputstr.Substring(vindex + 1, windex - (vindex + 1));
 			string ws = intputstr.Substring(windex + 1, aindex - (windex + 1));
             // These values are parsed but not used, so a malformed field still makes the whole
             // read fail.
-            Convert.ToDouble(us);
-            Convert.ToDouble(vs);
-            Convert.ToDouble(ws);
+            Convert.ToDouble(us, CultureInfo.InvariantCulture);
+            Convert.ToDouble(vs, CultureInfo.InvariantCulture);
+            Convert.ToDouble(ws, CultureInfo.InvariantCulture);
 
             string asc = intputstr.Substring(aindex + 1, bindex - (aindex + 1));
 			string bs = intputstr.Substring(bindex + 1, cindex - (bindex + 1));
 			string cs = intputstr.Substring(cindex + 1, dindex - (cindex + 1));
-            new XYZ(Convert.ToDouble(asc), Convert.ToDouble(cs), Convert.ToDouble(bs));
+            new XYZ(Convert.ToDouble(asc, CultureInfo.InvariantCulture), Convert.ToDouble(cs, CultureInfo.InvariantCulture), Convert.ToDouble(bs, CultureInfo.InvariantCulture));
 			
 			
 			
             string dscc = intputstr.Substring(dindex + 1, eindex - (dindex + 1));
 			string eccc = intputstr.Substring(eindex + 1, findex - (eindex + 1));
 			string fccc = intputstr.Substring(findex + 1, sxindex - (findex + 1));
-            new XYZ(Convert.ToDouble(dscc), Convert.ToDouble(fccc), Convert.ToDouble(eccc));
+            new XYZ(Convert.ToDouble(dscc, CultureInfo.InvariantCulture), Convert.ToDouble(fccc, CultureInfo.InvariantCulture), Convert.ToDouble(eccc, CultureInfo.InvariantCulture));
 
             string sx = intputstr.Substring(sxindex + 2, syindex - (sxindex + 2));
 			string sy = intputstr.Substring(syindex + 2, szindex - (syindex + 2));
@@ -646,7 +647,7 @@ namespace RevitShareMemory
 
 			intputstr = null;
 
-            XYZ seyeOut = new XYZ(Convert.ToDouble(sx), Convert.ToDouble(sz), Convert.ToDouble(sy));
+            XYZ seyeOut = new XYZ(Convert.ToDouble(sx, CultureInfo.InvariantCulture), Convert.ToDouble(sz, CultureInfo.InvariantCulture), Convert.ToDouble(sy, CultureInfo.InvariantCulture));
             XYZ upDirOut = GetUpDir(eularAngle);
             XYZ forwardDirOut = GetForwardDir(eularAngle);
             forwardDirOut = forwardDirOut.Normalize();

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Threading;
 using Ingr.SP3D.Common.Client;
@@ -153,19 +154,19 @@ namespace SP3DShareMemory
             Ingr.SP3D.Common.Middle.Vector l_eular = rf;
 
             string strMsg = "ID" + nProcessID.ToString();
-            strMsg += "x" + camera.Eye.X.ToString();
-            strMsg += "y" + camera.Eye.Z.ToString();
-            strMsg += "z" + camera.Eye.Y.ToString();
-            strMsg += "h" + l_eular.X.ToString();
-            strMsg += "p" + l_eular.Z.ToString();
-            strMsg += "r" + l_eular.Y.ToString();
-            strMsg += "u" + "1.0000000000" + "v" + "1.0000000000" + "w" + "1.0000000000" + "a" + camera.Target.X.ToString();
-            strMsg += "b" + camera.Target.Z.ToString();
-            strMsg += "c" + camera.Target.Y.ToString();
+            strMsg += "x" + camera.Eye.X.ToString(CultureInfo.InvariantCulture);
+            strMsg += "y" + camera.Eye.Z.ToString(CultureInfo.InvariantCulture);
+            strMsg += "z" + camera.Eye.Y.ToString(CultureInfo.InvariantCulture);
+            strMsg += "h" + l_eular.X.ToString(CultureInfo.InvariantCulture);
+            strMsg += "p" + l_eular.Z.ToString(CultureInfo.InvariantCulture);
+            strMsg += "r" + l_eular.Y.ToString(CultureInfo.InvariantCulture);
+            strMsg += "u" + "1.0000000000" + "v" + "1.0000000000" + "w" + "1.0000000000" + "a" + camera.Target.X.ToString(CultureInfo.InvariantCulture);
+            strMsg += "b" + camera.Target.Z.ToString(CultureInfo.InvariantCulture);
+            strMsg += "c" + camera.Target.Y.ToString(CultureInfo.InvariantCulture);
             // The "s" fields repeat the target; the reader takes the camera target from them.
-            strMsg += "d" + "1.0000000000" + "e" + "1.0000000000" + "f" + "1.0000000000" + "sx" + camera.Target.X.ToString();
-            strMsg += "sy" + camera.Target.Z.ToString();
-            strMsg += "sz" + camera.Target.Y.ToString();
+            strMsg += "d" + "1.0000000000" + "e" + "1.0000000000" + "f" + "1.0000000000" + "sx" + camera.Target.X.ToString(CultureInfo.InvariantCulture);
+            strMsg += "sy" + camera.Target.Z.ToString(CultureInfo.InvariantCulture);
+            strMsg += "sz" + camera.Target.Y.ToString(CultureInfo.InvariantCulture);
 
             byte[] bytes = System.Text.Encoding.UTF8.GetBytes(strMsg);
             // Copies all the UTF-8 bytes of the record. A zero byte ends the record, so no tail of
@@ -341,38 +342,38 @@ namespace SP3DShareMemory
 
             // Y and Z are swapped on input, mirroring the writer; a missing tag gives -1 and
             // Substring throws.
-            l_eye.X = double.Parse(received.Substring(x_pos + 1, (y_pos - x_pos - 1)));
-            l_eye.Z = double.Parse(received.Substring(y_pos + 1, (z_pos - y_pos - 1)));
-            l_eye.Y = double.Parse(received.Substring(z_pos + 1, (h_pos - z_pos - 1)));
+            l_eye.X = double.Parse(received.Substring(x_pos + 1, (y_pos - x_pos - 1)), CultureInfo.InvariantCulture);
+            l_eye.Z = double.Parse(received.Substring(y_pos + 1, (z_pos - y_pos - 1)), CultureInfo.InvariantCulture);
+            l_eye.Y = double.Parse(received.Substring(z_pos + 1, (h_pos - z_pos - 1)), CultureInfo.InvariantCulture);
 
-            l_eular.X = double.Parse(received.Substring(h_pos + 1, (p_pos - h_pos - 1)));
-            l_eular.Y = double.Parse(received.Substring(p_pos + 1, (r_pos - p_pos - 1)));
-            l_eular.Z = double.Parse(received.Substring(r_pos + 1, (u_pos - r_pos - 1)));
+            l_eular.X = double.Parse(received.Substring(h_pos + 1, (p_pos - h_pos - 1)), CultureInfo.InvariantCulture);
+            l_eular.Y = double.Parse(received.Substring(p_pos + 1, (r_pos - p_pos - 1)), CultureInfo.InvariantCulture);
+            l_eular.Z = double.Parse(received.Substring(r_pos + 1, (u_pos - r_pos - 1)), CultureInfo.InvariantCulture);
 
             // Frame scale and the d/e/f fields are parsed only to validate the format; their
             // values are not used.
-            double l_frameScaleX = double.Parse(received.Substring(u_pos + 1, (v_pos - u_pos - 1)));
-            double l_frameScaleY = double.Parse(received.Substring(v_pos + 1, (w_pos - v_pos - 1)));
-            double l_frameScaleZ = double.Parse(received.Substring(w_pos + 1, (a_pos - w_pos - 1)));
+            double l_frameScaleX = double.Parse(received.Substring(u_pos + 1, (v_pos - u_pos - 1)), CultureInfo.InvariantCulture);
+            double l_frameScaleY = double.Parse(received.Substring(v_pos + 1, (w_pos - v_pos - 1)), CultureInfo.InvariantCulture);
+            double l_frameScaleZ = double.Parse(received.Substring(w_pos + 1, (a_pos - w_pos - 1)), CultureInfo.InvariantCulture);
 
-            l_target.X = double.Parse(received.Substring(a_pos + 1, (b_pos - a_pos - 1)));
-            l_target.Z = double.Parse(received.Substring(b_pos + 1, (c_pos - b_pos - 1)));
-            l_target.Y = double.Parse(received.Substring(c_pos + 1, (d_pos - c_pos - 1)));
+            l_target.X = double.Parse(received.Substring(a_pos + 1, (b_pos - a_pos - 1)), CultureInfo.InvariantCulture);
+            l_target.Z = double.Parse(received.Substring(b_pos + 1, (c_pos - b_pos - 1)), CultureInfo.InvariantCulture);
+            l_target.Y = double.Parse(received.Substring(c_pos + 1, (d_pos - c_pos - 1)), CultureInfo.InvariantCulture);
 
-            double l_dirX = double.Parse(received.Substring(d_pos + 1, (e_pos - d_pos - 1)));
-            double l_dirY = double.Parse(received.Substring(e_pos + 1, (f_pos - e_pos - 1)));
-            double l_dirZ = double.Parse(received.Substring(f_pos + 1, (sx_pos - f_pos - 1)));
+            double l_dirX = double.Parse(received.Substring(d_pos + 1, (e_pos - d_pos - 1)), CultureInfo.InvariantCulture);
+            double l_dirY = double.Parse(received.Substring(e_pos + 1, (f_pos - e_pos - 1)), CultureInfo.InvariantCulture);
+            double l_dirZ = double.Parse(received.Substring(f_pos + 1, (sx_pos - f_pos - 1)), CultureInfo.InvariantCulture);
 
             // The "s" fields carry the point used as the camera target.
             string strsx = received.Substring(sx_pos + 2, (sy_pos - sx_pos - 2));
-            l_dir.X = double.Parse(strsx);
+            l_dir.X = double.Parse(strsx, CultureInfo.InvariantCulture);
 
             strsx = received.Substring(sy_pos + 2, (sz_pos - sy_pos - 2));
-            l_dir.Z = double.Parse(strsx);
+            l_dir.Z = double.Parse(strsx, CultureInfo.InvariantCulture);
 
             // The last field runs to the end of the string.
             strsx = received.Substring(sz_pos + 2);
-            l_dir.Y = double.Parse(strsx);
+            l_dir.Y = double.Parse(strsx, CultureInfo.InvariantCulture);
 
 
             received = null;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -76,6 +77,25 @@ namespace Tests.Revit
             Near(new XYZ(10, 20, 30), o.EyePosition);
             Near(new XYZ(s, 0, s), o.UpDirection);
             Near(new XYZ(s, 0, -s), o.ForwardDirection);
+        }
+
+        // Revit on a comma-decimal culture still writes the record with points and reads the viewer's points.
+        [Fact]
+        public void CommaCultureRecordsUsePoints()
+        {
+            var host = new Host();
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                Assert.True(host.WriteToMen(4321));
+                Assert.DoesNotContain(",", Marshal.PtrToStringAnsi(host.pBuffer));
+                host.View.SetOrientation(new ViewOrientation3D(new XYZ(0, 0, 0), new XYZ(0, 0, 1), new XYZ(0, 1, 0)));
+                host.Put("ID99x24.384y9.144z18.288h90p45r0u1.0000000000v1.0000000000w1.0000000000a0b0c0d0e0f0sx0sy0sz0");
+                Assert.True(host.ReadFromMen(4321));
+            }
+            finally { CultureInfo.CurrentCulture = culture; }
+            Near(new XYZ(10, 20, 30), host.View.GetOrientation().EyePosition);
         }
 
         [Fact]

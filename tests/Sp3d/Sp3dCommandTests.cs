@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.InteropServices;
 using Ingr.SP3D.Common.Client;
@@ -103,6 +104,27 @@ namespace Tests.Sp3d
             Camera c = sync.CurrentView.Camera;
             Assert.Equal(new[] { 100.0, -100, 50 }, new[] { c.Eye.X, c.Eye.Y, c.Eye.Z });
             Assert.Equal(new[] { 0.0, 0, 0 }, new[] { c.Target.X, c.Target.Y, c.Target.Z });
+        }
+
+        // SP3D on a comma-decimal culture still sends its camera with points and reads the viewer's points.
+        [Fact]
+        public void CommaCultureRecordsUsePoints()
+        {
+            IntPtr buffer = Marshal.StringToHGlobalAnsi("ID7x1.5y2.5z-3h0p0r0u1v1w1a4b5c6d1e1f1sx10sy20sz30");
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                AbsoluteSynchronization sync = Reader(buffer);
+                sync.ReadFromMen();
+                Camera c = sync.CurrentView.Camera;
+                Assert.Equal(new[] { 1.5, -3, 2.5 }, new[] { c.Eye.X, c.Eye.Y, c.Eye.Z });
+                c.Eye = new Position { X = 0.5, Y = -1.25, Z = 2 };
+                AbsoluteSynchronizationToEZW send = new AbsoluteSynchronizationToEZW { CurrentView = sync.CurrentView };
+                send.OnStart(0, null);
+                Assert.Contains("x0.5y2z-1.25h1", Marshal.PtrToStringAnsi(send.pBuffer));
+            }
+            finally { CultureInfo.CurrentCulture = culture; Marshal.FreeHGlobal(buffer); }
         }
 
         [Fact]
