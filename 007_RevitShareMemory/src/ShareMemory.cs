@@ -176,8 +176,8 @@ namespace RevitShareMemory
             ShareMemory.GetToggleButtonByName(ActiveRibbonItem, "StartShareMem").Visible = false;
 
             this.m_doc = this.m_app.ActiveUIDocument;
-            // The result is null if the active view is not 3D; later use of m_view would then
-            // throw.
+            // The result is null if the active view is not 3D; records read are then not applied,
+            // and the first write ends sync.
             this.m_view = (this.m_doc.ActiveView as View3D);
             IList<UIView> openUIViews = this.m_doc.GetOpenUIViews();
             // Null when the active view has no open UIView; WriteToMen depends on this value.
