@@ -545,8 +545,8 @@ namespace eZReportor
                 if(!CheckSortFieldState())
                 { return;}
                 DataRow dr;
-                // SaveTemplate returns the table even when saving failed, so the designer still
-                // opens.
+                // SaveTemplate returns null when saving failed, after showing why, so the
+                // designer opens only on a saved template.
                 DataTable dt = SaveTemplate(out dr);
                 if (dt != null)
                 {
@@ -803,12 +803,14 @@ namespace eZReportor
                 frmSelectionGroupFieldPage.GetXmlGroupData(ref xmlDoc, ref GroupFieldElement);
                 xmlnode.AppendChild(GroupFieldElement);
                 // The whole file is written, including other templates loaded with it. Nothing is
-                // saved if any step above threw.
+                // saved if any step above threw; the catch below shows the error.
                 xmlDoc.Save(xmlFile);
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Program.MessageBoxShow(ex.Message, CMessageBox.MessageType.Error);
+                return null;
             }
             return dt;      
         }

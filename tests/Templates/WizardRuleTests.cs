@@ -160,6 +160,29 @@ namespace Tests.Templates
         }
 
         [Fact]
+        public void ASaveThatFailsIsShownAndTheDesignerDoesNotOpen()
+        {
+            using (var work = Work())
+            {
+                // A trailing comma gives an empty output field, which the save cannot take.
+                var config = Wizard("名称,");
+                var messages = Answering(() =>
+                {
+                    foreach (int step in new[] { 1, 2, 3 })
+                    {
+                        Click(config, "btnNext_Click");
+                    }
+                });
+                Assert.Single(messages);
+                Assert.False(config.IsDisposed);
+                var map = new System.Xml.XmlDocument();
+                map.Load(work.MapFile);
+                Assert.Null(map.SelectSingleNode("CONFIG/Template/Classes"));
+                config.Close();
+            }
+        }
+
+        [Fact]
         public void SortFieldsRefuseNoneInTheMiddleAndRepeats()
         {
             using (Work())
