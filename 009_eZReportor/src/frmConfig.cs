@@ -714,9 +714,10 @@ namespace eZReportor
                     //获取map中的指定class的classType和tableType
                     string tmpClassType = string.Empty;
                     List<selectedData> temp = new List<selectedData>();
-                    // Uses the type of the first entry for this class name. A class missing from
-                    // KeyValuePairs throws, and the catch below then skips the save.
-                    tmpClassType = frmSelectionClassPage.KeyValuePairs[tmpClass][0].selectedType;
+                    // Uses the type of this row's entry for the class name (the entry whose index
+                    // is the row). A class missing from KeyValuePairs throws, and the catch below
+                    // then skips the save.
+                    tmpClassType = frmSelectionClassPage.KeyValuePairs[tmpClass].Find(d => d.index == i).selectedType;
                     classElement.SetAttribute("classType", tmpClassType);
 
                     Dictionary<string, FieldSet> fieldsDic = Serializer.DeserializeObject(gridSelectedClass.Cell(i, 0).Text) as Dictionary<string, FieldSet>;

@@ -876,7 +876,8 @@ namespace eZReportor
                     }
 
                     // Every stored row index after the deleted row is shifted down by one, so the
-                    // map stays aligned with grid rows once DeleteByRow removes the row.
+                    // map stays aligned with grid rows once that row, the first selected one, is
+                    // deleted.
                     Dictionary<string, List<frmConfig.selectedData>> valuePairs = new Dictionary<string, List<frmConfig.selectedData>>(KeyValuePairs);
                     List<string> keys = new List<string>(valuePairs.Keys);
                     for (int i = 0; i < valuePairs.Count; i++)
@@ -900,7 +901,7 @@ namespace eZReportor
                         KeyValuePairs.Remove(text);
                     }
 
-                    gridSelectedClass.Selection.DeleteByRow();
+                    gridSelectedClass.Row(gridSelectedClass.Selection.FirstRow).Delete();
                 }
             }
             catch
@@ -930,9 +931,8 @@ namespace eZReportor
                     if (selectedDataListCur[i].index == gridSelectedClassIndex)
                     {
                         frmConfig.selectedData selectedData = new frmConfig.selectedData(KeyValuePairs[classNameCur][i]);
-                        KeyValuePairs[classNameCur].RemoveAt(i);
                         selectedData.index = gridSelectedClassIndex - 1;
-                        KeyValuePairs[classNameCur].Add(selectedData);
+                        KeyValuePairs[classNameCur][i] = selectedData;
                     }
                 }
                 for (int i = 0; i < selectedDataListPre.Count; i++)
@@ -940,9 +940,8 @@ namespace eZReportor
                     if (selectedDataListPre[i].index == gridSelectedClassIndex - 1)
                     {
                         frmConfig.selectedData selectedData = new frmConfig.selectedData(KeyValuePairs[classNamePre][i]);
-                        KeyValuePairs[classNamePre].RemoveAt(i);
                         selectedData.index = gridSelectedClassIndex;
-                        KeyValuePairs[classNamePre].Add(selectedData);
+                        KeyValuePairs[classNamePre][i] = selectedData;
                     }
                 }
                 // A blank row is inserted above, the moving row (now pushed to index+1) is copied
@@ -978,9 +977,8 @@ namespace eZReportor
                     if (selectedDataListCur[i].index == gridSelectedClassIndex)
                     {
                         frmConfig.selectedData selectedData = new frmConfig.selectedData(KeyValuePairs[classNameCur][i]);
-                        KeyValuePairs[classNameCur].RemoveAt(i);
                         selectedData.index = gridSelectedClassIndex + 1;
-                        KeyValuePairs[classNameCur].Add(selectedData);
+                        KeyValuePairs[classNameCur][i] = selectedData;
                     }
                 }
                 for (int i = 0; i < selectedDataListNext.Count; i++)
@@ -988,9 +986,8 @@ namespace eZReportor
                     if (selectedDataListNext[i].index == gridSelectedClassIndex + 1)
                     {
                         frmConfig.selectedData selectedData = new frmConfig.selectedData(KeyValuePairs[classNameNext][i]);
-                        KeyValuePairs[classNameNext].RemoveAt(i);
                         selectedData.index = gridSelectedClassIndex;
-                        KeyValuePairs[classNameNext].Add(selectedData);
+                        KeyValuePairs[classNameNext][i] = selectedData;
                     }
                 }
                 // A blank row is inserted two below, the current row's cells are copied into it,

@@ -183,6 +183,53 @@ namespace Tests.Templates
         }
 
         [Fact]
+        public void AClassPickedUnderTwoFieldSetsKeepsEachRowsTypeThroughAMoveAndSave()
+        {
+            using (var work = Work(new[] { new[] { "管道", "弯头" }, new[] { "P2", "管道" } }))
+            {
+                frmExportReport.AddTemplate("T");
+                frmConfig config = null;
+                Assert.Empty(Answering(() =>
+                {
+                    config = new frmConfig(frmExportReport.GetSqliteConnection(), "T", "T");
+                    config.Show();
+                }));
+                var classes = Get<frmSelectionClass>(config, "frmSelectionClassPage");
+                Get<TextBox>(classes, "txtOutputFields").Text = "名称";
+                Click(classes, "pushButton_outputFieldOK_Click");
+                var tree = Get<TreeView>(classes, "tvClass");
+                // 管道 is a Type and also a Name.
+                foreach (string[] set in new[] { new[] { "Type", "弯头", "管道" }, new[] { "Name", "P2", "管道" }, new[] { "Type", "弯头", "弯头" } })
+                {
+                    Get<ComboBox>(classes, "comboBox_fieldSets").SelectedItem = set[0];
+                    Assert.True(Wait(() => tree.Nodes.Cast<TreeNode>().Any(n => n.Text == set[1])));
+                    tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == set[2]);
+                    Click(classes, "btnSelectClass_Click");
+                }
+                var map = new System.Xml.XmlDocument();
+                System.Func<IEnumerable<string>> savedTypes = () =>
+                {
+                    Assert.Empty(Answering(() => Click(config, "btnSave_Click")));
+                    map.Load(work.MapFile);
+                    return map.SelectNodes("CONFIG/Template/Classes/Class/@classType").Cast<System.Xml.XmlNode>().Select(n => n.Value).ToList();
+                };
+                Assert.Equal(new[] { "Type", "Name", "Type" }, savedTypes());
+                // The Type row moved below the Name row.
+                var selected = classes.GetGridSelectedClass();
+                selected.Cell(1, 1).SetFocus();
+                Click(classes, "btnDown_Click");
+                Assert.Equal(new[] { "Name", "Type", "Type" }, savedTypes());
+                // Rows 1 and 2 selected (Shift+Down): the removal takes the first, whose entry it drops.
+                selected.Cell(1, 1).SetFocus();
+                selected.GetType().GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(selected, new object[] { new KeyEventArgs(Keys.Down | Keys.Shift) });
+                Click(classes, "btnUnSelectClass_Click");
+                Assert.Equal(new[] { "Type", "Type" }, savedTypes());
+                Assert.Equal(new[] { "管道", "弯头" }, map.SelectNodes("CONFIG/Template/Classes/Class/@name").Cast<System.Xml.XmlNode>().Select(n => n.Value));
+                config.Close();
+            }
+        }
+
+        [Fact]
         public void SortFieldsRefuseNoneInTheMiddleAndRepeats()
         {
             using (Work())
