@@ -292,28 +292,31 @@ namespace eZReportor
                         {
                             if (grid1.Cell(1, i).Text != "")
                             {
+                                // Column names go into the DataTable.Select expression in
+                                // brackets (\ and ] escaped), so a name with a space or a sign
+                                // stays one name.
+                                string column = "[" + grid1.Cell(0, i).Text.Replace("\\", "\\\\").Replace("]", "\\]") + "]";
                                 if (Condition == "")
                                 {
-                                    // Column names go straight into the DataTable.Select
-                                    // expression. Quotes in text values are doubled so they stay
-                                    // inside the LIKE literal.
-                                    Condition = grid1.Cell(0, i).Text + " LIKE '%" + grid1.Cell(1, i).Text.Replace("'", "''") + "%'";
-                                    // Double and Boolean columns use equality with the raw text,
-                                    // because LIKE does not apply to them.
-                                    if (workTable.Columns[i - 1].DataType == System.Type.GetType("System.Double")|| workTable.Columns[i - 1].DataType == System.Type.GetType("System.Boolean"))
+                                    // Quotes in text values are doubled so they stay inside the
+                                    // LIKE literal.
+                                    Condition = column + " LIKE '%" + grid1.Cell(1, i).Text.Replace("'", "''") + "%'";
+                                    // Columns other than text (numbers, Booleans) use equality
+                                    // with the raw text, because LIKE applies only to text.
+                                    if (workTable.Columns[i - 1].DataType != System.Type.GetType("System.String"))
                                     {
-                                        Condition = grid1.Cell(0, i).Text + " =" + grid1.Cell(1, i).Text;
+                                        Condition = column + " =" + grid1.Cell(1, i).Text;
                                     }
                                 }
                                 else
                                 {
-                                    if (workTable.Columns[i - 1].DataType == System.Type.GetType("System.Double") || workTable.Columns[i - 1].DataType == System.Type.GetType("System.Boolean"))
+                                    if (workTable.Columns[i - 1].DataType != System.Type.GetType("System.String"))
                                     {
-                                        Condition += " AND " + grid1.Cell(0, i).Text + " =" + grid1.Cell(1, i).Text; 
+                                        Condition += " AND " + column + " =" + grid1.Cell(1, i).Text; 
                                     }
                                     else
                                     {
-                                        Condition += " AND " + grid1.Cell(0, i).Text + " LIKE '%" + grid1.Cell(1, i).Text.Replace("'", "''") + "%'";
+                                        Condition += " AND " + column + " LIKE '%" + grid1.Cell(1, i).Text.Replace("'", "''") + "%'";
                                     }
                                 }
                             }

@@ -69,5 +69,31 @@ namespace Tests.Templates
                 Assert.True(viewer.IsDisposed);
             }
         }
+
+        [Fact]
+        public void FilterTakesAColumnWhoseNameHasASpace()
+        {
+            using (var work = new TemplateWork(new[] { new[] { "P1", "12.5" }, new[] { "P2", "30" } }, "Name", "Floor Area"))
+            {
+                frmExportReport.AddTemplate("T");
+                frmConfig config = null;
+                Assert.Empty(Answering(() =>
+                {
+                    config = new frmConfig(frmExportReport.GetSqliteConnection(), "T", "T");
+                    config.Show();
+                }));
+                Click(config, "btnDisplayData_Click");
+                var viewer = Get<frmDisplayData>(config, "fdd");
+                Assert.True(Wait(() => viewer.Visible));
+                Grid grid = Get<Grid>(viewer, "grid1");
+                grid.Cell(1, 2).Text = "30";
+                grid.Cell(1, 2).SetFocus();
+                Assert.Empty(Answering(() => typeof(frmDisplayData).GetMethod("grid1_KeyUp", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(viewer, new object[] { grid, new KeyEventArgs(Keys.Return) })));
+                Assert.Equal(3, grid.Rows);
+                Assert.Equal("P2", grid.Cell(2, 1).Text);
+                config.Close();
+            }
+        }
     }
 }
