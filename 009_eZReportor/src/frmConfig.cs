@@ -245,7 +245,7 @@ namespace eZReportor
         public void tvClass_DrawNode(object sender, DrawTreeNodeEventArgs e)
         {
             ////选中节点的颜色设置
-            e.DrawDefault = true;
+            e.DrawDefault = false;
             if ((e.State & TreeNodeStates.Selected) != 0)
             {
                 e.Graphics.FillRectangle(Brushes.DarkBlue, e.Node.Bounds);

@@ -843,8 +843,8 @@ namespace eZReportor
                 foreach (string item in strs)
                 {
                     // Every output field starts with an empty source. A repeated name in the text
-                    // would throw here, and the catch below reports it.
-                    dic.Add(item, new FieldSet());
+                    // keeps one entry, so the new row always gets its field map.
+                    dic[item] = new FieldSet();
                 }
                 if (dic.Count > 0)
                 {
