@@ -16,13 +16,7 @@ namespace Tests.Templates
             string[] types = { "管道", "弯头", "法兰" };
             using (var work = new TemplateWork(Enumerable.Range(0, 45).Select(i => new[] { "P" + i, types[i % 3] }), "Name", "Type"))
             {
-                frmExportReport.AddTemplate("T");
-                frmConfig config = null;
-                Assert.Empty(Answering(() =>
-                {
-                    config = new frmConfig(frmExportReport.GetSqliteConnection(), "T", "T");
-                    config.Show();
-                }));
+                frmConfig config = ShowWizard();
                 Click(config, "btnDisplayData_Click");
                 var viewer = Get<frmDisplayData>(config, "fdd");
                 Assert.True(Wait(() => viewer.Visible));
@@ -75,13 +69,7 @@ namespace Tests.Templates
         {
             using (var work = new TemplateWork(new[] { new[] { "P1", "12.5" }, new[] { "P2", "30" } }, "Name", "Floor Area"))
             {
-                frmExportReport.AddTemplate("T");
-                frmConfig config = null;
-                Assert.Empty(Answering(() =>
-                {
-                    config = new frmConfig(frmExportReport.GetSqliteConnection(), "T", "T");
-                    config.Show();
-                }));
+                frmConfig config = ShowWizard();
                 Click(config, "btnDisplayData_Click");
                 var viewer = Get<frmDisplayData>(config, "fdd");
                 Assert.True(Wait(() => viewer.Visible));

@@ -64,6 +64,21 @@ namespace Tests.Templates
         }
 
         /// <summary>
+        /// The wizard of a new template "T", shown with no message.
+        /// </summary>
+        public static frmConfig ShowWizard()
+        {
+            frmExportReport.AddTemplate("T");
+            frmConfig config = null;
+            Xunit.Assert.Empty(Answering(() =>
+            {
+                config = new frmConfig(frmExportReport.GetSqliteConnection(), "T", "T");
+                config.Show();
+            }));
+            return config;
+        }
+
+        /// <summary>
         /// A private field of a form (its controls and pages).
         /// </summary>
         public static T Get<T>(object owner, string field)

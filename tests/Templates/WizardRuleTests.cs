@@ -187,13 +187,7 @@ namespace Tests.Templates
         {
             using (var work = Work(new[] { new[] { "管道", "弯头" }, new[] { "P2", "管道" } }))
             {
-                frmExportReport.AddTemplate("T");
-                frmConfig config = null;
-                Assert.Empty(Answering(() =>
-                {
-                    config = new frmConfig(frmExportReport.GetSqliteConnection(), "T", "T");
-                    config.Show();
-                }));
+                frmConfig config = ShowWizard();
                 var classes = Get<frmSelectionClass>(config, "frmSelectionClassPage");
                 Get<TextBox>(classes, "txtOutputFields").Text = "名称";
                 Click(classes, "pushButton_outputFieldOK_Click");
@@ -256,13 +250,7 @@ namespace Tests.Templates
                 .Concat(new[] { new[] { "X", "T005" }, new[] { "Y", "" }, new[] { "Z", "  " } });
             using (Work(rows))
             {
-                frmExportReport.AddTemplate("T");
-                frmConfig config = null;
-                Assert.Empty(Answering(() =>
-                {
-                    config = new frmConfig(frmExportReport.GetSqliteConnection(), "T", "T");
-                    config.Show();
-                }));
+                frmConfig config = ShowWizard();
                 var classes = Get<frmSelectionClass>(config, "frmSelectionClassPage");
                 Get<ComboBox>(classes, "comboBox_fieldSets").SelectedItem = "Type";
                 var tree = Get<TreeView>(classes, "tvClass");
