@@ -5,7 +5,7 @@ using RWWlkxCS;
 namespace RWWlkxExample
 {
     /// <summary>
-    /// Example of 002 as a library: builds a small model through RWWlkxCS, writes it with Write2Wlkx,
+    /// Example of RWWlkxCS as a library: builds a small model through RWWlkxCS, writes it with Write2Wlkx,
     /// reads it back with ReadFromWlkx and prints its tree and properties.
     /// Usage: RWWlkxExample.exe [file.wlkx]
     /// </summary>

@@ -1,4 +1,4 @@
-/* Stand-in for RWWlkx.dll (model read/write), only the entry points 002's example calls: CreateModel, DestroyModel,
+/* Stand-in for RWWlkx.dll (model read/write), only the entry points RWWlkxCS's example calls: CreateModel, DestroyModel,
    SetModelRoot, GetModelRoot, CreateNode, SetNodeGuid, AddChildNode, AddProperty2Node2, Write2Wlkx, ReadFromWlkx,
    GetChildCnt, GetChildNode, GetNodeName, GetNodeGuid, GetNodePropertyGroupNum, GetNodePropertyGroup,
    GetPropertyGroupName, GetPropertyNum, GetPropertyGroupKeyValue. Strings are UTF-16; files use the format of model.h. */
