@@ -35,7 +35,7 @@ namespace FlexCell
             catch (UnauthorizedAccessException) { return false; }
         }
 
-        // Each picture's PNG (base64), made once per picture: the pictures never change and 006 saves the grid on every key.
+        // Each picture's PNG (base64), made once per picture: the pictures never change and SOLRIFEN.Print saves the grid on every key.
         static readonly ConditionalWeakTable<Image, string> pngs = new ConditionalWeakTable<Image, string>();
 
         static string Png(Image img)

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.Export
 {
-    /// <summary>006's public calls meant for callers, on a PrintMain made with the report rows.</summary>
+    /// <summary>SOLRIFEN.Print's public calls meant for callers, on a PrintMain made with the report rows.</summary>
     public class PrintMainCallsTests
     {
         [Fact]
