@@ -1,4 +1,4 @@
-// Stand-in for the Revit API's Autodesk.Revit.Attributes: the command attributes 007 puts on its classes.
+// Stand-in for the Revit API's Autodesk.Revit.Attributes: the command attributes RevitShareMemory puts on its classes.
 using System;
 
 namespace Autodesk.Revit.Attributes

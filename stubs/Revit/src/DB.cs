@@ -1,4 +1,4 @@
-// Stand-in for the Revit API's Autodesk.Revit.DB: the elements, views and geometry 007 calls, with real vector arithmetic.
+// Stand-in for the Revit API's Autodesk.Revit.DB: the elements, views and geometry RevitShareMemory calls, with real vector arithmetic.
 using System;
 
 namespace Autodesk.Revit.DB

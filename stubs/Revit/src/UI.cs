@@ -1,4 +1,4 @@
-// Stand-in for the Revit API's Autodesk.Revit.UI: the add-in interfaces, the external event, the ribbon items and the UI document and views 007 calls.
+// Stand-in for the Revit API's Autodesk.Revit.UI: the add-in interfaces, the external event, the ribbon items and the UI document and views RevitShareMemory calls.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -208,6 +208,6 @@ namespace Autodesk.Revit.UI
 
 namespace Autodesk.Revit.UI.Events
 {
-    // 007 names this namespace in its using directives but calls nothing in it.
+    // RevitShareMemory names this namespace in its using directives but calls nothing in it.
     internal class NamespaceMarker { }
 }
