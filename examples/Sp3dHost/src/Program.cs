@@ -1,4 +1,4 @@
-// Plays the SP3D host for the 008 commands: one view with a camera; each command name read from the console
+// Plays the SP3D host for the SP3DShareMemory commands: one view with a camera; each command name read from the console
 // is run as SP3D runs it (a new command with CurrentView set, then OnStart), and the camera is shown after it.
 using System;
 using System.Collections.Generic;
