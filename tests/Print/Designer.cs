@@ -9,7 +9,7 @@ using SOLRIFEN.Print;
 
 namespace Tests.Print
 {
-    /// <summary>Opens PrintMain as 009 does and works it through its own menu and tool items.</summary>
+    /// <summary>Opens PrintMain as eZReportor does and works it through its own menu and tool items.</summary>
     internal sealed class Designer : IDisposable
     {
         public readonly PrintMain Form;

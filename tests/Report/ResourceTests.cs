@@ -18,7 +18,7 @@ namespace Tests.Report
             // In English GetString fails on a key missing from ResStr, so every key the code asks
             // for must be there.
             string dir = Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(ThisFile())));
-            var keys = Directory.GetFiles(Path.Combine(dir, "009_eZReportor", "src"), "*.cs")
+            var keys = Directory.GetFiles(Path.Combine(dir, "eZReportor", "src"), "*.cs")
                 .SelectMany(file => Regex.Matches(File.ReadAllText(file), "GetString\\(\"([^\"]+)\",\\s*\"").Cast<Match>())
                 .Select(match => match.Groups[1].Value)
                 .Distinct();

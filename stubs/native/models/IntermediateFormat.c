@@ -1,4 +1,4 @@
-/* Stand-in for IntermediateFormat.dll (the native scene library), only the entry points 009 reaches through IntermediateFormat:
+/* Stand-in for IntermediateFormat.dll (the native scene library), only the entry points eZReportor reaches through IntermediateFormat:
    If_Init, If_DestroyScene, If_RegenSceneGuid, If_GetSceneRoot, If_GetNodeCount, If_GetChildCount, If_GetChildNode,
    If_GetNodeName, If_GetNodeGuid, If_GetNodePropertyGroupCount, If_GetNodePropertyGroup, If_GetPropertyGroupName,
    If_GetPropertyGroupKeyValueCount, If_GetPropertyGroupKeyValue. Strings are UTF-8; the getters only read. */
