@@ -157,8 +157,7 @@ namespace RWWlkxCS
         {
             IntPtr res = _GetNodeMatrix(node);
 
-            double[] mat = Tools.IntPtr2DoubleArr(res, 16);
-            return mat;
+            return Tools.IntPtr2DoubleArr(res, 16);
 
         }
         [DllImport("RWWlkx.dll", EntryPoint = "GetNodeMatrix")]
@@ -448,8 +447,7 @@ namespace RWWlkxCS
         {
             IntPtr res = _GetGeometryMatrix(geo);
 
-            double[] mat = Tools.IntPtr2DoubleArr(res, 16);
-            return mat;
+            return Tools.IntPtr2DoubleArr(res, 16);
         }
         [DllImport("RWWlkx.dll", EntryPoint = "GetGeometryMatrix")]
         private extern static IntPtr _GetGeometryMatrix(IntPtr geo);
@@ -564,8 +562,7 @@ namespace RWWlkxCS
             IntPtr res = _GetPrismParams(prism);
 
 
-            double[] pp = Tools.IntPtr2DoubleArr(res, 7);
-            return pp;
+            return Tools.IntPtr2DoubleArr(res, 7);
         }
         [DllImport("RWWlkx.dll", EntryPoint = "GetPrismParams")]
         private extern static IntPtr _GetPrismParams(IntPtr prism);
@@ -578,8 +575,7 @@ namespace RWWlkxCS
         {
             IntPtr res = _GetConeParams(cone);
 
-            double[] pp = Tools.IntPtr2DoubleArr(res, 5);
-            return pp;
+            return Tools.IntPtr2DoubleArr(res, 5);
 
         }
         [DllImport("RWWlkx.dll", EntryPoint = "GetConeParams")]
@@ -1801,9 +1797,7 @@ namespace RWWlkxCS
             if (IsEmpty()) return string.Empty;
             byte[] bytes = new byte[m_len];
             Marshal.Copy(m_pData, bytes, 0, (int)m_len);
-            string s = System.Text.Encoding.UTF8.GetString(bytes, 0, (int)m_len);
-
-            return s;
+            return System.Text.Encoding.UTF8.GetString(bytes, 0, (int)m_len);
         }
 
         /// <summary>
