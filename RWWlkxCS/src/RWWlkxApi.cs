@@ -209,17 +209,17 @@ namespace RWWlkxCS
 
             // The native setter takes a pointer to the colour, so a 4-byte unmanaged buffer is
             // filled and passed.
-            IntPtr ptr1 = Marshal.AllocHGlobal(4);
-            Marshal.WriteInt32(ptr1, (Int32)uclr);
+            IntPtr pColor = Marshal.AllocHGlobal(4);
+            Marshal.WriteInt32(pColor, (Int32)uclr);
 
             try
             {
-                _SetNodeColor(node, ptr1);
+                _SetNodeColor(node, pColor);
             }
             finally
             {
                 // Freed in finally so the buffer is released even if the native call throws.
-                Marshal.FreeHGlobal(ptr1);
+                Marshal.FreeHGlobal(pColor);
             }
         }
         [DllImport("RWWlkx.dll", EntryPoint = "SetNodeColor")]
@@ -479,12 +479,12 @@ namespace RWWlkxCS
         /// </summary>
         public static void SetGeometryColor(IntPtr geo, int clr)
         {
-            IntPtr ptr1 = Marshal.AllocHGlobal(4);
-            Marshal.WriteInt32(ptr1, clr);
+            IntPtr pColor = Marshal.AllocHGlobal(4);
+            Marshal.WriteInt32(pColor, clr);
 
-            _SetGeometryColor(geo, ptr1);
+            _SetGeometryColor(geo, pColor);
 
-            Marshal.FreeHGlobal(ptr1);
+            Marshal.FreeHGlobal(pColor);
         }
 
         [DllImport("RWWlkx.dll", EntryPoint = "SetGeometryColor")]
@@ -528,11 +528,11 @@ namespace RWWlkxCS
         private extern static IntPtr _GetGeometrySpecular(IntPtr geo);
         public static void SetGeometrySpecular(IntPtr geo, int clr)
         {
-            IntPtr ptr1 = Marshal.AllocHGlobal(4);
-            Marshal.WriteInt32(ptr1, clr);
+            IntPtr pColor = Marshal.AllocHGlobal(4);
+            Marshal.WriteInt32(pColor, clr);
 
-            _SetGeometrySpecular(geo, ptr1);
-            Marshal.FreeHGlobal(ptr1);
+            _SetGeometrySpecular(geo, pColor);
+            Marshal.FreeHGlobal(pColor);
         }
         [DllImport("RWWlkx.dll", EntryPoint = "SetGeometrySpecular")]
         private extern static void _SetGeometrySpecular(IntPtr geo, IntPtr clr);
@@ -1126,14 +1126,14 @@ namespace RWWlkxCS
         /// </summary>
         public void Free()
         {
-            IntPtr ptrL = m_curves;
+            IntPtr pCurve = m_curves;
             for (int i = 0; i < m_cnt; ++i)
             {
-                CurveParam cp = (CurveParam)Marshal.PtrToStructure(ptrL, typeof(CurveParam));
+                CurveParam cp = (CurveParam)Marshal.PtrToStructure(pCurve, typeof(CurveParam));
                 cp.Free();
                 // Advances by the marshalled size of CurveParam, which must equal the element
                 // stride used when the array was built.
-                ptrL += Marshal.SizeOf(cp);
+                pCurve += Marshal.SizeOf(cp);
             }
 
             Marshal.FreeHGlobal(this.m_curves);
@@ -1377,7 +1377,7 @@ namespace RWWlkxCS
         /// </summary>
         public void Free()
         {
-            IntPtr ptr1;
+            IntPtr pLoop;
 
             switch (this.m_type)
             {
@@ -1389,26 +1389,26 @@ namespace RWWlkxCS
             }
 
             {
-                ptr1 = m_loops;
+                pLoop = m_loops;
                 for (int i = 0; i < m_loopCnt; ++i)
                 {
                     // Each loop is copied out so its curves are freed before the containing loop
                     // array is released.
-                    CurveLoop cl = (CurveLoop)Marshal.PtrToStructure(ptr1, typeof(CurveLoop));
+                    CurveLoop cl = (CurveLoop)Marshal.PtrToStructure(pLoop, typeof(CurveLoop));
                     cl.Free();
-                    ptr1 += Marshal.SizeOf(cl);
+                    pLoop += Marshal.SizeOf(cl);
                 }
 
                 Marshal.FreeHGlobal(this.m_loops);
             }
 
             {
-                ptr1 = m_loops2d;
+                pLoop = m_loops2d;
                 for (int i = 0; i < m_loopCnt2d; ++i)
                 {
-                    CurveLoop cl = (CurveLoop)Marshal.PtrToStructure(ptr1, typeof(CurveLoop));
+                    CurveLoop cl = (CurveLoop)Marshal.PtrToStructure(pLoop, typeof(CurveLoop));
                     cl.Free();
-                    ptr1 += Marshal.SizeOf(cl);
+                    pLoop += Marshal.SizeOf(cl);
                 }
 
                 Marshal.FreeHGlobal(this.m_loops2d);
