@@ -628,8 +628,7 @@ namespace IntermediateFormat {
         }
 
         public static String If_GetPropertyGroupName(IntPtr pg) {
-            var namePtr = Native_If_GetPropertyGroupName(pg);
-            return PtrToUtf8String(namePtr);
+            return PtrToUtf8String(Native_If_GetPropertyGroupName(pg));
         }
 
         /// <summary>
