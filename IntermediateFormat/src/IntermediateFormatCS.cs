@@ -1,4 +1,3 @@
-using IntermediateFormat;
 using System;
 using System.Runtime.InteropServices;
 namespace IntermediateFormat
