@@ -320,7 +320,7 @@ namespace SOLRIFEN.Progress
         {
             Color colorFont = new Color();
             Color colorBK=new Color();
-            Color colorText = new Color();
+            Color colorFill = new Color();
             switch (state)
             {
                 // In the normal state border and text colour match and the fill is white, giving
@@ -328,35 +328,35 @@ namespace SOLRIFEN.Progress
                 case ButtonState.Normal:
                     colorFont = ColorTranslator.FromHtml("#1892f0");
                     colorBK = ColorTranslator.FromHtml("#1892f0");
-                    colorText = ColorTranslator.FromHtml("#FFFFFF");
+                    colorFill = ColorTranslator.FromHtml("#FFFFFF");
                     break;
                 // Pressed inverts the palette: the fill takes the border colour and the text turns
                 // white.
                 case ButtonState.Pressed:
                     colorFont = ColorTranslator.FromHtml("#ffffff");
                     colorBK = ColorTranslator.FromHtml("#007cdb");
-                    colorText = ColorTranslator.FromHtml("#007cdb");
+                    colorFill = ColorTranslator.FromHtml("#007cdb");
                     break;
                 case ButtonState.Hovered:
                     colorFont = ColorTranslator.FromHtml("#60b1f0");
                     colorBK = ColorTranslator.FromHtml("#60b1f0");
-                    colorText = ColorTranslator.FromHtml("#FFFFFF");
+                    colorFill = ColorTranslator.FromHtml("#FFFFFF");
                     break;
                 case ButtonState.Disabled:
                     colorFont = ColorTranslator.FromHtml("#a8d1f0");
                     colorBK = ColorTranslator.FromHtml("#a8d1f0");
-                    colorText = ColorTranslator.FromHtml("#FFFFFF");
+                    colorFill = ColorTranslator.FromHtml("#FFFFFF");
                     break;
                 // Checked and UnChecked are not distinct for this type and share the disabled
                 // colours.
                 default:
                     colorFont = ColorTranslator.FromHtml("#a8d1f0");
                     colorBK = ColorTranslator.FromHtml("#a8d1f0");
-                    colorText = ColorTranslator.FromHtml("#FFFFFF");
+                    colorFill = ColorTranslator.FromHtml("#FFFFFF");
                     break;
             }
             this.BackColor = colorBK;
-            this.Text.BackColor = colorText;
+            this.Text.BackColor = colorFill;
             this.Text.ForeColor = colorFont;
             return true;
         }
@@ -369,41 +369,41 @@ namespace SOLRIFEN.Progress
         {
             Color colorFont = new Color();
             Color colorBK = new Color();
-            Color colorText = new Color();
+            Color colorFill = new Color();
             switch (state)
             {
                 case ButtonState.Normal:
                     colorFont = ColorTranslator.FromHtml("#ffffff");
                     colorBK = ColorTranslator.FromHtml("#1892f0");
-                    colorText = ColorTranslator.FromHtml("#1892F0");
+                    colorFill = ColorTranslator.FromHtml("#1892F0");
                     break;
                 case ButtonState.Pressed:
                     colorFont = ColorTranslator.FromHtml("#ffffff");
                     colorBK = ColorTranslator.FromHtml("#007cdb");
-                    colorText = ColorTranslator.FromHtml("#007cdb");
+                    colorFill = ColorTranslator.FromHtml("#007cdb");
                     break;
                 case ButtonState.Hovered:
                     colorFont = ColorTranslator.FromHtml("#ffffff");
                     colorBK = ColorTranslator.FromHtml("#60b1f0");
-                    colorText = ColorTranslator.FromHtml("#60b1f0");
+                    colorFill = ColorTranslator.FromHtml("#60b1f0");
                     break;
                 case ButtonState.Disabled:
                     colorFont = ColorTranslator.FromHtml("#ffffff");
                     colorBK = ColorTranslator.FromHtml("#a8d1f0");
-                    colorText = ColorTranslator.FromHtml("#a8d1f0");
+                    colorFill = ColorTranslator.FromHtml("#a8d1f0");
                     break;
                 // Checked and UnChecked fall here and use a lighter fill than Normal.
                 default:
                     colorFont = ColorTranslator.FromHtml("#ffffff");
                     colorBK = ColorTranslator.FromHtml("#90c6f0");
-                    colorText = ColorTranslator.FromHtml("#90c6f0");
+                    colorFill = ColorTranslator.FromHtml("#90c6f0");
                     break;
 
             }
 
             //Background
             this.BackColor = colorBK;
-            this.Text.BackColor = colorText;
+            this.Text.BackColor = colorFill;
             this.Text.ForeColor = colorFont;
             return true;
         }
