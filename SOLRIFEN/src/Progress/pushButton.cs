@@ -578,10 +578,10 @@ namespace SOLRIFEN.Progress
         /// <summary>
         /// 设置label的对齐方式，居左（仅LabelText类型的文本有效）或者居中
         /// </summary>
-        /// <param name="labelType"></param>
-        private void SetLabelTextAlign(bool labelType)
+        /// <param name="alignLeft"></param>
+        private void SetLabelTextAlign(bool alignLeft)
         {
-            if (labelType)
+            if (alignLeft)
             {//左对齐
                 this.Text.TextAlign = ContentAlignment.MiddleLeft;
             }
