@@ -61,11 +61,11 @@ namespace CustomSplitPropertyControl
             }
 
             HasSecondDelimiter = false;
-            comboBox2.Items.Add(string.Format("{0}", sapceLauguage));
+            comboBox2.Items.Add(sapceLauguage);
             comboBox2.Items.Add("/");
             comboBox2.Items.Add(",");
 
-            comboBox3.Items.Add(string.Format("{0}", sapceLauguage));
+            comboBox3.Items.Add(sapceLauguage);
             comboBox3.Items.Add("/");
             comboBox3.Items.Add(",");
 
@@ -280,7 +280,7 @@ namespace CustomSplitPropertyControl
                 
                 // Choosing the none entry ("无", or "NULL" for en-US) disables the delimiter
                 // controls.
-                if (customComboBox1.Text.ToString().CompareTo(nullValue) == 0)
+                if (customComboBox1.Text.CompareTo(nullValue) == 0)
                 {
                     comboBox2.Enabled = false;
                     checkBox1.Enabled = false;
