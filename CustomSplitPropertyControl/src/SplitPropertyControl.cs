@@ -190,7 +190,7 @@ namespace CustomSplitPropertyControl
                         comboBox3.Items.Add(secondDeilimiter);
                     }
 
-                    // bool.ToString gives "True", which is the form this control writes at 218.
+                    // bool.ToString gives "True", the form checkBox1_CheckedChanged writes.
                     // This line sets the checkbox's final state.
                     checkBox1.Checked = MySplitData["HasSecondDelimiter"].CompareTo("True") == 0;
                     // Runs after the lists are extended above, so each saved value can be found.
