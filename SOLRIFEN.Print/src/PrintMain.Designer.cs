@@ -740,7 +740,7 @@ namespace SOLRIFEN.Print
             resources.ApplyResources(this.toolReturn, "toolReturn");
             this.toolReturn.Image = global::SOLRIFEN.Print.Properties.Resources.Return;
             this.toolReturn.Name = "toolReturn";
-            this.toolReturn.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.toolReturn.Click += new System.EventHandler(this.toolReturn_Click);
             // 
             // toolRefresh
             // 

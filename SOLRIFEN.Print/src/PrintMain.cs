@@ -1098,7 +1098,7 @@ namespace SOLRIFEN.Print
                                 {
                                     MessageBox.Show(ResStrs.DPrint29, ResStrs.DPrint30, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                     this.Cursor = Cursors.Default;
-                                    toolStripButton1_Click(null, null);
+                                    toolReturn_Click(null, null);
                                     return;
 
                                 }
@@ -1142,7 +1142,7 @@ namespace SOLRIFEN.Print
                                 {
                                     MessageBox.Show(ResStrs.DPrint29, ResStrs.DPrint30, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                     this.Cursor = Cursors.Default;
-                                    toolStripButton1_Click(null, null);
+                                    toolReturn_Click(null, null);
                                     return;
 
                                 }
@@ -1169,7 +1169,7 @@ namespace SOLRIFEN.Print
                                 {
                                     MessageBox.Show(ResStrs.DPrint29, ResStrs.DPrint30, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                     this.Cursor = Cursors.Default;
-                                    toolStripButton1_Click(null, null);
+                                    toolReturn_Click(null, null);
                                     return;
 
                                 }
@@ -1205,7 +1205,7 @@ namespace SOLRIFEN.Print
                                 {
                                     MessageBox.Show(ResStrs.DPrint29, ResStrs.DPrint30, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                     this.Cursor = Cursors.Default;
-                                    toolStripButton1_Click(null, null);
+                                    toolReturn_Click(null, null);
                                     return;
                                 }
                             }
@@ -1297,7 +1297,7 @@ namespace SOLRIFEN.Print
                 {
                     MessageBox.Show(ResStrs.DPrint5, ResStrs.DPrint30, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     this.Cursor = Cursors.Default;
-                    toolStripButton1_Click(null, null);
+                    toolReturn_Click(null, null);
                     return;
                 }
                 else
@@ -1314,7 +1314,7 @@ namespace SOLRIFEN.Print
                             {
                                 MessageBox.Show(ResStrs.DPrint29, ResStrs.DPrint30, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 this.Cursor = Cursors.Default;
-                                toolStripButton1_Click(null, null);
+                                toolReturn_Click(null, null);
                                 return;
 
                             }
@@ -1671,7 +1671,7 @@ namespace SOLRIFEN.Print
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void toolReturn_Click(object sender, EventArgs e)
         {
             //读取加载数据前保存的表格样式，回到制表状态
             gridMain.LoadFromXML(OpUser.UserCombine("style"));
@@ -2260,7 +2260,7 @@ namespace SOLRIFEN.Print
             //导出
             gridMain.ExportToExcel("", true, true);
             //返回到制作界面
-            toolStripButton1_Click(null, null);
+            toolReturn_Click(null, null);
         }
 
         private void mnuDeleteTemplet_Click(object sender, System.EventArgs e)
@@ -2930,7 +2930,7 @@ namespace SOLRIFEN.Print
                             //回到制表界面
                             if (toolReturn.Enabled)
                             {
-                                toolStripButton1_Click(null, null);//制表
+                                toolReturn_Click(null, null);//制表
                             }
                             toolSave_Click(sender, e);
                             break;
