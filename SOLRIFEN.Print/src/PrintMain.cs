@@ -801,13 +801,13 @@ namespace SOLRIFEN.Print
 
             // This gives OnePageOneRecord off, AutoFillPH on and AutoFillLeft off.
             gridMain.Tag = "0|1|0";
-            string curCaption = (string)gridMain.Tag;
-            string[] aTotal = curCaption.Split(new char[] { '|' });
+            string flagsText = (string)gridMain.Tag;
+            string[] flags = flagsText.Split(new char[] { '|' });
             // The flags are read only when all three parts are present. Otherwise the current
             // field values stay.
-            if (aTotal.Length > 2)
+            if (flags.Length > 2)
             {
-                if (aTotal[0] == "1")
+                if (flags[0] == "1")
                 {
                     OnePageOneRecord = true;
                 }
@@ -816,7 +816,7 @@ namespace SOLRIFEN.Print
                     OnePageOneRecord = false;
                 }
 
-                if (aTotal[1] == "1")
+                if (flags[1] == "1")
                 {
                     AutoFillPH = true;
                 }
@@ -825,7 +825,7 @@ namespace SOLRIFEN.Print
                     AutoFillPH = false;
                 }
 
-                if (aTotal[2] == "1")
+                if (flags[2] == "1")
                 {
                     AutoFillLeft = true;
                 }
@@ -1239,10 +1239,10 @@ namespace SOLRIFEN.Print
             // 1 PH and 2 DR rows, the DR cells get keys "3,c" and "4,c" no matter where those rows
             // actually sit in the grid.
             int i_rowbegin = THRows + PHRows;
-            int i_rowEnd = 0; //数据部分 表头 的开始列
+            int firstRecordRow = 0; //数据部分 表头 的开始列
             int i_cellbegin = 0;
             bool firstFlag = true; //表头行的开始列  
-            // Only DR rows are recorded. i_rowEnd keeps the grid index of the first DR row, which
+            // Only DR rows are recorded. firstRecordRow keeps the grid index of the first DR row, which
             // is where the template block is copied from and where pasting starts.
             for (int len = 1; len < gridMain.Rows; len++)
             {
@@ -1258,7 +1258,7 @@ namespace SOLRIFEN.Print
                         if (firstFlag)
                         {
                             firstFlag = false; //数据部分 表头 的开始列
-                            i_rowEnd = len;
+                            firstRecordRow = len;
                         }
                         string curCell = gridMain.Cell(len, j).Text;
                         if (curCell != "" && curCell != null)
@@ -1289,7 +1289,7 @@ namespace SOLRIFEN.Print
 
             // The first template record block goes to the clipboard. It is pasted once per extra
             // record and cleared after the pastes, so the clipboard's earlier content is lost.
-            gridMain.Range(i_rowEnd, i_cellbegin, i_rowEnd + DRRows - 1, gridMain.Cols - 1).CopyData();
+            gridMain.Range(firstRecordRow, i_cellbegin, firstRecordRow + DRRows - 1, gridMain.Cols - 1).CopyData();
 
             if (SystemFlag != 0)
             {
@@ -1412,13 +1412,13 @@ namespace SOLRIFEN.Print
                 for (int i = 0; i < RecordCount - 1; i++)
                 {
 
-                    gridMain.Cell(i_rowEnd + i * DRRows, i_cellbegin).PasteData();
+                    gridMain.Cell(firstRecordRow + i * DRRows, i_cellbegin).PasteData();
                 }
             else
                 for (int i = 0; i < RecordCount; i++)
                 {
 
-                    gridMain.Cell(i_rowEnd + i * DRRows, i_cellbegin).PasteData();
+                    gridMain.Cell(firstRecordRow + i * DRRows, i_cellbegin).PasteData();
                 }
             System.Windows.Forms.Clipboard.Clear();
 
@@ -1427,13 +1427,13 @@ namespace SOLRIFEN.Print
             // rowTemplate goes back to 0 when it runs past the last template row.
             for (int x = 0; x < tempRow; x++)//设置数据表体行的行高
             {
-                if (!rowHeightCell.ContainsKey(i_rowEnd + rowTemplate))
+                if (!rowHeightCell.ContainsKey(firstRecordRow + rowTemplate))
                 {
                     rowTemplate = 0;
                 }
                 // rowHeightCell holds only the template DR rows, so this index always resolves to
                 // one of them.
-                gridMain.Row(i_rowEnd + x).Height = rowHeightCell[i_rowEnd + rowTemplate];
+                gridMain.Row(firstRecordRow + x).Height = rowHeightCell[firstRecordRow + rowTemplate];
 
                 rowTemplate = rowTemplate + 1;
 
@@ -1479,11 +1479,11 @@ namespace SOLRIFEN.Print
                                 {
                                     int IndexTemp = formulaCellString.IndexOf("(") + 1;
                                     int lTemp = formulaCellString.IndexOf(")") - IndexTemp;
-                                    string temp1 = formulaCellString.Substring(IndexTemp, lTemp);
+                                    string fieldName = formulaCellString.Substring(IndexTemp, lTemp);
                                     // The text between "(" and ")" is used as the dataTableInput
                                     // column name. The format check above already confirmed that
                                     // the column exists.
-                                    gridMain.Cell(n, k).Text = dataTableInput.Rows[m][temp1].ToString();
+                                    gridMain.Cell(n, k).Text = dataTableInput.Rows[m][fieldName].ToString();
                                 }
                                 else
                                 {
@@ -1533,17 +1533,17 @@ namespace SOLRIFEN.Print
                                     int lTemp = fc.IndexOf(")") - IndexTemp;
                                     // The text after the first '|' is the KeyNum. The trailing '%'
                                     // turns it into a LIKE prefix for the query in GetAVGMAXMIN.
-                                    string temp2 = fc.Substring(fc.IndexOf('|') + 1) + "%";//关键号
+                                    string keyNumPattern = fc.Substring(fc.IndexOf('|') + 1) + "%";//关键号
                                     //数据统计
-                                    int Ittmpe1 = Convert.ToInt32(fc.Substring(IndexTemp, lTemp));//取得数据源（Col）
+                                    int sourceIndex = Convert.ToInt32(fc.Substring(IndexTemp, lTemp));//取得数据源（Col）
                                     // Source 0 is not a counted table. It writes the record's Name
                                     // directly.
-                                    if (Ittmpe1 == 0)
+                                    if (sourceIndex == 0)
                                     {
                                         gridMain.Cell(n, k).Text = ((string)DocTreeList[m]["Name"]);
                                         continue;
                                     }
-                                    gridMain.Cell(n, k).Text = (GetSum(Ittmpe1, temp2));//计算出这就是求一个和。
+                                    gridMain.Cell(n, k).Text = (GetSum(sourceIndex, keyNumPattern));//计算出这就是求一个和。
                                 }
                                 else
                                 {//非数据字段
@@ -2688,10 +2688,10 @@ namespace SOLRIFEN.Print
 
             // The insert runs only when every selected row belongs to the same band. A mixed
             // selection returns without changes.
-            string secondTag = gridMain.Cell(firstRow, 0).Tag;
+            string firstRowTag = gridMain.Cell(firstRow, 0).Tag;
             for (int i = firstRow; i <= lastRow; i++)
             {
-                if (secondTag != gridMain.Cell(i, 0).Tag)
+                if (firstRowTag != gridMain.Cell(i, 0).Tag)
                     return;
 
             }
@@ -2736,10 +2736,10 @@ namespace SOLRIFEN.Print
             int firstRow = gridMain.Selection.FirstRow;
             int lastRow = gridMain.Selection.LastRow;
 
-            string secondTag = gridMain.Cell(firstRow, 0).Tag;
+            string firstRowTag = gridMain.Cell(firstRow, 0).Tag;
             for (int i = firstRow; i <= lastRow; i++)
             {
-                if (secondTag != gridMain.Cell(i, 0).Tag)
+                if (firstRowTag != gridMain.Cell(i, 0).Tag)
                     return;
 
             }
