@@ -754,7 +754,7 @@ namespace SOLRIFEN.Print
             tssPrgBar.ProgressBar.Refresh();
         }
 
-        private void RestProgress()
+        private void ResetProgress()
         {
             tssPrgBar.Visible = false;
             tssPrgBar.Maximum = 100;
@@ -1442,7 +1442,7 @@ namespace SOLRIFEN.Print
             for (int l = 1; l < gridMain.Rows; l++)
             {
                 // Rows with an empty band tag are treated as data rows, so the later tag checks
-                // and GetColumnIndex include them.
+                // and GetColumnTotals include them.
                 if (gridMain.Cell(l, 0).Tag == "")
                 {
                     gridMain.Cell(l, 0).Tag = "DR";
@@ -1575,10 +1575,10 @@ namespace SOLRIFEN.Print
                     gridMain.AddItem(item.ToString(), false);
                 else
                 {
-                    // In form mode a page-footer item is passed through GetColumnIndex. Cells
+                    // In form mode a page-footer item is passed through GetColumnTotals. Cells
                     // there that contain ResStrs.DPrint41 become the sum of that column over the
                     // DR rows.
-                    gridMain.AddItem(GetColumnIndex(item), false);
+                    gridMain.AddItem(GetColumnTotals(item), false);
                 }
                 // Footer rows are re-added at the bottom of the grid with the PF tag.
                 // GridMainPrintPreview counts them as bottom title rows.
@@ -1590,7 +1590,7 @@ namespace SOLRIFEN.Print
             gridMain.Row(0).Visible = false;
             gridMain.Column(0).Visible = false;
             SetLabel("");
-            RestProgress();
+            ResetProgress();
             #endregion
 
             gridMain.Locked = true;
@@ -1628,7 +1628,7 @@ namespace SOLRIFEN.Print
         /// 根据列的数据 将此列的统计值作为返回字符串 Excel中的数据的逻辑类似
         /// </summary>
         /// <param name="p"></param>
-        private String GetColumnIndex(StringBuilder p)
+        private String GetColumnTotals(StringBuilder p)
         {
             // Field i of the tab-split footer lines up with grid column i + 1, because column 0 is
             // the band caption.
