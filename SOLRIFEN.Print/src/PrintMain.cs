@@ -1002,7 +1002,7 @@ namespace SOLRIFEN.Print
             if (SystemFlag == (int)ReportFlagEnum.Design && dataTableInput.Columns.Count > 0) SystemFlag = (int)ReportFlagEnum.System;
             // Only design mode (SystemFlag 0) may continue with an empty input table. In the other
             // modes there are no records to expand.
-            if (SystemFlag != 0 && dataSourceCount == 0)
+            if (SystemFlag != (int)ReportFlagEnum.Design && dataSourceCount == 0)
             {
                 System.Windows.Forms.MessageBox.Show(ResStrs.DPrint18, ResStrs.DPrint30, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 this.Cursor = System.Windows.Forms.Cursors.Default;
@@ -1056,7 +1056,7 @@ namespace SOLRIFEN.Print
             //循环字段编辑
             //[Field(0@a, 1b,2 c,34 d,5e,6 f,)4651231]
             StringBuilder Columns = new StringBuilder(",");
-            if (SystemFlag != 0)      //不是制单形式，而是管理器范本形式，因此每行显示一个文件夹
+            if (SystemFlag != (int)ReportFlagEnum.Design)      //不是制单形式，而是管理器范本形式，因此每行显示一个文件夹
             {
                 //根据版本列表为Columns赋值
                 foreach (DataColumn columnDataSource in dataTableInput.Columns)
@@ -1081,7 +1081,7 @@ namespace SOLRIFEN.Print
                     for (int j = 1; j < gridMain.Cols; j++)
                     {
                         string sCell = gridMain.Cell(i, j).Text;
-                        if (SystemFlag != 0)//不是制单形式
+                        if (SystemFlag != (int)ReportFlagEnum.Design)//不是制单形式
                         {
                             //表格Cell内容包含Field、"(",")"
                             if (sCell.Contains("|") && sCell.Contains("(") && sCell.Contains(")"))
@@ -1130,7 +1130,7 @@ namespace SOLRIFEN.Print
                             gridMain.Cell(i, j).Text = Regex.Replace(gridMain.Cell(i, j).Text, "&N", totalPage, RegexOptions.IgnoreCase);
                         }
 
-                        if (SystemFlag != 0)//不是制单形式
+                        if (SystemFlag != (int)ReportFlagEnum.Design)//不是制单形式
                         {
                             //判断字段存在
                             if (sCell.Contains("|") && sCell.Contains("(") && sCell.Contains(")"))
@@ -1158,7 +1158,7 @@ namespace SOLRIFEN.Print
                     for (int j = 1; j < gridMain.Cols; j++)
                     {
                         string sCell = gridMain.Cell(i, j).Text;
-                        if (SystemFlag != 0)//不是制单形式
+                        if (SystemFlag != (int)ReportFlagEnum.Design)//不是制单形式
                         {
                             if (sCell.Contains("|") && sCell.Contains("(") && sCell.Contains(")"))
                             {
@@ -1194,7 +1194,7 @@ namespace SOLRIFEN.Print
                     for (int j = 1; j < gridMain.Cols; j++)
                     {
                         string sCell = gridMain.Cell(i, j).Text;
-                        if (SystemFlag != 0)//不是制单形式
+                        if (SystemFlag != (int)ReportFlagEnum.Design)//不是制单形式
                         {
                             if (sCell.Contains("|") && sCell.Contains("(") && sCell.Contains(")"))
                             {
@@ -1270,7 +1270,7 @@ namespace SOLRIFEN.Print
                             if (!FormulaCell.ContainsKey(TempStr))//存放需要填写的变量数据和 对应位置，例如<i_rowbegin,j>  <DocName|keynum,Field(1@b)|keynum,"字符串">
                             {
 
-                                if (SystemFlag == 0)//制单形式，把第一号key作为附加数据
+                                if (SystemFlag == (int)ReportFlagEnum.Design)//制单形式，把第一号key作为附加数据
                                 {
                                     // In form mode every recorded value gets "|" plus the first
                                     // KeyNum appended. The expansion below cuts at the first '|'
@@ -1291,7 +1291,7 @@ namespace SOLRIFEN.Print
             // record and cleared after the pastes, so the clipboard's earlier content is lost.
             gridMain.Range(firstRecordRow, i_cellbegin, firstRecordRow + DRRows - 1, gridMain.Cols - 1).CopyData();
 
-            if (SystemFlag != 0)
+            if (SystemFlag != (int)ReportFlagEnum.Design)
             {
                 if (FormulaCell.Keys.Count == 0)
                 {
@@ -1324,7 +1324,7 @@ namespace SOLRIFEN.Print
                 }
             }
 
-            if (SystemFlag != 0)
+            if (SystemFlag != (int)ReportFlagEnum.Design)
             {
 
 
@@ -1393,7 +1393,7 @@ namespace SOLRIFEN.Print
             }
 
             int tempRow = 0;
-            if (SystemFlag != 0)
+            if (SystemFlag != (int)ReportFlagEnum.Design)
             {
                 RecordCount = dataSourceCount;
                 // One template block already exists, so only (records - 1) blocks are inserted.
@@ -1408,7 +1408,7 @@ namespace SOLRIFEN.Print
             // New rows go in directly after the header rows, so the PF and TF rows shift down by
             // tempRow.
             gridMain.InsertRow(THRows + PHRows + 1, tempRow);
-            if (SystemFlag != 0)
+            if (SystemFlag != (int)ReportFlagEnum.Design)
                 for (int i = 0; i < RecordCount - 1; i++)
                 {
 
@@ -1457,7 +1457,7 @@ namespace SOLRIFEN.Print
             // pageHeadTless counted the TH and PH rows. The +1 turns it into the grid row of the
             // first DR row, matching the FormulaCell key base.
             pageHeadTless++;
-            if (SystemFlag != 0)
+            if (SystemFlag != (int)ReportFlagEnum.Design)
             {
                 for (int m = 0; m < dataSourceCount; m++)
                 {
@@ -1571,7 +1571,7 @@ namespace SOLRIFEN.Print
             //设置页次标题
             foreach (StringBuilder item in adList)
             {
-                if (SystemFlag != 0)
+                if (SystemFlag != (int)ReportFlagEnum.Design)
                     gridMain.AddItem(item.ToString(), false);
                 else
                 {
@@ -2353,7 +2353,7 @@ namespace SOLRIFEN.Print
         {
             PrintDataSource printDataSource=null;
             // SystemFlag is forced to 1 here, so the picker is built on the input table's fields.
-            SystemFlag = 1;
+            SystemFlag = (int)ReportFlagEnum.System;
             if (SystemFlag == (int)ReportFlagEnum.System)
             {
                 printDataSource = new PrintDataSource(this.PrintMainFace.GetTitleString(this.dataTableInput));
