@@ -27,7 +27,7 @@ namespace SOLRIFEN.Print
 		
 		private string rowHead;
 		
-		private int systemFlag=1;
+		private int systemFlag=(int)ReportFlagEnum.System;
 		
 		private bool canSelect=true;
 		
@@ -183,7 +183,7 @@ namespace SOLRIFEN.Print
 			
 			// Mapping formulas are offered only when SystemFlag is non-zero and FunctionString is
 			// set; a null FunctionString throws here.
-			if ((systemFlag != 0) &&
+			if ((systemFlag != (int)ReportFlagEnum.Design) &&
 			    (functionString.Length != 0))
 			{
 				//映射公式
