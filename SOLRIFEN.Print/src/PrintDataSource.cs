@@ -17,7 +17,7 @@ namespace SOLRIFEN.Print
 		/// <summary>
 		/// Set only by Cancel or by closing the window without OK.
 		/// </summary>
-		private bool cannel;
+		private bool canceled;
 		
 		private bool preOrTopRowIsNull;
 		
@@ -51,9 +51,9 @@ namespace SOLRIFEN.Print
 		
 		#endregion
 		#region 属性
-		public bool Cannel
+		public bool Canceled
 		{
-			get{return cannel;}
+			get{return canceled;}
 		}
 		
 		public bool PreOrTopRowIsNull
@@ -246,7 +246,7 @@ namespace SOLRIFEN.Print
 
 		private void btnCancel_Click(object sender, System.EventArgs e)
 		{
-			cannel = true;
+			canceled = true;
 			
 			if(FieldSelected != null) {
 				FieldSelected(this , "" , chkAuto.Checked);

@@ -2464,7 +2464,7 @@ namespace SOLRIFEN.Print
                     }
                     // A canceled selection clears the caption cell, but only when that cell was
                     // empty before.
-                    if (printDataSource.PreOrTopRowIsNull && printDataSource.Cannel)
+                    if (printDataSource.PreOrTopRowIsNull && printDataSource.Canceled)
                     {
                         gridMain.Cell(row, col - 1).Text = "";
                     }
@@ -2489,7 +2489,7 @@ namespace SOLRIFEN.Print
                             gridMain.Cell(row - 1, col).Text = fieldNameTemp;//此处只在上方加入了域名 没有办法找相应资源表，故非域部分加入单元格内容应手工实现
                         }
                     }
-                    if (printDataSource.PreOrTopRowIsNull && printDataSource.Cannel)
+                    if (printDataSource.PreOrTopRowIsNull && printDataSource.Canceled)
                     {
                         gridMain.Cell(row - 1, col).Text = "";
                     }
