@@ -2310,7 +2310,7 @@ namespace SOLRIFEN.Print
 
             try
             {
-                gridMain.Cell(changeFocusCellForm.RolNum, changeFocusCellForm.ColNum).SetFocus();
+                gridMain.Cell(changeFocusCellForm.RowNum, changeFocusCellForm.ColNum).SetFocus();
             }
             catch
             {

@@ -11,7 +11,7 @@ namespace SOLRIFEN.Print.DialogControl
 		private NumericUpDown numRow;
 		private NumericUpDown numCol;
 
-		public int RolNum { get; set; }
+		public int RowNum { get; set; }
 		public int ColNum { get; set; }
 
 		public ChangeFocusCellForm()
@@ -24,7 +24,7 @@ namespace SOLRIFEN.Print.DialogControl
 
 		private void btnOk_Click(object sender, EventArgs e)
 		{
-			RolNum = (int)numRow.Value;
+			RowNum = (int)numRow.Value;
 			ColNum = (int)numCol.Value;
 			this.DialogResult = DialogResult.OK;
 		}
