@@ -59,29 +59,29 @@ namespace SOLRIFEN.Print
 				return;
 			}
 		
-			string RS;
-			string NTF;
+			string sourceFile;
+			string userFile;
 			
 			foreach(string sFile in dicMvFiles.Values) {
-				NTF = UserCombine(sFile);
+				userFile = UserCombine(sFile);
 				
 				try {
 					// An existing user copy is kept, so user edits survive later calls.
-					if(File.Exists(NTF)) {
+					if(File.Exists(userFile)) {
 						//Do nothing if destinaton file is already exist.
 						continue;
 					}
 					
-					RS = Utility.AppCombine(sFile);
-					if(File.Exists(RS)) {
-						File.Copy(RS,NTF);
+					sourceFile = Utility.AppCombine(sFile);
+					if(File.Exists(sourceFile)) {
+						File.Copy(sourceFile,userFile);
 					}
 					
-					if(File.Exists(NTF)) {
+					if(File.Exists(userFile)) {
 						try {
 							// Clears attributes such as read-only that the copy keeps from the
 							// source file.
-							File.SetAttributes(NTF,FileAttributes.Normal);
+							File.SetAttributes(userFile,FileAttributes.Normal);
 						} catch { /*Do nothing*/ }
 					}
 				} catch { /*Do nothing*/ }
