@@ -14,13 +14,13 @@ namespace SOLRIFEN.Print
             StringBuilder strbFunction = new StringBuilder();
             for (int k = 0; k < dt.Columns.Count; k++)
             {
-                string temp = dt.Columns[k].ColumnName;
-                strbColumn.Append("?" + temp + "@Field(");
+                string columnName = dt.Columns[k].ColumnName;
+                strbColumn.Append("?" + columnName + "@Field(");
                 strbColumn.Append(dt.Columns[k].Caption.ToString().ToLower() + "),");
                 if ((dt.Columns[k].DataType.Name.ToLower() == "int32" || dt.Columns[k].DataType.Name.ToLower() == "single" || dt.Columns[k].DataType.Name.ToLower() == "double") )//可以存储Function的类型
                 { 
                     //如果是数值型
-                    strbFunction.Append(temp + "|");
+                    strbFunction.Append(columnName + "|");
                     strbFunction.Append(dt.Columns[k].Caption.ToLower() + ",");
                 }
             }
