@@ -14,10 +14,8 @@ namespace SOLRIFEN.Print
         }
         public int Asc(char ch)
         {
-            int i;
             // ASCII encoding turns any non-ASCII character into '?', so those all return 63.
-            i = System.Text.Encoding.ASCII.GetBytes(ch.ToString())[0];
-            return i;
+            return System.Text.Encoding.ASCII.GetBytes(ch.ToString())[0];
         }
         #endregion
 
