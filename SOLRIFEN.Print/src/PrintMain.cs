@@ -272,9 +272,7 @@ namespace SOLRIFEN.Print
         private void SetupToolStips()
         {
 
-            ToolStripDropDown ddMenu = new ToolStripDropDown();
-            ddMenu = toolAlign.DropDown;
-            mnuAlign.DropDown = ddMenu;
+            mnuAlign.DropDown = toolAlign.DropDown;
 
             ToolStripDropDown ddBorder = new ToolStripDropDown();
             toolBorder.DropDownItems.Clear();
