@@ -1242,13 +1242,13 @@ namespace SOLRIFEN.Print
             bool firstFlag = true; //表头行的开始列  
             // Only DR rows are recorded. firstRecordRow keeps the grid index of the first DR row, which
             // is where the template block is copied from and where pasting starts.
-            for (int len = 1; len < gridMain.Rows; len++)
+            for (int row = 1; row < gridMain.Rows; row++)
             {
-                if (gridMain.Cell(len, 0).Tag == "DR")
+                if (gridMain.Cell(row, 0).Tag == "DR")
                 {
 
                     //行高 保存在 rowHeightCell
-                    rowHeightCell.Add(len, gridMain.Row(len).Height);
+                    rowHeightCell.Add(row, gridMain.Row(row).Height);
 
                     i_rowbegin++;
                     for (int j = 1; j < gridMain.Cols; j++)
@@ -1256,9 +1256,9 @@ namespace SOLRIFEN.Print
                         if (firstFlag)
                         {
                             firstFlag = false; //数据部分 表头 的开始列
-                            firstRecordRow = len;
+                            firstRecordRow = row;
                         }
-                        string curCell = gridMain.Cell(len, j).Text;
+                        string curCell = gridMain.Cell(row, j).Text;
                         if (curCell != "" && curCell != null)
                         {
                             // This key must match the "n,k" keys built later from pageHeadTless +
