@@ -116,18 +116,18 @@ namespace SOLRIFEN.Print
 			Thread.CurrentThread.CurrentUICulture = new CultureInfo(Utility.Language);
 			
 			string sFieldName = "";
-			string[] sTemp;
+			string[] sFields;
 			char[] sSplitString = {','}; //分隔符
 			int i;
 			
 			// An empty field list gives an empty "TDB" group.
 			if(strFieldsName.Equals("")) {
-				sTemp = new string[0];
+				sFields = new string[0];
 			} else {
-				sTemp = strFieldsName.Split(sSplitString);
+				sFields = strFieldsName.Split(sSplitString);
 			}
 			
-			TreeNode[] nodeSeg = new TreeNode[sTemp.Length];
+			TreeNode[] nodeSeg = new TreeNode[sFields.Length];
 			//报表字段
 			TreeNode trRoot = new TreeNode(Resources.ResStrs.DPrint27, 0, 0);
 			trRoot.Tag = "TRoot";
@@ -135,15 +135,15 @@ namespace SOLRIFEN.Print
 			TreeNode tmpNode = new TreeNode(Resources.ResStrs.DPrint11, 1, 1);
 			tmpNode.Tag = "TDB";
 			trRoot.Nodes.Add(tmpNode);
-			for(i = 0; i < sTemp.Length; i++)
+			for(i = 0; i < sFields.Length; i++)
 			{
 				// Each entry needs an '@' after position 1; the text between the first character
 				// and '@' is the label. For "#Name@x" the label is "Name". Without '@', index is
 				// -1 and Substring throws.
-				int index = sTemp[i].IndexOf(Convert.ToChar("@"));
-				sFieldName = sTemp[i].Substring(1, index - 1);
+				int index = sFields[i].IndexOf(Convert.ToChar("@"));
+				sFieldName = sFields[i].Substring(1, index - 1);
 				nodeSeg[i] = new TreeNode(sFieldName , 2 , 2);
-				nodeSeg[i].Tag = sTemp[i];
+				nodeSeg[i].Tag = sFields[i];
 			}
 			tmpNode.Nodes.AddRange(nodeSeg);
 
