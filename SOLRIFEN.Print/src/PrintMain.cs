@@ -1065,7 +1065,7 @@ namespace SOLRIFEN.Print
             }
 
             
-            int pageHeadTless = 0;
+            int headRowCount = 0;
             #region 格式判断  //判断字段是否符合Field格式
             //格式判断
             List<StringBuilder> adList = new List<StringBuilder>();
@@ -1075,7 +1075,7 @@ namespace SOLRIFEN.Print
 
                 if (gridMain.Cell(i, 0).Tag == "TH")
                 {
-                    pageHeadTless++;
+                    headRowCount++;
                     for (int j = 1; j < gridMain.Cols; j++)
                     {
                         string sCell = gridMain.Cell(i, j).Text;
@@ -1109,7 +1109,7 @@ namespace SOLRIFEN.Print
                 else if (gridMain.Cell(i, 0).Tag == "PH")
                 {
                     //增加标题行数
-                    pageHeadTless++;
+                    headRowCount++;
 
                     for (int j = 1; j < gridMain.Cols; j++)
                     {
@@ -1261,7 +1261,7 @@ namespace SOLRIFEN.Print
                         string curCell = gridMain.Cell(row, j).Text;
                         if (curCell != "" && curCell != null)
                         {
-                            // This key must match the "n,k" keys built later from pageHeadTless +
+                            // This key must match the "n,k" keys built later from headRowCount +
                             // DRRows * m. If the row base changes here, it must change there too,
                             // or no cell gets filled.
                             string TempStr = i_rowbegin.ToString() + "," + j.ToString();
@@ -1452,16 +1452,16 @@ namespace SOLRIFEN.Print
             //处理
             SetLabel(ResStrs.DPrint40);
             SetProgress(0, 100, 10);
-            // pageHeadTless counted the TH and PH rows. The +1 turns it into the grid row of the
+            // headRowCount counted the TH and PH rows. The +1 turns it into the grid row of the
             // first DR row, matching the FormulaCell key base.
-            pageHeadTless++;
+            headRowCount++;
             if (SystemFlag != (int)ReportFlagEnum.Design)
             {
                 for (int m = 0; m < dataSourceCount; m++)
                 {
-                    // mindex is the first row of record m. For example, pageHeadTless = 3 and
+                    // mindex is the first row of record m. For example, headRowCount = 3 and
                     // DRRows = 2 give rows 3, 5, 7, ...
-                    int mindex = pageHeadTless + DRRows * m;
+                    int mindex = headRowCount + DRRows * m;
                     for (int si2 = mindex + DRRows, ln = 0, n = mindex; n < si2; n++)
                     {
                         //添加所有Cell的值
@@ -1515,7 +1515,7 @@ namespace SOLRIFEN.Print
                 {
                     SetProgress(0, DocTreeList.Count, m + 1);
 
-                    for (int si2 = pageHeadTless + DRRows * m + DRRows, ln = 0, n = pageHeadTless + DRRows * m; n < si2; n++)
+                    for (int si2 = headRowCount + DRRows * m + DRRows, ln = 0, n = headRowCount + DRRows * m; n < si2; n++)
                     {
                         for (int k = 1; k < gridMain.Cols; k++)
                         {
