@@ -131,21 +131,20 @@ namespace ShareMemory
             if (hMap == IntPtr.Zero)
             {
                 // Open first so that a block already created by the other program is shared rather
-                // than replaced; 2 is FILE_MAP_WRITE.
-                hMap = OpenFileMapping(2, false, path);
+                // than replaced.
+                hMap = OpenFileMapping(FILE_MAP_WRITE, false, path);
                 if (hMap == IntPtr.Zero)
                 {
-                    // No existing block: create a 1024-byte page-file backed one (-1 is
-                    // INVALID_HANDLE_VALUE, 4 is PAGE_READWRITE). Every message written into it
-                    // must fit in 1024 bytes including its terminating zero.
-                    hMap = CreateFileMapping((IntPtr)(-1), System.IntPtr.Zero, 4, 0, 1024, path);
+                    // No existing block: create a 1024-byte page-file backed one. Every message
+                    // written into it must fit in 1024 bytes including its terminating zero.
+                    hMap = CreateFileMapping((IntPtr)INVALID_HANDLE_VALUE, System.IntPtr.Zero, PAGE_READWRITE, 0, 1024, path);
                 }
             }
 
             if ((pBuffer == IntPtr.Zero) && (hMap != IntPtr.Zero))
             {
                 // A size of 0 maps the whole mapping, so the view covers all 1024 bytes.
-                pBuffer = MapViewOfFile(hMap, 2, 0, 0, 0);
+                pBuffer = MapViewOfFile(hMap, FILE_MAP_WRITE, 0, 0, 0);
             }
 
             #region 写入内存需要先判断窗口
