@@ -398,7 +398,7 @@ namespace ShareMemory
 
             if (cmd != null)
             {
-                US.Command command = US.Command.CreateCommand(cmd.ToString());
+                US.Command command = US.Command.CreateCommand(cmd);
                 command.Run();
             }
             return true;
@@ -455,7 +455,7 @@ namespace ShareMemory
             // The view radius is set to 55% of the camera-to-screen-centre distance; for example
             // 10000 mm becomes 5500.
             radius = radius * 0.55;
-            string solrifenPMLCommOrient = $"!!gph3ddesign1.view.radius = {radius.ToString(CultureInfo.InvariantCulture)}\n" +
+            return $"!!gph3ddesign1.view.radius = {radius.ToString(CultureInfo.InvariantCulture)}\n" +
                 $"!ViewThrough = ARRAY()\n" +
                 $"!ViewThrough.Append({(trans.m_translation[0] * dMDisEZToPDMS).ToString(CultureInfo.InvariantCulture)})\n" +
                 $"!ViewThrough.Append({(trans.m_translation[2] * dMDisEZToPDMS).ToString(CultureInfo.InvariantCulture)})\n" +
@@ -466,7 +466,6 @@ namespace ShareMemory
                 $"!ViewDirection.Append({dir[1].ToString(CultureInfo.InvariantCulture)})\n" +
                 $"!!gph3ddesign1.view.through = !ViewThrough\n" +
                 $"!!gph3ddesign1.view.direction = !ViewDirection";
-            return solrifenPMLCommOrient;
         }
 
         public override void Execute()
