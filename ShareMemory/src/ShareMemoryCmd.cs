@@ -324,9 +324,9 @@ namespace ShareMemory
             // u v w a b c d e f sx sy sz. IndexOf finds the first occurrence, so a marker letter
             // appearing earlier, such as "e" in exponent notation or in the "ID" prefix, breaks
             // the parse.
-            int index1 = szMemmory.IndexOf("x");
-            int index2 = szMemmory.IndexOf("y");
-            int index3 = szMemmory.IndexOf("z");
+            int indexX = szMemmory.IndexOf("x");
+            int indexY = szMemmory.IndexOf("y");
+            int indexZ = szMemmory.IndexOf("z");
             int indexH = szMemmory.IndexOf("h");
             int indexP = szMemmory.IndexOf("p");
             int indexR = szMemmory.IndexOf("r");
@@ -352,9 +352,9 @@ namespace ShareMemory
             // Each value lies between its marker and the next marker; the last runs to the end of
             // the text. Example: "x1.5y2" gives x = 1.5, read from index 1 up to the "y" at index
             // 4.
-            if (!TryParseField(szMemmory, index1, 1, index2, out x)
-                || !TryParseField(szMemmory, index2, 1, index3, out y)
-                || !TryParseField(szMemmory, index3, 1, indexH, out z)
+            if (!TryParseField(szMemmory, indexX, 1, indexY, out x)
+                || !TryParseField(szMemmory, indexY, 1, indexZ, out y)
+                || !TryParseField(szMemmory, indexZ, 1, indexH, out z)
                 || !TryParseField(szMemmory, indexH, 1, indexP, out h)
                 || !TryParseField(szMemmory, indexP, 1, indexR, out p)
                 || !TryParseField(szMemmory, indexR, 1, indexU, out r)
