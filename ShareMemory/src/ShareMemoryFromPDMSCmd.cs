@@ -137,18 +137,18 @@ namespace ShareMemory
                 float[] CenterPos = ShareMemoryCmd.m_CenterPos;
                 // Field order and markers must match the reader's parser. The numbers are written
                 // with the invariant culture, so the decimal separator is always a point.
-                String str = "ID" + iPid.ToString() + "x" + m_eZTargetPos[0].ToString(CultureInfo.InvariantCulture) + "y" + m_eZTargetPos[1].ToString(CultureInfo.InvariantCulture) + "z" + m_eZTargetPos[2].ToString(CultureInfo.InvariantCulture)
+                String message = "ID" + iPid.ToString() + "x" + m_eZTargetPos[0].ToString(CultureInfo.InvariantCulture) + "y" + m_eZTargetPos[1].ToString(CultureInfo.InvariantCulture) + "z" + m_eZTargetPos[2].ToString(CultureInfo.InvariantCulture)
                         + "h" + eularAngle[0].ToString(CultureInfo.InvariantCulture) + "p" + eularAngle[1].ToString(CultureInfo.InvariantCulture) + "r" + eularAngle[2].ToString(CultureInfo.InvariantCulture)
                         + "u" + directionEz[0].ToString(CultureInfo.InvariantCulture) + "v" + directionEz[1].ToString(CultureInfo.InvariantCulture) + "w" + directionEz[2].ToString(CultureInfo.InvariantCulture)
                         + "a" + m_eZCenterTargetPos[0].ToString(CultureInfo.InvariantCulture) + "b" + m_eZCenterTargetPos[1].ToString(CultureInfo.InvariantCulture) + "c" + m_eZCenterTargetPos[2].ToString(CultureInfo.InvariantCulture)
                         + "d" + CenterPos[0].ToString(CultureInfo.InvariantCulture) + "e" + CenterPos[1].ToString(CultureInfo.InvariantCulture) + "f" + CenterPos[2].ToString(CultureInfo.InvariantCulture)
                         + "sx" + m_eZCenterTargetPos[0].ToString(CultureInfo.InvariantCulture) + "sy" + m_eZCenterTargetPos[1].ToString(CultureInfo.InvariantCulture) + "sz" + m_eZCenterTargetPos[2].ToString(CultureInfo.InvariantCulture);
-                byte[] p_input1 = System.Text.Encoding.UTF8.GetBytes(str);  //字符串内容按指定编码的字节数组赋  
-                ShareMemoryCmd.WriteStr(str);
+                byte[] bytes = System.Text.Encoding.UTF8.GetBytes(message);  //字符串内容按指定编码的字节数组赋  
+                ShareMemoryCmd.WriteStr(message);
                 // The text is copied followed by a zero terminator; it must stay under 1024 bytes
                 // including that terminator.
-                Marshal.Copy(p_input1, 0, ShareMemoryCmd.pBuffer, p_input1.Length);
-                Marshal.WriteByte(ShareMemoryCmd.pBuffer, p_input1.Length, 0);
+                Marshal.Copy(bytes, 0, ShareMemoryCmd.pBuffer, bytes.Length);
+                Marshal.WriteByte(ShareMemoryCmd.pBuffer, bytes.Length, 0);
                 #endregion
             }
             return true;
