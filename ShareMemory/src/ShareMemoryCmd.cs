@@ -271,7 +271,7 @@ namespace ShareMemory
             Aveva.Pdms.Utilities.CommandLine.Command command = Aveva.Pdms.Utilities.CommandLine.Command.CreateCommand(var + ".delete()");
             command.Run();
         }
-        public static void WriteStr(String html)
+        public static void WriteStr(String text)
         {
         }
         /// <summary>
