@@ -79,12 +79,12 @@ namespace ShareMemory
         {
             // For a zero-length vector the method returns without writing, so vOut keeps whatever
             // it held before.
-            double square = System.Math.Sqrt(v[0] * v[0] + v[1] * v[1] + v[2] * v[2]);
-            if (0 == square)
+            double length = System.Math.Sqrt(v[0] * v[0] + v[1] * v[1] + v[2] * v[2]);
+            if (0 == length)
             {
                 return;
             }
-            double inv = 1.0 / square;
+            double inv = 1.0 / length;
             vOut[0] = v[0] * inv;
             vOut[1] = v[1] * inv;
             vOut[2] = v[2] * inv;
@@ -96,13 +96,13 @@ namespace ShareMemory
         {
             Matrix4x4f matrix = new Matrix4x4f();
             EularAngleToMatrix(out matrix, eular);
-            float[] Direction = new float[4];
+            float[] transformed = new float[4];
             // The forward vector dir is rotated by the Euler angles, and w is dropped.
-            Vector3Transform(out Direction, dir, matrix);
+            Vector3Transform(out transformed, dir, matrix);
             double[] direction = new double[3] ;
-            direction[0] = Direction[0];
-            direction[1] = Direction[1];
-            direction[2] = Direction[2];
+            direction[0] = transformed[0];
+            direction[1] = transformed[1];
+            direction[2] = transformed[2];
 
             // Normalizing in place works because each component is read before it is written.
             Vector3Normalize(direction, direction);
