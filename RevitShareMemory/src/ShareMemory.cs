@@ -504,10 +504,10 @@ namespace RevitShareMemory
         public void Vector3Transform(out float[] vOut, float[] v, Matrix4x4f mat)
         {
             vOut = new float[4];
-            vOut[0] = (float)((double)v[0] * mat.Matrix4x4f1[0] + (double)v[1] * mat.Matrix4x4f2[0] + (double)v[2] * mat.Matrix4x4f3[0] + mat.Matrix4x4f4[0]);
-            vOut[1] = (float)((double)v[0] * mat.Matrix4x4f1[1] + (double)v[1] * mat.Matrix4x4f2[1] + (double)v[2] * mat.Matrix4x4f3[1] + mat.Matrix4x4f4[1]);
-            vOut[2] = (float)((double)v[0] * mat.Matrix4x4f1[2] + (double)v[1] * mat.Matrix4x4f2[2] + (double)v[2] * mat.Matrix4x4f3[2] + mat.Matrix4x4f4[2]);
-            vOut[3] = (float)((double)v[0] * mat.Matrix4x4f1[3] + (double)v[1] * mat.Matrix4x4f2[3] + (double)v[2] * mat.Matrix4x4f3[3] + mat.Matrix4x4f4[3]);
+            vOut[0] = (float)(v[0] * mat.Matrix4x4f1[0] + v[1] * mat.Matrix4x4f2[0] + v[2] * mat.Matrix4x4f3[0] + mat.Matrix4x4f4[0]);
+            vOut[1] = (float)(v[0] * mat.Matrix4x4f1[1] + v[1] * mat.Matrix4x4f2[1] + v[2] * mat.Matrix4x4f3[1] + mat.Matrix4x4f4[1]);
+            vOut[2] = (float)(v[0] * mat.Matrix4x4f1[2] + v[1] * mat.Matrix4x4f2[2] + v[2] * mat.Matrix4x4f3[2] + mat.Matrix4x4f4[2]);
+            vOut[3] = (float)(v[0] * mat.Matrix4x4f1[3] + v[1] * mat.Matrix4x4f2[3] + v[2] * mat.Matrix4x4f3[3] + mat.Matrix4x4f4[3]);
         }
 
         public XYZ EularAngleToDirection(XYZ eular, float[] dir)
@@ -516,7 +516,7 @@ namespace RevitShareMemory
             EularAngleToMatrix(out matrix, eular);
             float[] a = new float[4];
             Vector3Transform(out a, dir, matrix);
-            return new XYZ((double)a[0], (double)a[1], (double)a[2]).Normalize();
+            return new XYZ(a[0], a[1], a[2]).Normalize();
         }
 
         /// <summary>
