@@ -215,7 +215,7 @@ namespace RevitShareMemory
             {
                 pBuffer = MapViewOfFile(
                      shMemPtr,
-                     2,
+                     FILE_MAP_WRITE,
                      0,
                      0,
                      0);
