@@ -233,13 +233,13 @@ namespace RevitShareMemory
                 if (!m_bStartSynchronization)  break;
                 Thread.Sleep(50);
                 IntPtr hWND = GetForegroundWindow();
-                uint idchange = 0;
-                GetWindowThreadProcessId(hWND, out idchange);
+                uint foregroundProcessId = 0;
+                GetWindowThreadProcessId(hWND, out foregroundProcessId);
 
                 // When the foreground window belongs to this Revit process, Revit leads and
                 // writes; otherwise it follows and reads. The Revit API may only be called on
                 // Revit's UI thread, so Execute(UIApplication) does either there.
-                if (idchange == curId)
+                if (foregroundProcessId == curId)
                 {
                     Thread.Sleep(50);
                     m_bWrite = true;
@@ -386,25 +386,25 @@ namespace RevitShareMemory
             XYZ tempTargetDir = new XYZ(targetDir.X, targetDir.Z, targetDir.Y);
             tempTargetDir = tempTargetDir.Normalize();  //无人机z方向  向前
             XYZ tempUpDirLH = new XYZ(upDir.X, upDir.Z, upDir.Y);      //无人机y方向  向上
-            XYZ tempMat1 = tempUpDirLH.CrossProduct(tempTargetDir);    //无人机x方向  向右
+            XYZ tempRightDir = tempUpDirLH.CrossProduct(tempTargetDir);    //无人机x方向  向右
 
             // When up and forward are parallel, as with a camera looking straight down, the cross
             // product vanishes and the X axis is used as the right vector.
-            if (tempMat1.GetLength() < 0.00001)//转换到z轴即南北正上方
+            if (tempRightDir.GetLength() < 0.00001)//转换到z轴即南北正上方
             {
-                tempMat1 = XYZ.BasisX;
+                tempRightDir = XYZ.BasisX;
             }
             else
             {
-                tempMat1.Normalize();
+                tempRightDir.Normalize();
             }
             //根据以上两个垂直向量进行叉乘得到第三向量
-            tempUpDirLH = tempTargetDir.CrossProduct(tempMat1);
+            tempUpDirLH = tempTargetDir.CrossProduct(tempRightDir);
             tempUpDirLH = tempUpDirLH.Normalize();
 
-            mOut.Matrix4x4f1[0] = tempMat1.X;
-            mOut.Matrix4x4f1[1] = tempMat1.Y;
-            mOut.Matrix4x4f1[2] = tempMat1.Z;
+            mOut.Matrix4x4f1[0] = tempRightDir.X;
+            mOut.Matrix4x4f1[1] = tempRightDir.Y;
+            mOut.Matrix4x4f1[2] = tempRightDir.Z;
 
             mOut.Matrix4x4f2[0] = tempUpDirLH.X;
             mOut.Matrix4x4f2[1] = tempUpDirLH.Y;
@@ -514,9 +514,9 @@ namespace RevitShareMemory
         {
             Matrix4x4f matrix;
             EularAngleToMatrix(out matrix, eular);
-            float[] a = new float[4];
-            Vector3Transform(out a, dir, matrix);
-            return new XYZ(a[0], a[1], a[2]).Normalize();
+            float[] transformed = new float[4];
+            Vector3Transform(out transformed, dir, matrix);
+            return new XYZ(transformed[0], transformed[1], transformed[2]).Normalize();
         }
 
         /// <summary>
@@ -526,16 +526,16 @@ namespace RevitShareMemory
         {
             float[] f = new float[] { 0, 1, 0 };
             var vecTemp = EularAngleToDirection(eular, f);
-            var vecTempRight= new XYZ(vecTemp.X, vecTemp.Z, vecTemp.Y);//由下列公式可知，revit Y对应sketchup Z
-            return vecTempRight.Normalize();
+            var upDir= new XYZ(vecTemp.X, vecTemp.Z, vecTemp.Y);//由下列公式可知，revit Y对应sketchup Z
+            return upDir.Normalize();
         }
 
         public XYZ GetForwardDir(XYZ eular)
         {
             float[] f = new float[] { 0, 0, 1 };
             var vecTemp = EularAngleToDirection(eular, f);
-            var vecTempRight = new XYZ(vecTemp.X, vecTemp.Z, vecTemp.Y);//由下列公式可知，revit Y对应sketchup Z
-            return vecTempRight;
+            var forwardDir = new XYZ(vecTemp.X, vecTemp.Z, vecTemp.Y);//由下列公式可知，revit Y对应sketchup Z
+            return forwardDir;
         }
 
         /// <summary>
@@ -636,10 +636,10 @@ namespace RevitShareMemory
 			
 			
 			
-            string dscc = intputstr.Substring(dindex + 1, eindex - (dindex + 1));
-			string eccc = intputstr.Substring(eindex + 1, findex - (eindex + 1));
-			string fccc = intputstr.Substring(findex + 1, sxindex - (findex + 1));
-            new XYZ(Convert.ToDouble(dscc, CultureInfo.InvariantCulture), Convert.ToDouble(fccc, CultureInfo.InvariantCulture), Convert.ToDouble(eccc, CultureInfo.InvariantCulture));
+            string ds = intputstr.Substring(dindex + 1, eindex - (dindex + 1));
+			string es = intputstr.Substring(eindex + 1, findex - (eindex + 1));
+			string fs = intputstr.Substring(findex + 1, sxindex - (findex + 1));
+            new XYZ(Convert.ToDouble(ds, CultureInfo.InvariantCulture), Convert.ToDouble(fs, CultureInfo.InvariantCulture), Convert.ToDouble(es, CultureInfo.InvariantCulture));
 
             string sx = intputstr.Substring(sxindex + 2, syindex - (sxindex + 2));
 			string sy = intputstr.Substring(syindex + 2, szindex - (syindex + 2));
