@@ -83,13 +83,13 @@ namespace SP3DShareMemory
             string strSharedMemoryFlag = "sharememory";
              // Opens the mapping if the other side created it, otherwise creates a 1024-byte
              // page-file-backed one under the same name.
-             IntPtr hMapFile = OpenFileMapping((int)FILE_MAP_WRITE, false, strSharedMemoryFlag);
-            if ((IntPtr)0 == hMapFile)
-                hMapFile = CreateFileMapping((System.IntPtr)INVALID_HANDLE_VALUE, (IntPtr)0, PAGE_READWRITE, 0, 1024, strSharedMemoryFlag);
+             IntPtr hMapFile = OpenFileMapping(FILE_MAP_WRITE, false, strSharedMemoryFlag);
+            if (IntPtr.Zero == hMapFile)
+                hMapFile = CreateFileMapping((System.IntPtr)INVALID_HANDLE_VALUE, IntPtr.Zero, PAGE_READWRITE, 0, 1024, strSharedMemoryFlag);
             // The view is mapped only once per instance; mapping length 0 maps the whole 1024-byte
             // object. The view keeps the mapping alive, so the handle is closed at once.
-            if ((System.IntPtr)0 == pBuffer)
-                pBuffer = MapViewOfFile(hMapFile, (UInt32)FILE_MAP_WRITE, 0, 0, 0);
+            if (IntPtr.Zero == pBuffer)
+                pBuffer = MapViewOfFile(hMapFile, FILE_MAP_WRITE, 0, 0, 0);
             CloseHandle(hMapFile);
 
             int nCurrentProcessID = Process.GetCurrentProcess().Id;
