@@ -13,11 +13,11 @@ namespace SP3DShareMemory
         public override void OnStart(int commandID, object argument)
         {
             string strSharedMemoryFlag = "sharememory";
-            IntPtr hMapFile = OpenFileMapping((int)FILE_MAP_WRITE, false, strSharedMemoryFlag);
-            if ((IntPtr)0 == hMapFile)
-                hMapFile = CreateFileMapping((System.IntPtr)INVALID_HANDLE_VALUE, (IntPtr)0, PAGE_READWRITE, 0, 1024, strSharedMemoryFlag);
-            if ((System.IntPtr)0 == pBuffer)
-                pBuffer = MapViewOfFile(hMapFile, (UInt32)FILE_MAP_WRITE, 0, 0, 0);
+            IntPtr hMapFile = OpenFileMapping(FILE_MAP_WRITE, false, strSharedMemoryFlag);
+            if (IntPtr.Zero == hMapFile)
+                hMapFile = CreateFileMapping((System.IntPtr)INVALID_HANDLE_VALUE, IntPtr.Zero, PAGE_READWRITE, 0, 1024, strSharedMemoryFlag);
+            if (IntPtr.Zero == pBuffer)
+                pBuffer = MapViewOfFile(hMapFile, FILE_MAP_WRITE, 0, 0, 0);
             CloseHandle(hMapFile);
 
             WriteToMen(Process.GetCurrentProcess().Id);
