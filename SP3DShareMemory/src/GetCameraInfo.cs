@@ -92,10 +92,10 @@ namespace SP3DShareMemory
              // Same mapping name and size as the sync command, so this reads what the other side
              // last wrote.
              IntPtr hMapFile = OpenFileMapping(FILE_MAP_WRITE, false, strSharedMemoryFlag);
-            if ((System.IntPtr)0 == hMapFile)
-                hMapFile = CreateFileMapping((System.IntPtr)INVALID_HANDLE_VALUE, (IntPtr)0, PAGE_READWRITE, 0, 1024, strSharedMemoryFlag);
-            if ((System.IntPtr)0 == pBuffer)
-                pBuffer = MapViewOfFile(hMapFile, (UInt32)FILE_MAP_WRITE, 0, 0, 0);
+            if (IntPtr.Zero == hMapFile)
+                hMapFile = CreateFileMapping((System.IntPtr)INVALID_HANDLE_VALUE, IntPtr.Zero, PAGE_READWRITE, 0, 1024, strSharedMemoryFlag);
+            if (IntPtr.Zero == pBuffer)
+                pBuffer = MapViewOfFile(hMapFile, FILE_MAP_WRITE, 0, 0, 0);
 
             string received = Marshal.PtrToStringAnsi(pBuffer);
             UnmapViewOfFile(pBuffer);
