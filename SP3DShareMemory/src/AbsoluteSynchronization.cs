@@ -302,7 +302,7 @@ namespace SP3DShareMemory
             Ingr.SP3D.Common.Middle.Position l_eye = new Ingr.SP3D.Common.Middle.Position();
             Ingr.SP3D.Common.Middle.Position l_target = new Ingr.SP3D.Common.Middle.Position();
             Ingr.SP3D.Common.Middle.Vector l_eular = new Ingr.SP3D.Common.Middle.Vector();
-            Ingr.SP3D.Common.Middle.Position l_dir = new Ingr.SP3D.Common.Middle.Position();
+            Ingr.SP3D.Common.Middle.Position l_screenCenter = new Ingr.SP3D.Common.Middle.Position();
             // Reads up to the first zero byte of the shared buffer as ANSI text.
             string received = Marshal.PtrToStringAnsi(pBuffer);
             if (received.Length <= 0)
@@ -360,35 +360,35 @@ namespace SP3DShareMemory
             l_target.Z = double.Parse(received.Substring(b_pos + 1, (c_pos - b_pos - 1)), CultureInfo.InvariantCulture);
             l_target.Y = double.Parse(received.Substring(c_pos + 1, (d_pos - c_pos - 1)), CultureInfo.InvariantCulture);
 
-            double l_dirX = double.Parse(received.Substring(d_pos + 1, (e_pos - d_pos - 1)), CultureInfo.InvariantCulture);
-            double l_dirY = double.Parse(received.Substring(e_pos + 1, (f_pos - e_pos - 1)), CultureInfo.InvariantCulture);
-            double l_dirZ = double.Parse(received.Substring(f_pos + 1, (sx_pos - f_pos - 1)), CultureInfo.InvariantCulture);
+            double l_centerX = double.Parse(received.Substring(d_pos + 1, (e_pos - d_pos - 1)), CultureInfo.InvariantCulture);
+            double l_centerY = double.Parse(received.Substring(e_pos + 1, (f_pos - e_pos - 1)), CultureInfo.InvariantCulture);
+            double l_centerZ = double.Parse(received.Substring(f_pos + 1, (sx_pos - f_pos - 1)), CultureInfo.InvariantCulture);
 
             // The "s" fields carry the point used as the camera target.
             string strsx = received.Substring(sx_pos + 2, (sy_pos - sx_pos - 2));
-            l_dir.X = double.Parse(strsx, CultureInfo.InvariantCulture);
+            l_screenCenter.X = double.Parse(strsx, CultureInfo.InvariantCulture);
 
             strsx = received.Substring(sy_pos + 2, (sz_pos - sy_pos - 2));
-            l_dir.Z = double.Parse(strsx, CultureInfo.InvariantCulture);
+            l_screenCenter.Z = double.Parse(strsx, CultureInfo.InvariantCulture);
 
             // The last field runs to the end of the string.
             strsx = received.Substring(sz_pos + 2);
-            l_dir.Y = double.Parse(strsx, CultureInfo.InvariantCulture);
+            l_screenCenter.Y = double.Parse(strsx, CultureInfo.InvariantCulture);
 
 
             received = null;
             // The up hint comes from the Euler angles, not from any field in the message.
-            Ingr.SP3D.Common.Middle.Vector l_scale = DirTransform(l_eular);
-            Ingr.SP3D.Common.Middle.Vector l_up = GetUpDirect(l_eye, l_dir, l_scale);
+            Ingr.SP3D.Common.Middle.Vector l_upHint = DirTransform(l_eular);
+            Ingr.SP3D.Common.Middle.Vector l_up = GetUpDirect(l_eye, l_screenCenter, l_upHint);
             // All camera changes are grouped between BeginModify and EndModify.
             CurrentView.Camera.BeginModify();
             CurrentView.Camera.Perspective = true;
             CurrentView.Camera.Eye = l_eye;
-            CurrentView.Camera.Target = l_dir;
+            CurrentView.Camera.Target = l_screenCenter;
             CurrentView.Camera.UpDirection = l_up;
                 // Scale is 1000 divided by the eye-to-target distance, e.g. a distance of 50 gives
                 // 20; eye equal to target divides by zero.
-                CurrentView.Camera.FrameScale = 1000.0f / (l_dir - l_eye).Length;   //保持与wlk一致.
+                CurrentView.Camera.FrameScale = 1000.0f / (l_screenCenter - l_eye).Length;   //保持与wlk一致.
 
             CurrentView.Camera.EndModify(false);
 
