@@ -148,10 +148,9 @@ namespace SP3DShareMemory
         {
             Ingr.SP3D.Common.Client.Camera camera = CurrentView.Camera;
 
-            Ingr.SP3D.Common.Middle.Vector rf = new Ingr.SP3D.Common.Middle.Vector();
+            Ingr.SP3D.Common.Middle.Vector l_eular = new Ingr.SP3D.Common.Middle.Vector();
             // The angle fields are always written as 1 here, not derived from the camera.
-            rf.X = rf.Y = rf.Z = 1.0f;
-            Ingr.SP3D.Common.Middle.Vector l_eular = rf;
+            l_eular.X = l_eular.Y = l_eular.Z = 1.0f;
 
             string strMsg = "ID" + nProcessID.ToString();
             strMsg += "x" + camera.Eye.X.ToString(CultureInfo.InvariantCulture);
