@@ -260,11 +260,10 @@ namespace SP3DShareMemory
         /// Rotates the +Y axis by the angles, then swaps Y and Z to match the axis order used for
         /// eye and target.
         /// </summary>
-        public Ingr.SP3D.Common.Middle.Vector DirTransform(Ingr.SP3D.Common.Middle.Vector Direction)
+        public Ingr.SP3D.Common.Middle.Vector DirTransform(Ingr.SP3D.Common.Middle.Vector eular)
         {
-            Ingr.SP3D.Common.Middle.Vector vec = Direction;
             float[] dir = new float[3] { 0.0f, 1.0f, 0.0f };
-            Ingr.SP3D.Common.Middle.Vector tmp = EularAngleToDirection(vec, dir);
+            Ingr.SP3D.Common.Middle.Vector tmp = EularAngleToDirection(eular, dir);
 
             Ingr.SP3D.Common.Middle.Vector l_vector = new Ingr.SP3D.Common.Middle.Vector();
             l_vector.X = tmp.X;
