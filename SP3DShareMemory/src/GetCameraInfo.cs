@@ -37,49 +37,49 @@ namespace SP3DShareMemory
         internal static extern bool CloseHandle(IntPtr hObject);
 
         // write bool type := perspective
-        public static string GetString(string html, bool bState)
+        public static string GetString(string label, bool bState)
         {
-            string result = string.Format( "{0} : {1}", html, bState);
+            string result = string.Format( "{0} : {1}", label, bState);
             return result;
         }
 
         // write Vector type := viewDir  upDirection
-        public static string GetString(string html, Ingr.SP3D.Common.Middle.Vector vc)
+        public static string GetString(string label, Ingr.SP3D.Common.Middle.Vector vc)
         {
             // Puts the label first, then X, Y, Z.
-            string result = string.Format("{3} : {0},{1},{2}", vc.X, vc.Y, vc.Z, html);
+            string result = string.Format("{3} : {0},{1},{2}", vc.X, vc.Y, vc.Z, label);
             return result;
         }
 
         // write TextString  into log file
-        public static void WriteStr(string html)
+        public static void WriteStr(string text)
         {
             // Appends to a fixed log path; the call throws if that drive or folder is unavailable.
             FileStream fs = new FileStream("d:\\LogInfo.txt", FileMode.Append);
             // Uses the system ANSI code page, not UTF-8.
             StreamWriter sw = new StreamWriter(fs, System.Text.Encoding.Default);
 
-            sw.Write(html+"\r\n");
+            sw.Write(text+"\r\n");
             sw.Flush();
             sw.Close();
             fs.Close(); 
              
         }
         // write Position type := eye target
-        public static string GetString(string html, Ingr.SP3D.Common.Middle.Position ps)
+        public static string GetString(string label, Ingr.SP3D.Common.Middle.Position ps)
         {
-            string result = string.Format("{3} : {0},{1},{2}", ps.X, ps.Y,ps.Z, html);
+            string result = string.Format("{3} : {0},{1},{2}", ps.X, ps.Y,ps.Z, label);
             return result;
         }
-        public static string GetString(string html, Ingr.SP3D.Common.Middle.Position ps0, Ingr.SP3D.Common.Middle.Position ps1)
+        public static string GetString(string label, Ingr.SP3D.Common.Middle.Position ps0, Ingr.SP3D.Common.Middle.Position ps1)
         {
-            string result = string.Format("{0} : {1},{2},{3}     {4},{5},{6}", html, ps0.X, ps0.Y, ps0.Z, ps1.X, ps1.Y, ps1.Z);
+            string result = string.Format("{0} : {1},{2},{3}     {4},{5},{6}", label, ps0.X, ps0.Y, ps0.Z, ps1.X, ps1.Y, ps1.Z);
             return result;
         }
         // write double type := frame width frame height
-        public static string GetString(string html, double dVal)
+        public static string GetString(string label, double dVal)
         {
-            string result = string.Format("{0} : {1}", html, dVal);
+            string result = string.Format("{0} : {1}", label, dVal);
             return result;
         }
 
