@@ -39,16 +39,14 @@ namespace SP3DShareMemory
         // write bool type := perspective
         public static string GetString(string label, bool bState)
         {
-            string result = string.Format( "{0} : {1}", label, bState);
-            return result;
+            return string.Format( "{0} : {1}", label, bState);
         }
 
         // write Vector type := viewDir  upDirection
         public static string GetString(string label, Ingr.SP3D.Common.Middle.Vector vc)
         {
             // Puts the label first, then X, Y, Z.
-            string result = string.Format("{3} : {0},{1},{2}", vc.X, vc.Y, vc.Z, label);
-            return result;
+            return string.Format("{3} : {0},{1},{2}", vc.X, vc.Y, vc.Z, label);
         }
 
         // write TextString  into log file
@@ -68,19 +66,16 @@ namespace SP3DShareMemory
         // write Position type := eye target
         public static string GetString(string label, Ingr.SP3D.Common.Middle.Position ps)
         {
-            string result = string.Format("{3} : {0},{1},{2}", ps.X, ps.Y,ps.Z, label);
-            return result;
+            return string.Format("{3} : {0},{1},{2}", ps.X, ps.Y,ps.Z, label);
         }
         public static string GetString(string label, Ingr.SP3D.Common.Middle.Position ps0, Ingr.SP3D.Common.Middle.Position ps1)
         {
-            string result = string.Format("{0} : {1},{2},{3}     {4},{5},{6}", label, ps0.X, ps0.Y, ps0.Z, ps1.X, ps1.Y, ps1.Z);
-            return result;
+            return string.Format("{0} : {1},{2},{3}     {4},{5},{6}", label, ps0.X, ps0.Y, ps0.Z, ps1.X, ps1.Y, ps1.Z);
         }
         // write double type := frame width frame height
         public static string GetString(string label, double dVal)
         {
-            string result = string.Format("{0} : {1}", label, dVal);
-            return result;
+            return string.Format("{0} : {1}", label, dVal);
         }
 
         /// <summary>
