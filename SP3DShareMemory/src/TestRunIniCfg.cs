@@ -226,11 +226,11 @@ namespace SP3DShareMemory
             fileHelper.GetIniString("sp3d", "ZoomToWorldArea","", s , s.Capacity);
             strVal = s.ToString();
             // Both zoom flags are read even when neither applies, so both keys must exist.
-            int l_nVal1 = int.Parse(strVal);
+            int l_nZoomToWorldArea = int.Parse(strVal);
             fileHelper.GetIniString("sp3d", "ZoomToWorldRange","", s , s.Capacity);
             strVal = s.ToString();
-            int l_nVal2 = int.Parse(strVal);
-            if ( l_nVal1 == 1 || l_nVal2 == 1)
+            int l_nZoomToWorldRange = int.Parse(strVal);
+            if ( l_nZoomToWorldArea == 1 || l_nZoomToWorldRange == 1)
             {
                 Ingr.SP3D.Common.Middle.Position lowPosition = new Ingr.SP3D.Common.Middle.Position();
                 fileHelper.GetIniString("sp3d", "lowPositionX","", s , s.Capacity);
@@ -259,10 +259,10 @@ namespace SP3DShareMemory
                 highPosition.Z = double.Parse(strVal);
 
                 // When both flags are 1, only ZoomToWorldArea runs.
-                if ( l_nVal1 == 1)
+                if ( l_nZoomToWorldArea == 1)
                     CurrentView.Camera.ZoomToWorldArea(lowPosition, highPosition);
                 else
-                if ( l_nVal2 == 1)
+                if ( l_nZoomToWorldRange == 1)
                     CurrentView.Camera.ZoomToWorldRange(lowPosition, highPosition);
             }
 
