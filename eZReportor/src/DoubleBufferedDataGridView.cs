@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace eZReportor
 {
     /// <summary>
-    /// [UI Module] Double buffered DataGridView that reduces flicker during redraw.
+    /// Double buffered DataGridView that reduces flicker during redraw.
     /// </summary>
     public sealed class DoubleBufferedDataGridView : DataGridView
     {

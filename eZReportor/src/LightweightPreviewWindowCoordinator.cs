@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace eZReportor
 {
     /// <summary>
-    /// [System Module] Determines how the lightweight preview window should be opened.
+    /// Determines how the lightweight preview window should be opened.
     /// Prevents multiple preview windows from being created.
     /// </summary>
     public static class LightweightPreviewWindowCoordinator
