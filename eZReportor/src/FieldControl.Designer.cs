@@ -55,7 +55,7 @@ namespace eZReportor
             this.pushButton_func.PressedImage = global::eZReportor.Properties.Resources.加;
             this.pushButton_func.Size = new System.Drawing.Size(24, 24);
             this.pushButton_func.TabIndex = 20;
-            this.pushButton_func.Type = (SOLRIFEN.Progress.pushButton.ButtonType)5;
+            this.pushButton_func.Type = SOLRIFEN.Progress.pushButton.ButtonType.ImageButton;
             this.pushButton_func.Click += new System.EventHandler(this.pushButton_func_Click);
             // 
             // FieldControl
