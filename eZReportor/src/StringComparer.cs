@@ -99,12 +99,12 @@ namespace eZReportor
                     // Whole-run Chinese text uses the zh-CN culture sort rather than code-point
                     // order.
                     CompareInfo compare = new CultureInfo("zh-CN").CompareInfo;
-                    int flag = compare.Compare(x, y, CompareOptions.StringSort);
-                    if (flag < 0)
+                    int order = compare.Compare(x, y, CompareOptions.StringSort);
+                    if (order < 0)
                     {
                         return -1;
                     }
-                    else if (flag > 0)
+                    else if (order > 0)
                     {
                         return 1;
                     }
@@ -117,9 +117,9 @@ namespace eZReportor
             {
                 // Each numeral character adds its value and subtraction is never applied, so "ⅠⅤ"
                 // gives 1 + 5 = 6.
-                int flag1 = RomanNumeralToInt(x);
-                int flag2 = RomanNumeralToInt(y);
-                return flag1.CompareTo(flag2);
+                int xValue = RomanNumeralToInt(x);
+                int yValue = RomanNumeralToInt(y);
+                return xValue.CompareTo(yValue);
             }
             // Mixed strings, or one roman numeral against another type, are split by the category
             // of their first character. An empty string never reaches here, because it is type 1
@@ -142,8 +142,8 @@ namespace eZReportor
             // The Compare call can itself come back here through its own mixed-string path. A
             // type-9 character (a tab, kana) is a run of its own, sorted after the other categories
             // and against another such character by code point.
-            int flag = xType != 9 && yType != 9 ? Compare(xdata, ydata) : xType != yType ? xType - yType : string.CompareOrdinal(xdata, ydata);
-            if (flag == 0)
+            int order = xType != 9 && yType != 9 ? Compare(xdata, ydata) : xType != yType ? xType - yType : string.CompareOrdinal(xdata, ydata);
+            if (order == 0)
             {
                 // This removes the characters the runs took; a roman run is compared as converted
                 // digits, so its own length is removed, not that of the digits.
@@ -170,7 +170,7 @@ namespace eZReportor
                     return 1;
                 }
             }
-            return flag;
+            return order;
         }
         private int GetStringType(string str)
         {
