@@ -335,8 +335,7 @@ namespace eZReportor
         {
             // Each numeral of the leading run becomes its decimal text, concatenated, so "ⅫⅠ"
             // gives "121".
-            string num = RomanNumeralToStr(GetRomanNumeralRun(str)); ;//此时数值大小判定应该以对应的阿拉伯数字
-            return num;
+            return RomanNumeralToStr(GetRomanNumeralRun(str));//此时数值大小判定应该以对应的阿拉伯数字
         }
         private string GetRomanNumeralRun(string str)
         {
