@@ -172,17 +172,17 @@ namespace eZReportor
         {
             if (e.Col == 2 && e.Row > 0)
             {
-                bool flag = true;
+                bool allSame = true;
                 for (int i = 1; i < gridGroup.Rows; i++)
                 {
                     if (gridGroup.Cell(i, 2).Text != e.Text)
                     {
-                        flag = false;
+                        allSame = false;
                         break;
                     }
                 }
 
-                if (!flag && Program.MessageBoxShow(Program.GetString("N015", "显示字段必须统一，是否统一换成新字段？"), SOLRIFEN.Common.CMessageBox.MessageType.Question) == System.Windows.Forms.DialogResult.OK)
+                if (!allSame && Program.MessageBoxShow(Program.GetString("N015", "显示字段必须统一，是否统一换成新字段？"), SOLRIFEN.Common.CMessageBox.MessageType.Question) == System.Windows.Forms.DialogResult.OK)
                 {
                     for (int i = 1; i < gridGroup.Rows; i++)
                     {
@@ -263,17 +263,17 @@ namespace eZReportor
 
             foreach (string strText in strFieldsOutputs)
             {
-                bool flag = false;
+                bool isOutputField = false;
                 foreach (string s in sc)
                 {
                     if (s == strText)
                     {
-                        flag = true;
+                        isOutputField = true;
                         sc.Remove(s);
                         break;
                     }
                 }
-                if (flag == true)
+                if (isOutputField == true)
                     gridDisplay.AddItem(strText, true);
             }
             foreach (string strText in sc)
@@ -347,16 +347,16 @@ namespace eZReportor
         {
             for (int i = 1; i < gridGroup.Rows; i++)
             {
-                bool flag = false;
+                bool displayFieldFound = false;
                 for (int j = 1; j < gridDisplay.Rows; j++)
                 {
                     if (gridGroup.Cell(i, 2).Text == gridDisplay.Cell(j, 1).Text)
                     {
-                        flag = true;
+                        displayFieldFound = true;
                         break;
                     }
                 }
-                if (flag)
+                if (displayFieldFound)
                 {
                     System.Xml.XmlElement xmle = xmlDoc.CreateElement("Field");
                     xmle.SetAttribute("name", gridGroup.Cell(i, 1).Text);
