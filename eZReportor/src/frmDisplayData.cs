@@ -136,15 +136,15 @@ namespace eZReportor
 
             // When this is negative, it is how many rows the last page is short. With 45 rows,
             // page 2 gives -15, so the grid gets 30 - 15 + 2 = 17 rows.
-            int ii=tmpTable.Rows.Count-mintPageNo*mintRowsPerPage;
+            int rowsAfterPage=tmpTable.Rows.Count-mintPageNo*mintRowsPerPage;
 
-            if (ii >= 0)
+            if (rowsAfterPage >= 0)
             {
                 grid1.Rows=mintRowsPerPage+2;
             }
             else
             {
-                grid1.Rows = mintRowsPerPage+ii+2;
+                grid1.Rows = mintRowsPerPage+rowsAfterPage+2;
             }
             grid1.Range(1, 1, 1, 1).SelectCells();    
             grid1.Refresh();
@@ -157,9 +157,9 @@ namespace eZReportor
             if (mintPageNo <= 1) return;
             mintPageNo--;
 
-            int ii = tmpTable.Rows.Count - mintPageNo * mintRowsPerPage;
+            int rowsAfterPage = tmpTable.Rows.Count - mintPageNo * mintRowsPerPage;
 
-            if (ii >= 0)
+            if (rowsAfterPage >= 0)
             {
                 grid1.Rows = mintRowsPerPage + 2;
             }
@@ -176,14 +176,14 @@ namespace eZReportor
             if (mintPageNo >= mintPageCount) return;
             mintPageNo++;
 
-            int ii = tmpTable.Rows.Count - mintPageNo * mintRowsPerPage;
-            if (ii >= 0)
+            int rowsAfterPage = tmpTable.Rows.Count - mintPageNo * mintRowsPerPage;
+            if (rowsAfterPage >= 0)
             {
                 grid1.Rows = mintRowsPerPage + 2;
             }
             else
             {
-                grid1.Rows = mintRowsPerPage + ii + 2;
+                grid1.Rows = mintRowsPerPage + rowsAfterPage + 2;
             }
             grid1.Range(1, 1, 1, 1).SelectCells();    
             grid1.Refresh();
@@ -198,10 +198,10 @@ namespace eZReportor
             mintPageNo = mintPageCount;
 
             grid1.Range(1, 1, 1, 1).SelectCells();    
-            int ii = tmpTable.Rows.Count - mintPageNo * mintRowsPerPage;
-            if (ii<0)
+            int rowsAfterPage = tmpTable.Rows.Count - mintPageNo * mintRowsPerPage;
+            if (rowsAfterPage<0)
             {
-                grid1.Rows = mintRowsPerPage + ii + 2;
+                grid1.Rows = mintRowsPerPage + rowsAfterPage + 2;
             }
             grid1.Refresh();
             RefreshButtons();
@@ -227,10 +227,10 @@ namespace eZReportor
             {
                 // Data rows start at grid row 2, so row 2 on page 3 with 30 rows per page maps to
                 // table index 60.
-                int iii= (mintPageNo - 1) * mintRowsPerPage + (e.Row - 2);
-                if (iii < tmpTable.Rows.Count)
+                int rowIndex= (mintPageNo - 1) * mintRowsPerPage + (e.Row - 2);
+                if (rowIndex < tmpTable.Rows.Count)
                 {
-                    DataRow dr = tmpTable.Rows[iii];
+                    DataRow dr = tmpTable.Rows[rowIndex];
                     e.Text = dr[e.Col-1].ToString();
                 }
                 else
@@ -262,14 +262,14 @@ namespace eZReportor
 
                 mintPageNo = intPageNo;
 
-                int ii = tmpTable.Rows.Count - mintPageNo * mintRowsPerPage;
-                if (ii >= 0)
+                int rowsAfterPage = tmpTable.Rows.Count - mintPageNo * mintRowsPerPage;
+                if (rowsAfterPage >= 0)
                 {
                     grid1.Rows = mintRowsPerPage + 2;
                 }
                 else
                 {
-                    grid1.Rows = mintRowsPerPage + ii + 2;
+                    grid1.Rows = mintRowsPerPage + rowsAfterPage + 2;
                 }
                 grid1.Range(1, 1, 1, 1).SelectCells();    
                 grid1.Refresh();
