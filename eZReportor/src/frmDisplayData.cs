@@ -363,7 +363,7 @@ namespace eZReportor
         private void RefreshDisplay()
         {
             // Rounds up so a partial page counts. 61 rows gives 3 pages, and 0 rows gives 0 pages.
-            mintPageCount = (int)Math.Ceiling((double)tmpTable.Rows.Count / (double)mintRowsPerPage);
+            mintPageCount = (int)Math.Ceiling((double)tmpTable.Rows.Count / mintRowsPerPage);
             label1.Text = "/" + mintPageCount.ToString();
 
             textBox1.Text = mintPageNo.ToString();
