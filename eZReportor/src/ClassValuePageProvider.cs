@@ -65,7 +65,7 @@ namespace eZReportor
         {
             // Multiplied in long so a large page index cannot overflow, e.g. page 30000 of 100000
             // rows gives 3,000,000,000, which is rejected below.
-            long offsetLong = (long)pageIndex * (long)query.PageSize;
+            long offsetLong = (long)pageIndex * query.PageSize;
             if (offsetLong > int.MaxValue)
             {
                 throw new InvalidOperationException("Class value page offset exceeds Int32.MaxValue.");
