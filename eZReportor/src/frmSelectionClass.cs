@@ -155,7 +155,7 @@ namespace eZReportor
         /// <summary>
         /// 字段集下拉框选择改变处理
         /// </summary>
-        private void customComboBox2_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboBox_fieldSets_SelectedIndexChanged(object sender, EventArgs e)
         {
             try
             {
@@ -1603,7 +1603,7 @@ namespace eZReportor
             this.comboBox_fieldSets.Name = "comboBox_fieldSets";
             this.comboBox_fieldSets.Size = new System.Drawing.Size(121, 28);
             this.comboBox_fieldSets.TabIndex = 55;
-            this.comboBox_fieldSets.SelectedIndexChanged += new System.EventHandler(this.customComboBox2_SelectedIndexChanged);
+            this.comboBox_fieldSets.SelectedIndexChanged += new System.EventHandler(this.comboBox_fieldSets_SelectedIndexChanged);
             // 
             // frmSelectionClass
             // 
