@@ -359,7 +359,7 @@ namespace eZReportor
         private void CreateMergingDataPanel()
         {
             // Merge rows are enabled only while subtotal or total output is on.
-            bool Waring = ckbSubCount.IsChecked || ckbAllCount.IsChecked;
+            bool mergeEnabled = ckbSubCount.IsChecked || ckbAllCount.IsChecked;
             //添加一个数量项
             if (!ckbAllCount.IsChecked)
             {
@@ -393,7 +393,7 @@ namespace eZReportor
             }
             MergingDataPanel.AutoSize = true;
 
-            UpdatePanelChildControlState(Waring);
+            UpdatePanelChildControlState(mergeEnabled);
         }
 
         /// <summary>
