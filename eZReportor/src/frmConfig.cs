@@ -313,7 +313,6 @@ namespace eZReportor
                     // KeyValuePairs[name][0] is the first occurrence in the file.
                     if (frmSelectionClassPage.KeyValuePairs.ContainsKey(tmpClass))
                     {
-                        List<selectedData> temp = new List<selectedData>();
                         frmSelectionClassPage.KeyValuePairs[tmpClass].Add(new selectedData() { selectedType = tmpClassType, index = tmpIndex++ });
                     }
                     else
@@ -713,7 +712,6 @@ namespace eZReportor
                     classElement.SetAttribute("where", gridSelectedClass.Cell(i, 2).Text);
                     //获取map中的指定class的classType和tableType
                     string tmpClassType = string.Empty;
-                    List<selectedData> temp = new List<selectedData>();
                     // Uses the type of this row's entry for the class name (the entry whose index
                     // is the row). A class missing from KeyValuePairs throws, and the catch below
                     // then skips the save.
