@@ -488,9 +488,6 @@ namespace eZReportor
         {
             CCheckBox ck = sender as CCheckBox;
 
-            string[] curFieldsName = new string[] { };
-            string[] outputFieldsText = m_frmConfigObj.curOutputFieldsText.Split(',');
-            
             // The stored state follows the check box so CkbAllCountState reports the user's
             // choice.
             ckbAllCountState = ck.IsChecked;
