@@ -53,7 +53,7 @@ namespace eZReportor
             this.grid1.FrozenRows = 1;
             this.grid1.GridColor = System.Drawing.Color.FromArgb(217, 217, 217);
             this.grid1.MultiSelect = false;
-            ((System.Windows.Forms.Control)this.grid1).Name = "grid1";
+            this.grid1.Name = "grid1";
             this.grid1.SelectionMode = FlexCell.SelectionModeEnum.ByCell;
             this.grid1.TopRow = 2;
             this.grid1.UncheckedImage = null;
@@ -108,13 +108,13 @@ namespace eZReportor
             // 
             // titleBar1
             // 
-            ((System.Windows.Forms.Control)this.titleBar1).BackColor = System.Drawing.Color.FromArgb(240, 240, 240);
+            this.titleBar1.BackColor = System.Drawing.Color.FromArgb(240, 240, 240);
             this.titleBar1.BackgroundColor = System.Drawing.Color.FromArgb(240, 240, 240);
             this.titleBar1.Close = true;
             resources.ApplyResources(this.titleBar1, "titleBar1");
             this.titleBar1.Maximized = false;
             this.titleBar1.Minimized = false;
-            ((System.Windows.Forms.Control)this.titleBar1).Name = "titleBar1";
+            this.titleBar1.Name = "titleBar1";
             this.titleBar1.Text1 = "显示数据";
             this.titleBar1.TextColor = System.Drawing.Color.FromArgb(34, 34, 34);
             this.titleBar1.TextFontSize = 10;
@@ -136,84 +136,84 @@ namespace eZReportor
             // btnFirst
             // 
             resources.ApplyResources(this.btnFirst, "btnFirst");
-            ((System.Windows.Forms.Control)this.btnFirst).BackColor = System.Drawing.Color.FromArgb(24, 146, 240);
+            this.btnFirst.BackColor = System.Drawing.Color.FromArgb(24, 146, 240);
             this.btnFirst.BkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnFirst.Border = new System.Windows.Forms.Padding(1);
             this.btnFirst.BorderColor = System.Drawing.Color.FromArgb(240, 240, 240);
             this.btnFirst.ButtonText = "第一页";
             this.btnFirst.Disabled = false;
             this.btnFirst.Enabled1 = true;
-            ((System.Windows.Forms.Control)this.btnFirst).ForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
+            this.btnFirst.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
             this.btnFirst.HoveredBkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnFirst.HoveredBorderColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnFirst.HoveredImage = null;
             this.btnFirst.LabelChecked = false;
             this.btnFirst.LabelFont = new System.Drawing.Font("微软雅黑", 10F);
             this.btnFirst.LabelUnChecked = true;
-            ((System.Windows.Forms.Control)this.btnFirst).Name = "btnFirst";
+            this.btnFirst.Name = "btnFirst";
             this.btnFirst.NormalImage = null;
             this.btnFirst.Padding_Padding = new System.Windows.Forms.Padding(0, 2, 0, 0);
             this.btnFirst.PressedBkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnFirst.PressedBorderColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnFirst.PressedImage = null;
             this.btnFirst.Type = SOLRIFEN.Progress.pushButton.ButtonType.MainButton;
-            ((System.Windows.Forms.Control)this.btnFirst).Click += new System.EventHandler(this.btnFirst_Click);
+            this.btnFirst.Click += new System.EventHandler(this.btnFirst_Click);
             // 
             // btnPrevious
             // 
             resources.ApplyResources(this.btnPrevious, "btnPrevious");
-            ((System.Windows.Forms.Control)this.btnPrevious).BackColor = System.Drawing.Color.FromArgb(24, 146, 240);
+            this.btnPrevious.BackColor = System.Drawing.Color.FromArgb(24, 146, 240);
             this.btnPrevious.BkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnPrevious.Border = new System.Windows.Forms.Padding(1);
             this.btnPrevious.BorderColor = System.Drawing.Color.FromArgb(240, 240, 240);
             this.btnPrevious.ButtonText = "上一页";
             this.btnPrevious.Disabled = false;
             this.btnPrevious.Enabled1 = true;
-            ((System.Windows.Forms.Control)this.btnPrevious).ForeColor = System.Drawing.Color.FromArgb(24, 146, 240);
+            this.btnPrevious.ForeColor = System.Drawing.Color.FromArgb(24, 146, 240);
             this.btnPrevious.HoveredBkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnPrevious.HoveredBorderColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnPrevious.HoveredImage = null;
             this.btnPrevious.LabelChecked = false;
             this.btnPrevious.LabelFont = new System.Drawing.Font("微软雅黑", 10F);
             this.btnPrevious.LabelUnChecked = true;
-            ((System.Windows.Forms.Control)this.btnPrevious).Name = "btnPrevious";
+            this.btnPrevious.Name = "btnPrevious";
             this.btnPrevious.NormalImage = null;
             this.btnPrevious.Padding_Padding = new System.Windows.Forms.Padding(0, 2, 0, 0);
             this.btnPrevious.PressedBkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnPrevious.PressedBorderColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnPrevious.PressedImage = null;
             this.btnPrevious.Type = SOLRIFEN.Progress.pushButton.ButtonType.SubButton;
-            ((System.Windows.Forms.Control)this.btnPrevious).Click += new System.EventHandler(this.btnPrevious_Click);
+            this.btnPrevious.Click += new System.EventHandler(this.btnPrevious_Click);
             // 
             // btnNext
             // 
             resources.ApplyResources(this.btnNext, "btnNext");
-            ((System.Windows.Forms.Control)this.btnNext).BackColor = System.Drawing.Color.FromArgb(24, 146, 240);
+            this.btnNext.BackColor = System.Drawing.Color.FromArgb(24, 146, 240);
             this.btnNext.BkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnNext.Border = new System.Windows.Forms.Padding(1);
             this.btnNext.BorderColor = System.Drawing.Color.FromArgb(240, 240, 240);
             this.btnNext.ButtonText = "下一页";
             this.btnNext.Disabled = false;
             this.btnNext.Enabled1 = true;
-            ((System.Windows.Forms.Control)this.btnNext).ForeColor = System.Drawing.Color.FromArgb(24, 146, 240);
+            this.btnNext.ForeColor = System.Drawing.Color.FromArgb(24, 146, 240);
             this.btnNext.HoveredBkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnNext.HoveredBorderColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnNext.HoveredImage = null;
             this.btnNext.LabelChecked = false;
             this.btnNext.LabelFont = new System.Drawing.Font("微软雅黑", 10F);
             this.btnNext.LabelUnChecked = true;
-            ((System.Windows.Forms.Control)this.btnNext).Name = "btnNext";
+            this.btnNext.Name = "btnNext";
             this.btnNext.NormalImage = null;
             this.btnNext.Padding_Padding = new System.Windows.Forms.Padding(0, 2, 0, 0);
             this.btnNext.PressedBkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnNext.PressedBorderColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnNext.PressedImage = null;
             this.btnNext.Type = SOLRIFEN.Progress.pushButton.ButtonType.SubButton;
-            ((System.Windows.Forms.Control)this.btnNext).Click += new System.EventHandler(this.btnNext_Click);
+            this.btnNext.Click += new System.EventHandler(this.btnNext_Click);
             // 
             // btnLast
             // 
-            ((System.Windows.Forms.Control)this.btnLast).BackColor = System.Drawing.Color.FromArgb(24, 146, 240);
+            this.btnLast.BackColor = System.Drawing.Color.FromArgb(24, 146, 240);
             this.btnLast.BkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnLast.Border = new System.Windows.Forms.Padding(1);
             this.btnLast.BorderColor = System.Drawing.Color.FromArgb(240, 240, 240);
@@ -221,21 +221,21 @@ namespace eZReportor
             this.btnLast.Disabled = false;
             this.btnLast.Enabled1 = true;
             resources.ApplyResources(this.btnLast, "btnLast");
-            ((System.Windows.Forms.Control)this.btnLast).ForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
+            this.btnLast.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
             this.btnLast.HoveredBkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnLast.HoveredBorderColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnLast.HoveredImage = null;
             this.btnLast.LabelChecked = false;
             this.btnLast.LabelFont = new System.Drawing.Font("微软雅黑", 10F);
             this.btnLast.LabelUnChecked = true;
-            ((System.Windows.Forms.Control)this.btnLast).Name = "btnLast";
+            this.btnLast.Name = "btnLast";
             this.btnLast.NormalImage = null;
             this.btnLast.Padding_Padding = new System.Windows.Forms.Padding(0, 2, 0, 0);
             this.btnLast.PressedBkColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnLast.PressedBorderColor = System.Drawing.Color.FromArgb(0, 170, 255);
             this.btnLast.PressedImage = null;
             this.btnLast.Type = SOLRIFEN.Progress.pushButton.ButtonType.MainButton;
-            ((System.Windows.Forms.Control)this.btnLast).Click += new System.EventHandler(this.btnLast_Click);
+            this.btnLast.Click += new System.EventHandler(this.btnLast_Click);
             // 
             // panel1
             // 
