@@ -94,7 +94,7 @@ namespace eZReportor
             // never below 1, which keeps the "processed >= total" test meaningful.
             allChildCount = GetAllNodeCount(modelHandlers, cancellationToken);
             int progressMaximum = ClampToProgressRange(allChildCount);
-            WinApi.sendStateMessage(ProgressWindowHandler, 30001, string.Empty, progressMaximum);
+            WinApi.sendStateMessage(ProgressWindowHandler, (int)SOLRIFEN.Progress.Common.ST.SetProgressMax, string.Empty, progressMaximum);
 
             // Uses between 1 and 4 workers, for example 4 on a 16-core machine and 2 on a
             // dual-core one.
@@ -504,10 +504,10 @@ namespace eZReportor
                 {
                     WinApi.sendStateMessage(
                         ProgressWindowHandler,
-                        30004,
+                        (int)SOLRIFEN.Progress.Common.ST.SetDetailText,
                         string.Format(Program.GetString("N110", "总共有{0}个节点") + ";" + Program.GetString("N121", "当前正在处理:{1}"), allChildCount, nodeName),
                         1);
-                    WinApi.sendStateMessage(ProgressWindowHandler, 30002, string.Empty, progressValue);
+                    WinApi.sendStateMessage(ProgressWindowHandler, (int)SOLRIFEN.Progress.Common.ST.SetProgress, string.Empty, progressValue);
                 }
                 catch (Exception exception)
                 {
