@@ -60,7 +60,7 @@ namespace eZReportor
 
         private FuncParam param;
         private long allChildCount = 0;
-        private long currentIndex = 0;
+        private long processedNodeCount = 0;
         private long lastProgressUpdateMilliseconds = 0;
         /// <summary>
         /// Starts at -1 so the first publish always passes the "value did not grow" check.
@@ -201,7 +201,7 @@ namespace eZReportor
 
             // Read only after WaitAll, so no worker is still writing to an accumulator.
             ModelParseResult result = MergeResults(accumulators);
-            result.ProcessedNodeCount = Interlocked.Read(ref currentIndex);
+            result.ProcessedNodeCount = Interlocked.Read(ref processedNodeCount);
             // Forced, so the window shows the final count even inside the throttle interval.
             PublishProgress(result.ProcessedNodeCount, string.Empty, true);
 
@@ -321,7 +321,7 @@ namespace eZReportor
                 }
 
                 // The running total across all workers, taken once per chunk.
-                long processed = Interlocked.Add(ref currentIndex, chunk.Count);
+                long processed = Interlocked.Add(ref processedNodeCount, chunk.Count);
                 // Only the first node of the chunk is named, as a sample for the progress text.
                 string nodeName = chunk.Count > 0 ? IntermediateFormatAPI.If_GetNodeName(chunk[0]) : string.Empty;
                 PublishProgress(processed, nodeName, processed >= allChildCount);
@@ -475,7 +475,7 @@ namespace eZReportor
         {
             // Written with Interlocked because workers from an earlier run also used Interlocked
             // on this field.
-            Interlocked.Exchange(ref currentIndex, 0);
+            Interlocked.Exchange(ref processedNodeCount, 0);
             lock (progressLock)
             {
                 lastProgressUpdateMilliseconds = 0;
