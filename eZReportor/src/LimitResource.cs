@@ -1014,10 +1014,10 @@ namespace eZReportor
         private static System.Threading.SemaphoreSlim _semaphoreSlimAppendToLog = new System.Threading.SemaphoreSlim(1);
 
         /// <summary>
-        /// ReleaseInsertTable
+        /// ReleaseAppendToLog
         /// 释放日志写入信号量
         /// </summary>
-        private static void ReleaseInsertTable()
+        private static void ReleaseAppendToLog()
         {
             // Releasing only while the semaphore is held keeps its count from rising above 1.
             if (_semaphoreSlimAppendToLog.CurrentCount == 0)
@@ -1026,10 +1026,10 @@ namespace eZReportor
             }
         }
         /// <summary>
-        /// BeginInsertTable
+        /// BeginAppendToLog
         /// 获取日志写入信号量
         /// </summary>
-        private static void BeginInsertTable()
+        private static void BeginAppendToLog()
         {
             _semaphoreSlimAppendToLog.Wait();
         }
@@ -1105,9 +1105,9 @@ namespace eZReportor
         public static void AppendToLog(string msg)
         {
             // Log writes are serialised so that lines from different threads do not interleave.
-            BeginInsertTable();
+            BeginAppendToLog();
             Common.AppendToLog(WorkPath, msg);
-            ReleaseInsertTable();
+            ReleaseAppendToLog();
         }
         #endregion
 
