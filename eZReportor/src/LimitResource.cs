@@ -123,17 +123,17 @@ namespace eZReportor
                 // group header is then searched from the row above that header, skipping text
                 // equal to the display header, so the same text is not used for both levels.
                 var displayHeader = FindHeaderTextByColumn(rowLookup, item.Cell.Col, firstDataRow - 1, null);
-                var groupHeader = displayHeader.Text;
+                var displayHeaderText = displayHeader.Text;
                 var groupHeaderText = string.Empty;
-                if (!string.IsNullOrWhiteSpace(groupHeader))
+                if (!string.IsNullOrWhiteSpace(displayHeaderText))
                 {
-                    groupHeaderText = FindHeaderTextByColumn(rowLookup, item.Cell.Col, displayHeader.Row - 1, groupHeader).Text;
+                    groupHeaderText = FindHeaderTextByColumn(rowLookup, item.Cell.Col, displayHeader.Row - 1, displayHeaderText).Text;
                 }
 
                 result.Add(new LightweightPreviewColumnDefinition
                 {
                     FieldName = item.FieldName,
-                    DisplayName = string.IsNullOrWhiteSpace(groupHeader) ? item.FieldName : groupHeader,
+                    DisplayName = string.IsNullOrWhiteSpace(displayHeaderText) ? item.FieldName : displayHeaderText,
                     GroupHeaderText = groupHeaderText ?? string.Empty,
                     ColumnOrder = result.Count,
                     WidthHint = Math.Max(item.Cell.Bounds.Width, 80),
