@@ -717,7 +717,7 @@ namespace eZReportor {
                 }
 
                 var prepareFieldsStopwatch = Stopwatch.StartNew();
-                int sqlFieldList = wlkxPropertyKey.Count;
+                int sqlFieldCount = wlkxPropertyKey.Count;
                 var tmpwlkxPropertyKey = new List<string>(wlkxPropertyKey);
                 Program.AppendToLog(Program.GetString("N141", "检测创建数据库表的字段"));
                 // Adds Field1..Field10 for each split property, then makes sure exactly one Guid
@@ -738,8 +738,8 @@ namespace eZReportor {
                 }
                 this.AppendPerformanceLog("ValidateDatabaseFields", validateDatabaseFieldsStopwatch, string.Format("RemovedFields={0}", removedField.Count));
                 //筛选条件改变刷新数据源
-                int sqlFieldListNew = tmpwlkxPropertyKey.Count;
-                if (sqlFieldList != sqlFieldListNew) {
+                int newSqlFieldCount = tmpwlkxPropertyKey.Count;
+                if (sqlFieldCount != newSqlFieldCount) {
                     this.ModifyDataSource(tmpwlkxPropertyKey);
                 }
                 // Rebuilt from the validated groups, because CreateSqliteTable may have removed or
