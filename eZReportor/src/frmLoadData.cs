@@ -931,12 +931,12 @@ namespace eZReportor {
                             }
                         }
                         string singleTablecreatesql = String.Empty;
-                        List<string> finaIps = finalSqlFieldTmp.FindAll(delegate (string str) {
+                        List<string> guidFields = finalSqlFieldTmp.FindAll(delegate (string str) {
                             return str.IndexOf(Program.eZGuid, StringComparison.CurrentCultureIgnoreCase) >= 0;
                         });
-                        if (finaIps.Count != 0) {
-                            Program.AppendToLog(String.Format(Program.GetString("N153", "创建表时匹配的Guid个数：{0}"), finaIps.Count));
-                            foreach (string f in finaIps) {
+                        if (guidFields.Count != 0) {
+                            Program.AppendToLog(String.Format(Program.GetString("N153", "创建表时匹配的Guid个数：{0}"), guidFields.Count));
+                            foreach (string f in guidFields) {
                                 Program.AppendToLog(String.Format(Program.GetString("N154", "匹配的字符串：{0}"), f));
                             }
                             Program.AppendToLog(Program.GetString("N155", "开始创建表..."));
