@@ -1052,8 +1052,8 @@ namespace eZReportor {
         }
 
         /// <summary>
-        /// Breadth-first collection of nodeHandle and its whole subtree. The variable named stack
-        /// is a Queue. A leaf returns a list holding only itself.
+        /// Breadth-first collection of nodeHandle and its whole subtree. A leaf returns a list
+        /// holding only itself.
         /// </summary>
         private Task<List<IntPtr>> GetSelectedNode(IntPtr nodeHandle) {
             var tcs = new TaskCompletionSource<List<IntPtr>>();
@@ -1063,16 +1063,16 @@ namespace eZReportor {
                 tcs.SetResult(nodeList);
                 return tcs.Task;
             }
-            var stack = new Queue<IntPtr>();
-            stack.Enqueue(nodeHandle);
+            var nodeQueue = new Queue<IntPtr>();
+            nodeQueue.Enqueue(nodeHandle);
             try {
-                while (stack.Count > 0) {
-                    var currentNode = stack.Dequeue();
+                while (nodeQueue.Count > 0) {
+                    var currentNode = nodeQueue.Dequeue();
                     nodeList.Add(currentNode);
 
                     var childCount = IntermediateFormatAPI.If_GetChildCount(currentNode);
                     for (uint i = 0; i < childCount; i++) {
-                        stack.Enqueue(IntermediateFormatAPI.If_GetChildNode(currentNode, i));
+                        nodeQueue.Enqueue(IntermediateFormatAPI.If_GetChildNode(currentNode, i));
                     }
                 }
                 tcs.SetResult(nodeList);
