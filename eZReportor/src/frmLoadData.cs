@@ -1332,8 +1332,8 @@ namespace eZReportor {
                 }
                 if (traverseChild) {
                     for (uint i = 0; i < childCurrentNodeCount; i++) {
-                        var s = IntermediateFormatAPI.If_GetChildNode(nodeHandler, i);
-                        nodeQueue.Enqueue(s);
+                        var child = IntermediateFormatAPI.If_GetChildNode(nodeHandler, i);
+                        nodeQueue.Enqueue(child);
                     }
                 }
                 nodeQueue.Dequeue();
