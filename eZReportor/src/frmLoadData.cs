@@ -424,7 +424,7 @@ namespace eZReportor {
                     if (this.conditionNodeCount == 0) {
                         // A threshold of 0 would turn every node into a separate task, so 10000 is
                         // used instead.
-                        this.conditionNodeCount = 10000;
+                        this.conditionNodeCount = (uint)Program.CreateTaskCondition.One;
                     }
                     TreeNodeWithNodeHandle.Add(tNode, pSceneRoot);
                     NodeHandleWithTreeNode.Add(pSceneRoot, tNode);
@@ -2204,7 +2204,7 @@ namespace eZReportor {
                 // 所以将conditionNodeCount放在此处进行赋值也解除了if_NodeExport中的faild错误。
                 conditionNodeCount = Program.GetCreateTaskCondition((uint)SelectedNodeList.Count);
                 if (conditionNodeCount == 0) {
-                    conditionNodeCount = 10000;
+                    conditionNodeCount = (uint)Program.CreateTaskCondition.One;
                 }
                 Program.AppendToLog(Program.GetString("N140", "分隔属性组数据获取完毕"));
                 FpbCur = new SOLRIFEN.Progress.frmProgressBar();
