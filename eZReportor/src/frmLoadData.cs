@@ -551,7 +551,7 @@ namespace eZReportor {
 
                 fieldGroups.Add(currentGroup, groupIndex++);
                 // i advances by the number of original fields actually consumed, so a field
-                // dropped at line 512 starts the next chunk.
+                // dropped above starts the next chunk.
                 i += groupCount;
             }
 
@@ -724,7 +724,7 @@ namespace eZReportor {
                 // field exists before grouping.
                 var finalSqlField = NormalizeGuidField(GetAllField(tmpwlkxPropertyKey));
                 // This first grouping is only a preview for validation. The Guid is not required
-                // per group yet; line 684 regroups with it.
+                // per group yet; the final grouping below regroups with it.
                 var tmpSplitedFiledSet = CreateFieldGroups(finalSqlField, 1500, false);
                 this.AppendPerformanceLog("PrepareFields", prepareFieldsStopwatch, string.Format("Fields={0}, PreviewGroups={1}", finalSqlField.Count, tmpSplitedFiledSet.Count));
                 List<string> removedField = new List<string>();
