@@ -781,10 +781,9 @@ namespace eZReportor {
                     IntPtr hCurModel = pModel;
                     lstTask.Add(Task.Factory.StartNew(() => TraversalNodelist(hCurModel, loadContext)));
                 }
-                Task[] tArry = lstTask.ToArray();
                 // Task.WaitAll rethrows a task's failure as an AggregateException, which the
                 // general catch below reports.
-                Task.WaitAll(tArry);
+                Task.WaitAll(lstTask.ToArray());
                 if (this.m_progressCancleToken.Token.IsCancellationRequested || FpbCur.isCancle) {
                     Program.AppendToLog(Program.GetString("N144", "获取数据中断，请重新加载数据"));
                     return;
