@@ -923,9 +923,9 @@ namespace eZReportor {
                         }
                         if (subString != String.Empty) {
                             // A for loop, since List.ForEach throws once an item is replaced.
-                            for (int lastIndex = 0; lastIndex < finalSqlFieldTmp.Count; lastIndex++) {
-                                if (finalSqlFieldTmp[lastIndex].Contains(subString)) {
-                                    finalSqlFieldTmp[lastIndex] = finalSqlFieldTmp[lastIndex].Replace(subString, "");
+                            for (int fieldIndex = 0; fieldIndex < finalSqlFieldTmp.Count; fieldIndex++) {
+                                if (finalSqlFieldTmp[fieldIndex].Contains(subString)) {
+                                    finalSqlFieldTmp[fieldIndex] = finalSqlFieldTmp[fieldIndex].Replace(subString, "");
                                 }
                             }
                         }
