@@ -400,7 +400,7 @@ namespace eZReportor
                 #region Add removed Items and sort PropertyListData
                 // Items hidden earlier but no longer chosen by another row; they must go back into
                 // the list after this pass removes the current choices.
-                var onlyInList1 = removedPropertyList.Except(splitColumns).ToList();
+                var itemsToRestore = removedPropertyList.Except(splitColumns).ToList();
                 for (int i = 0; i < splitColumns.Count; i++)
                 {
                     PropertyListData.Remove(splitColumns[i]);
@@ -410,14 +410,14 @@ namespace eZReportor
                 removedPropertyList = removedPropertyList.Distinct().ToList();
 
                 //InsertRange not BindingList属性.. 需要手动重新排序
-                onlyInList1.Sort();
+                itemsToRestore.Sort();
                 // Each restored item goes back at its position in propertyList, moved left once
                 // for every chosen item ahead of it that is now out of the list, plus one for the
                 // "None" entry ahead of them all. Example: propertyList A,B,C,D with B chosen
                 // elsewhere, so restoring D gives 3 - 1 = 2, and 3 in the bound list.
-                for (int i = 0; i < onlyInList1.Count; i++)
+                for (int i = 0; i < itemsToRestore.Count; i++)
                 {
-                    var index = propertyList.IndexOf(onlyInList1[i]);
+                    var index = propertyList.IndexOf(itemsToRestore[i]);
                     foreach (var item in splitColumns)
                     {
                         if (propertyList.IndexOf(item) < index)
@@ -428,9 +428,9 @@ namespace eZReportor
 
                     try
                     {
-                        if (!PropertyListData.Contains(onlyInList1[i]))
+                        if (!PropertyListData.Contains(itemsToRestore[i]))
                         {
-                            PropertyListData.Insert(index + 1, onlyInList1[i]);
+                            PropertyListData.Insert(index + 1, itemsToRestore[i]);
                         }
                     }
                     catch (Exception ee)
@@ -438,12 +438,12 @@ namespace eZReportor
                         Program.AppendToLog(" OnComboBoxClicked error " + ee.Message);
                         // If the worked-out index is out of range, the item is inserted near the
                         // end instead, at propertyList.Count - 1.
-                        PropertyListData.Insert(propertyList.Count() - 1, onlyInList1[i]);
+                        PropertyListData.Insert(propertyList.Count() - 1, itemsToRestore[i]);
                     }
                 }
                 // Restored items are no longer hidden, so they leave removedPropertyList; that
                 // keeps the next pass from restoring them again.
-                removedPropertyList.RemoveAll(item => onlyInList1.Contains(item));
+                removedPropertyList.RemoveAll(item => itemsToRestore.Contains(item));
                 #endregion
             }
 
