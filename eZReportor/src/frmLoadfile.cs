@@ -381,19 +381,19 @@ namespace eZReportor
             Dictionary<string, List<KeyValuePair<string, string>>> normalized = new Dictionary<string, List<KeyValuePair<string, string>>>(StringComparer.Ordinal);
             foreach (var item in source)
             {
-                var path = new List<KeyValuePair<string, string>>();
-                foreach (var edge in item.Value)
+                var mappings = new List<KeyValuePair<string, string>>();
+                foreach (var pair in item.Value)
                 {
                     string value;
-                    // Each edge's value is translated to its final column name; values with no
+                    // Each pair's value is translated to its final column name; values with no
                     // mapping are kept as they are.
-                    if (!correspondence.TryGetValue(edge.Value, out value))
+                    if (!correspondence.TryGetValue(pair.Value, out value))
                     {
-                        value = edge.Value;
+                        value = pair.Value;
                     }
-                    path.Add(new KeyValuePair<string, string>(edge.Key, value));
+                    mappings.Add(new KeyValuePair<string, string>(pair.Key, value));
                 }
-                normalized[item.Key] = path;
+                normalized[item.Key] = mappings;
             }
             return normalized;
         }
