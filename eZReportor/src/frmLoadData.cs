@@ -2120,13 +2120,13 @@ namespace eZReportor {
             ControlsDatas controlsInfo = new ControlsDatas();
             this.GetSelectControlObjectByUI(ref controlsInfo);
             //导出保存对话框
-            SaveFileDialog openFileDialog = new SaveFileDialog();
-            openFileDialog.Title = Program.GetString("N177", "请选择导出位置");// 导出文件路径
-            openFileDialog.Filter = "(*.json)|*.json";
-            openFileDialog.DefaultExt = ".json";
-            openFileDialog.FileName = "SplitConfig.json";
-            if (DialogResult.OK == openFileDialog.ShowDialog()) {
-                string filePath = openFileDialog.FileName;
+            SaveFileDialog saveFileDialog = new SaveFileDialog();
+            saveFileDialog.Title = Program.GetString("N177", "请选择导出位置");// 导出文件路径
+            saveFileDialog.Filter = "(*.json)|*.json";
+            saveFileDialog.DefaultExt = ".json";
+            saveFileDialog.FileName = "SplitConfig.json";
+            if (DialogResult.OK == saveFileDialog.ShowDialog()) {
+                string filePath = saveFileDialog.FileName;
                 //将配置json写入文件
                 string jsonText = JsonConvert.SerializeObject(controlsInfo, Formatting.Indented);
                 File.WriteAllText(filePath, jsonText);
