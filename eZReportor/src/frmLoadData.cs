@@ -2081,10 +2081,10 @@ namespace eZReportor {
             openFileDialog.Filter = "(*.json)|*.json";
             // 显示该对话框
             if (openFileDialog.ShowDialog() == DialogResult.OK) {
-                string FolderName = openFileDialog.FileName;
+                string filePath = openFileDialog.FileName;
                 // 读取选定的路径中的规则，写入到当前的控件中
                 try {
-                    string jsonContent = File.ReadAllText(FolderName);
+                    string jsonContent = File.ReadAllText(filePath);
                     var importedData = JsonConvert.DeserializeObject<ControlsDatas>(jsonContent);
 
                     // 新增判断：如果导入的数据为 null 或者 ControlData 列表为空
