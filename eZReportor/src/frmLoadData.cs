@@ -1898,8 +1898,7 @@ namespace eZReportor {
                 string selectedItem = rootObject.SelectedRuleName;
                 if (selectedItem != string.Empty) {
                     CreateSplitControlByJson(rootObject);
-                    int p = comboBox_rules.Items.IndexOf(selectedItem);
-                    this.comboBox_rules.SelectedIndex = p;
+                    this.comboBox_rules.SelectedIndex = comboBox_rules.Items.IndexOf(selectedItem);
                 }
             } else {
                 CreateDefaultSplitControl();
@@ -2517,8 +2516,7 @@ namespace eZReportor {
                 }
             }
             if (comboBox_rules.Text == string.Empty) {
-                int p = comboBox_rules.Items.IndexOf(Program.GetString("N174", "自定义"));
-                this.comboBox_rules.SelectedIndex = p;
+                this.comboBox_rules.SelectedIndex = comboBox_rules.Items.IndexOf(Program.GetString("N174", "自定义"));
             }
             // 需要将内容写入文件
             this.SaveRootRuleToFile();
