@@ -1251,7 +1251,7 @@ namespace eZReportor {
 
                 //记下当前节点的guid
                 string currentGuid = IntermediateFormatAPI.If_GetNodeGuid(nodeHandler);
-                keyValuePairs[string.Format("{0}", Program.eZGuid)] = currentGuid;
+                keyValuePairs[Program.eZGuid] = currentGuid;
                 // Unselected nodes are still walked so their selected descendants are reached, but
                 // they produce no rows.
                 if (loadContext.SelectedNodeSet.Contains(nodeHandler)) {
