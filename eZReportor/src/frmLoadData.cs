@@ -1256,11 +1256,11 @@ namespace eZReportor {
                 // they produce no rows.
                 if (loadContext.SelectedNodeSet.Contains(nodeHandler)) {
                     uint groupCount = IntermediateFormatAPI.If_GetNodePropertyGroupCount(nodeHandler);
-                    for (uint kk = 0; kk < groupCount; kk++) {
-                        IntPtr currentPropertyGroupHandler = IntermediateFormatAPI.If_GetNodePropertyGroup(nodeHandler, kk);
-                        int counts = IntermediateFormatAPI.If_GetPropertyGroupKeyValueCount(currentPropertyGroupHandler);
+                    for (uint groupIndex = 0; groupIndex < groupCount; groupIndex++) {
+                        IntPtr currentPropertyGroupHandler = IntermediateFormatAPI.If_GetNodePropertyGroup(nodeHandler, groupIndex);
+                        int propertyCount = IntermediateFormatAPI.If_GetPropertyGroupKeyValueCount(currentPropertyGroupHandler);
                         string currentPropertyGroupName = IntermediateFormatAPI.If_GetPropertyGroupName(currentPropertyGroupHandler);
-                        for (int j = 0; j < counts; j++) {
+                        for (int j = 0; j < propertyCount; j++) {
                             if (this.m_progressCancleToken.Token.IsCancellationRequested || FpbCur.isCancle) {
                                 break;
                             }
